@@ -1,0 +1,86 @@
+namespace Mirevo.RemoteManager.Common.DbHelper
+{
+    /// <summary>
+    /// Helpers that report whether the full and Express SQL Server services and the MySQL service
+    /// are installed or running, and build instance names from the host name.
+    /// </summary>
+    public class DataBaseUtits
+    {
+        //检查Mssql9.0是否安装
+        private static bool ChkMSSQLSvrExists()
+        {
+            string ServiceName = MsSqlDababase.MSSQLSVR;
+            return Utility.ServiceHelper.ExistService(ServiceName); 
+        }
+        //检查Mssql9.0Exp是否安装
+        private static bool ChkMSSQLREXPSvrExists()
+        {
+            string ServiceName = MsSqlDababase.MSSQLSVREXP;
+            return Utility.ServiceHelper.ExistService(ServiceName);
+        }
+
+        /// <summary>
+        /// True when either the full or the Express SQL Server service is installed.
+        /// </summary>
+        public static bool ChkMSSvrExists()
+        {
+            return ChkMSSQLSvrExists() || ChkMSSQLREXPSvrExists();
+        }
+
+        public static bool ChkMSSvrIsRun()
+        {
+            // Only a state of exactly 1 counts; the full service is tried first, then Express, and
+            // either one is enough.
+            if (Utility.ServiceHelper.GetServiceState(MsSqlDababase.MSSQLSVR)== 1)
+                return true;
+            if (Utility.ServiceHelper.GetServiceState(MsSqlDababase.MSSQLSVREXP) == 1)
+                return true;
+            return false;
+        }
+
+        public static bool ChkMSSvrExpIsRun()
+        {
+            if (Utility.ServiceHelper.GetServiceState(MsSqlDababase.MSSQLSVREXP) == 1)
+                return true;
+            return false;
+        }
+
+        public static bool ChkMYSvrIsRun()
+        {
+            // Unlike the SQL Server checks, any state other than 0 counts as running for MySQL.
+            if (Utility.ServiceHelper.GetServiceState(MySqlDatabase.MYSQLSVR) == 0)
+                return false;
+            return true;
+        }
+
+        //检查Mysql是否安装
+        public static bool ChkMYSQLSvrExists()
+        {
+            string ServiceName = MySqlDatabase.MYSQLSVR;
+            return Utility.ServiceHelper.ExistService(ServiceName);
+        }
+
+        //MSSQLSVREXP实例名
+        public static string GetMSSQLSVREXPInstanceName()
+        {
+            string hostName = System.Net.Dns.GetHostName();
+            // With the Express service present the result is host\SQLEXPRESS, e.g.
+            // WEB01\SQLEXPRESS; otherwise the bare host name.
+            if (ChkMSSQLREXPSvrExists())
+                return string.Format("{0}\\{1}", hostName, "SQLEXPRESS"); 
+            else
+                return hostName;
+        }
+
+        public static string GetMSSQLSVRInstanceName()
+        {
+            string hostName = System.Net.Dns.GetHostName();
+            // Returns null, not the host name, when the full service is missing, so callers must
+            // check for null.
+            if (ChkMSSQLSvrExists())
+                return string.Format("{0}", hostName);
+            else
+                return null;
+        }
+    }
+}

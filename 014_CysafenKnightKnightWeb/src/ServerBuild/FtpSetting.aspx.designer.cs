@@ -1,0 +1,7 @@
+namespace Cysafen.Knight.KnightWeb.ServerBuild
+{
+    public partial class FtpSetting
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

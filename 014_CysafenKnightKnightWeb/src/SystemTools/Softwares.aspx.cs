@@ -1,0 +1,22 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using Cysafen.Knight.KnightWeb.KnightServer;
+
+namespace Cysafen.Knight.KnightWeb.SystemTools
+{
+    public partial class Softwares : System.Web.UI.Page
+    {
+
+        #region 事件
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+        #endregion
+    }
+}
