@@ -140,12 +140,12 @@ namespace Cysafen.Knight.ApppoolManager
                     MessageBox.Show("您输入的日期有误！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     edtSchedule.Text = "00:00:00";
                 }
-                else if (int.Parse(arr[0]) > 23)
+                else if (TimePart(arr[0]) > 23)
                 {
                     MessageBox.Show("您输入的日期有误！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     edtSchedule.Text = "00:00:00";
                 }
-                else if (int.Parse(arr[1]) > 59)
+                else if (TimePart(arr[1]) > 59)
                 {
                     MessageBox.Show("您输入的日期有误！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     edtSchedule.Text = "00:00:00";
@@ -154,7 +154,7 @@ namespace Cysafen.Knight.ApppoolManager
                 {
                     if (arr.Length == 3)
                     {
-                        if (int.Parse(arr[2]) > 59)
+                        if (TimePart(arr[2]) > 59)
                         {
                             MessageBox.Show("您输入的日期有误！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             edtSchedule.Text = "00:00:00";
@@ -170,6 +170,15 @@ namespace Cysafen.Knight.ApppoolManager
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// 时间段的数值；非数字（如"8:"的空段）按超出范围处理
+        /// </summary>
+        private static int TimePart(string part)
+        {
+            int value;
+            return int.TryParse(part, out value) ? value : int.MaxValue;
         }
 
         /// <summary>

@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Cysafen.Knight.ApppoolManager;
+using Cysafen.Knight.ApppoolManager.IIS;
+using Microsoft.Web.Administration;
+using Xunit;
+
+namespace Knight.Tests
+{
+    /// <summary>001: pool settings through IIS7Controller on a temp applicationHost.config; ScheduleForm's rules.</summary>
+    public class ApppoolManagerTests : IDisposable
+    {
+        readonly string config = Path.Combine(Path.GetTempPath(), "apppool_" + Guid.NewGuid().ToString("N") + ".config");
+
+        public ApppoolManagerTests()
+        {
+            File.WriteAllText(config, "<configuration><system.applicationHost><applicationPools>" +
+                "<add name=\"DefaultAppPool\" queueLength=\"2000\"><cpu limit=\"30000\" resetInterval=\"00:10:00\" />" +
+                "<processModel idleTimeout=\"00:45:00\" maxProcesses=\"2\" pingingEnabled=\"false\" shutdownTimeLimit=\"00:02:00\" startupTimeLimit=\"00:00:30\" />" +
+                "<recycling><periodicRestart memory=\"512000\" privateMemory=\"256000\" requests=\"5000\" time=\"01:30:00\">" +
+                "<schedule><add value=\"03:00:00\" /><add value=\"15:30:00\" /></schedule></periodicRestart></recycling>" +
+                "<failure rapidFailProtectionInterval=\"00:07:00\" rapidFailProtectionMaxCrashes=\"9\" /></add>" +
+                "<add name=\"Site_AppPool\" /></applicationPools></system.applicationHost></configuration>");
+            Environment.SetEnvironmentVariable(ServerManager.ConfigPathVariable, config);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable(ServerManager.ConfigPathVariable, null);
+            File.Delete(config);
+        }
+
+        [Fact]
+        public void ListsThePools()
+        {
+            Assert.Equal(new[] { "DefaultAppPool", "Site_AppPool" }, new IIS7Controller().GetApplicationPools());
+        }
+
+        [Fact]
+        public void ReadsAPoolInTheModelsUnits()
+        {
+            AppPoolModel m = new IIS7Controller().GetAppPoolInfoByID("DefaultAppPool");
+            Assert.Equal(new object[] { 2000, 30, 10, 45, 2, false, 120, 30, 512000.0, 256000.0, 5000, 90, 7, 9 },
+                new object[] { m.AppPoolQueueLength, m.CPULimit, m.CPUResetInterval, m.IdleTimeOut, m.MaxProcesses, m.PingingEnabled,
+                    m.ShutdownTimeLimit, m.StartupTimeLimit, m.PeriodicRestartMemory, m.PeriodicRestartPrivateMemory,
+                    m.PeriodicRestartRequests, m.PeriodicRestartTime, m.RapidFailProtectionInterval, m.RapidFailProtectionMaxCrashes });
+            Assert.Equal(new[] { "03:00:00", "15:30:00" }, m.PeriodicRestartSchedule);
+        }
+
+        [Fact]
+        public void SavesAPoolAndReadsItBack()
+        {
+            AppPoolModel m = new AppPoolModel
+            {
+                AppPoolQueueLength = 3000, CPULimit = 40, CPUResetInterval = 3, IdleTimeOut = 15, MaxProcesses = 4, PingingEnabled = false,
+                ShutdownTimeLimit = 60, StartupTimeLimit = 45, PeriodicRestartMemory = 1024, PeriodicRestartPrivateMemory = 2048,
+                PeriodicRestartRequests = 700, PeriodicRestartTime = 120, RapidFailProtectionInterval = 8, RapidFailProtectionMaxCrashes = 3,
+                PeriodicRestartSchedule = new[] { "8:30:00", "20:00:00" },
+            };
+            Assert.True(new IIS7Controller().AppPoolsConfigure("Site_AppPool", m));
+
+            AppPoolModel r = new IIS7Controller().GetAppPoolInfoByID("Site_AppPool");
+            Assert.Equal(new object[] { 3000, 40, 3, 15, 4, false, 60, 45, 1024.0, 2048.0, 700, 120, 8, 3 },
+                new object[] { r.AppPoolQueueLength, r.CPULimit, r.CPUResetInterval, r.IdleTimeOut, r.MaxProcesses, r.PingingEnabled,
+                    r.ShutdownTimeLimit, r.StartupTimeLimit, r.PeriodicRestartMemory, r.PeriodicRestartPrivateMemory,
+                    r.PeriodicRestartRequests, r.PeriodicRestartTime, r.RapidFailProtectionInterval, r.RapidFailProtectionMaxCrashes });
+            Assert.Equal(new[] { "08:30:00", "20:00:00" }, r.PeriodicRestartSchedule);
+        }
+
+        [Fact]
+        public void SaveKeepsZeroSettingsAndTheSentinelEmptiesTheSchedule()
+        {
+            AppPoolModel m = new IIS7Controller().GetAppPoolInfoByID("DefaultAppPool");
+            m.IdleTimeOut = 0;
+            m.PeriodicRestartTime = 0;
+            m.PeriodicRestartSchedule = new[] { "00:00:00" };
+            new IIS7Controller().AppPoolsConfigure("DefaultAppPool", m);
+
+            AppPoolModel r = new IIS7Controller().GetAppPoolInfoByID("DefaultAppPool");
+            Assert.Equal(45, r.IdleTimeOut);
+            Assert.Equal(90, r.PeriodicRestartTime);
+            Assert.Empty(r.PeriodicRestartSchedule);
+        }
+
+        [Fact]
+        public void UnknownPoolsAndBadTimesFailWithoutSaving()
+        {
+            string before = File.ReadAllText(config);
+            Exception read = Assert.ThrowsAny<Exception>(() => new IIS7Controller().GetAppPoolInfoByID("NoSuchPool"));
+            Assert.StartsWith("无法读取应用程序池配置信息", read.Message);
+            Assert.ThrowsAny<Exception>(() => new IIS7Controller().AppPoolsConfigure("NoSuchPool", new AppPoolModel()));
+
+            AppPoolModel m = new AppPoolModel { AppPoolQueueLength = 1, PeriodicRestartSchedule = new[] { "03:00:00", "3:xx" } };
+            Assert.ThrowsAny<Exception>(() => new IIS7Controller().AppPoolsConfigure("DefaultAppPool", m));
+            Assert.Equal(before, File.ReadAllText(config));
+        }
+
+        static void Click(Form form, string name)
+        {
+            ((Button)form.Controls[name]).PerformClick();
+        }
+
+        [Fact]
+        public void ScheduleFormEditsTheListAndHandsItToMainForm()
+        {
+            using (MainForm owner = new MainForm())
+            using (ScheduleForm frm = new ScheduleForm())
+            {
+                frm.schedule = new List<string> { "01:00:00", "02:00:00", "03:00:00" };
+                frm.Owner = owner;
+                frm.Show();
+                Click(frm, "edtDownMove");
+                Click(frm, "edtDownMove");
+                Click(frm, "edtDownMove");
+                Click(frm, "edtUpMove");
+                Click(frm, "edtRemove");
+                frm.Controls["edtSchedule"].Text = "04:00:00";
+                Click(frm, "edtAdd");
+                Click(frm, "edtOK");
+                Assert.Equal(new[] { "02:00:00", "03:00:00", "04:00:00" }, owner.schedule);
+            }
+        }
+
+        [Fact]
+        public void ScheduleFormWithAnEmptyListClearsMainFormsList()
+        {
+            using (MainForm owner = new MainForm())
+            using (ScheduleForm frm = new ScheduleForm())
+            {
+                owner.schedule = new List<string> { "01:00:00" };
+                frm.Owner = owner;
+                frm.Show();
+                Click(frm, "edtOK");
+                Assert.Empty(owner.schedule);
+            }
+        }
+
+        [Theory]
+        [InlineData("8:30", "8:30:00")]
+        [InlineData("", "00:00:00")]
+        [InlineData("24:00", "00:00:00")]
+        [InlineData("12:60", "00:00:00")]
+        [InlineData("12:30:60", "00:00:00")]
+        [InlineData("1:2:3:4", "00:00:00")]
+        [InlineData("8:", "00:00:00")]
+        public void ScheduleFormValidatesTheTime(string typed, string expected)
+        {
+            using (ScheduleForm frm = new ScheduleForm())
+            {
+                frm.Show();
+                frm.Controls["edtSchedule"].Text = typed;
+                // The rejection message box is closed as soon as it is open.
+                Timer closer = new Timer { Interval = 100 };
+                closer.Tick += delegate
+                {
+                    foreach (Form open in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+                        if (open != frm) open.Close();
+                };
+                closer.Start();
+                typeof(ScheduleForm).GetMethod("edtSchedule_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { frm, EventArgs.Empty });
+                closer.Stop();
+                Assert.Equal(expected, frm.Controls["edtSchedule"].Text);
+            }
+        }
+    }
+}
