@@ -10,7 +10,8 @@ using Microsoft.Win32;
 
 using Mirevo.RemoteManager.Common;
 using Mirevo.RemoteManager.Common.DbHelper;
-using Mirevo.RemoteManager.Common.MySql;
+using Cysafen.Knight.Core.Database;
+using Cysafen.Knight.Core.WebComponent;
 using Mirevo.RemoteManager.Common.Utility;
 using Mirevo.RemoteManager.Controls;
 using System.Drawing;
@@ -106,7 +107,7 @@ namespace Mirevo.RemoteManager.DbManager
 
                     if (!DbObj.ContainsKey(val))
                     {
-                        Database msDb = new MsSqlDababase(msConn);
+                        Database msDb = new MsSql(msConn);
                         DbObj.Add(val, msDb);
                     }
                     hasconn = true;
@@ -120,7 +121,7 @@ namespace Mirevo.RemoteManager.DbManager
 
                     if (!DbObj.ContainsKey(val))
                     {
-                        Database msDb = new MySqlDatabase(msConn);
+                        Database msDb = new MySql(msConn);
                         DbObj.Add(val, msDb);
                     }
                     hasconn = true;
@@ -219,7 +220,7 @@ namespace Mirevo.RemoteManager.DbManager
                                 if (answer == DialogResult.Yes)
                                 {
                                     connStr = String.Format("Data Source={0};Integrated Security=True", msKey);
-                                    Database msDb = new MsSqlDababase(connStr);
+                                    Database msDb = new MsSql(connStr);
                                     DbObj.Add(msKey, msDb);
                                     Configuration.SetValutToConfig(msKey, connStr);
                                 }
@@ -230,7 +231,7 @@ namespace Mirevo.RemoteManager.DbManager
                             }
                             else
                             {
-                                Database msDb = new MsSqlDababase(connStr);
+                                Database msDb = new MsSql(connStr);
                                 DbObj.Add(msKey, msDb);
                             }
                         }
@@ -268,7 +269,7 @@ namespace Mirevo.RemoteManager.DbManager
                                     connStr = Configuration.GetConfiguration(key);
                                     if (!string.IsNullOrEmpty(connStr))
                                     {
-                                        Database myDb = new MySqlDatabase(connStr);
+                                        Database myDb = new MySql(connStr);
                                         DbObj.Add(key, myDb);
                                     }
                                 }
@@ -296,7 +297,7 @@ namespace Mirevo.RemoteManager.DbManager
                                         {
                                             if (key.StartsWith("MySql") && !DbObj.ContainsKey(key) && !string.IsNullOrEmpty(Configuration.GetConfiguration(key)))
                                             {
-                                                Database myDb = new MySqlDatabase(Configuration.GetConfiguration(key));
+                                                Database myDb = new MySql(Configuration.GetConfiguration(key));
                                                 DbObj.Add(key, myDb);
                                             }
                                         }
@@ -1321,7 +1322,7 @@ namespace Mirevo.RemoteManager.DbManager
                             return;
                         }
 
-                        ischeck = Directory.Exists(tbDbPath.Text.Trim());
+                        ischeck = Directory.Exists(dbPath.Trim());
                         if (ischeck)
                         {
                             ischeck = !tbDbPath.Text.Trim().Contains(strDesktop);
@@ -1664,7 +1665,7 @@ namespace Mirevo.RemoteManager.DbManager
             if (!string.IsNullOrEmpty(path))
             {
                 path = StringUtils.StringEndWith(path, "\\");
-                if (string.IsNullOrEmpty(tbDbName.Text)) path += tbDbName.Text;
+                if (!string.IsNullOrEmpty(tbDbName.Text)) path += tbDbName.Text;
 
                 tbDbPath.Text = path;
                 tbDbLogPath.Text = path;
@@ -1980,13 +1981,13 @@ namespace Mirevo.RemoteManager.DbManager
                 if (string.IsNullOrEmpty(msConn))
                 {
                     msConn = String.Format("Data Source={0};Integrated Security=True", msKey);
-                    Database msDb = new MsSqlDababase(msConn);
+                    Database msDb = new MsSql(msConn);
                     DbObj.Add(msKey, msDb);
                     Configuration.SetValutToConfig(msKey, msConn);
                 }
                 else
                 {
-                    Database msDb = new MsSqlDababase(msConn);
+                    Database msDb = new MsSql(msConn);
                     DbObj.Add(msKey, msDb);
                 }
             }
@@ -2025,7 +2026,7 @@ namespace Mirevo.RemoteManager.DbManager
                                 msKey = Configuration.GetConfiguration(key);
                                 if (!string.IsNullOrEmpty(msKey))
                                 {
-                                    Database myDb = new MySqlDatabase(msKey);
+                                    Database myDb = new MySql(msKey);
                                     DbObj.Add(key, myDb);
                                     loadConnectedList(key);
                                 }
@@ -2053,7 +2054,7 @@ namespace Mirevo.RemoteManager.DbManager
                                     {
                                         if (!DbObj.ContainsKey(key) && !string.IsNullOrEmpty(Configuration.GetConfiguration(key)))
                                         {
-                                            Database msDb = new MySqlDatabase(Configuration.GetConfiguration(key));
+                                            Database msDb = new MySql(Configuration.GetConfiguration(key));
                                             DbObj.Add(key, msDb);
                                             loadConnectedList(key);
                                         }
@@ -2107,7 +2108,7 @@ namespace Mirevo.RemoteManager.DbManager
                     dcf.ShowDialog();
                     // The access object is rebuilt from configuration after the dialog closes, so
                     // edited settings take effect at once, whether or not anything was changed.
-                    DbObj[tmp.Text] = new MySqlDatabase(Configuration.GetConfiguration(tmp.Text));
+                    DbObj[tmp.Text] = new MySql(Configuration.GetConfiguration(tmp.Text));
                 }
                 else
                 {
