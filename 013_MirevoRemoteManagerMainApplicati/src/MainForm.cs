@@ -282,8 +282,8 @@ namespace Mirevo.RemoteManager.MainApplication
 
         private void ResetPluginParameter()
         {
-            ButtonLeft = 20;
-            ButtonTop = 26;
+            ButtonLeft = 24;
+            ButtonTop = 28;
             ButtonIndex = 1;
             ButtonWidth = 76;
         }

@@ -43,9 +43,8 @@ namespace Mirevo.RemoteManager.MainApplication
             Mutex mtx = new Mutex(true, Application.UserAppDataPath.Replace("\\", "_"), out bOnlyOneInstance);
             if (!bOnlyOneInstance)
             {
-                // Looks up the running copy by its exact window title; if the title changes this
-                // returns zero and nothing is shown.
-                IntPtr hWnd = FindWindow(null, "绿林客小骑士");
+                // Looks up the running copy by its exact window title (MainForm.Text).
+                IntPtr hWnd = FindWindow(null, "青松坊小骑士");
                 // 1 is SW_SHOWNORMAL, which restores a minimized window before it is brought
                 // forward.
                 ShowWindow(hWnd, 1);
