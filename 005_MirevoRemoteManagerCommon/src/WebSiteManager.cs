@@ -1,3 +1,4 @@
+using Cysafen.Knight.Core.System;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -140,7 +141,7 @@ namespace Mirevo.RemoteManager.Common
                 Mirevo.RemoteManager.Common.Firewall.Instance.AddPort(siteInfo.WebSiteName, siteInfo.Port);
 
                 //为站点物理路径"Users"组添加完全控制权限
-                Utility.PermissionHelper.AddDirectoryPower(siteInfo.Documentroot, "Users");
+                Permission.AddDirectoryPower(siteInfo.Documentroot, "Users");
 
                 return true;
             }
@@ -204,7 +205,7 @@ namespace Mirevo.RemoteManager.Common
                 Mirevo.RemoteManager.Common.Firewall.Instance.AddPort(siteInfo.WebSiteName, siteInfo.Port);
 
                 //为站点物理路径"Users"组添加完全控制权限
-                Utility.PermissionHelper.AddDirectoryPower(siteInfo.Documentroot, "Users");
+                Permission.AddDirectoryPower(siteInfo.Documentroot, "Users");
 
                 return true;
             }

@@ -4,30 +4,31 @@ using System.Text;
 using System.Data.Common;
 using System.Data;
 using System.Data.SqlClient;
-using Mirevo.RemoteManager.Common.Utility;
+using Cysafen.Knight.Core.Common;
+using Cysafen.Knight.Core.System;
 using System.Collections;
 using System.IO;
-namespace Mirevo.RemoteManager.Common.DbHelper
+namespace Cysafen.Knight.Core.Database
 {
     /// <summary>
     /// Microsoft SQL Server database.
     /// </summary>
-    public class MsSqlDababase : Database
+    public class MsSql : Database
     {
 
         /// <summary>
         /// Service names of the default and SQLEXPRESS instances; DataBaseEdt stops one of them to
         /// move the data files.
         /// </summary>
-        internal static readonly string MSSQLSVR = "MSSQLSERVER";
-        internal static readonly string MSSQLSVREXP = "MSSQL$SQLEXPRESS";
+        public static readonly string MSSQLSVR = "MSSQLSERVER";
+        public static readonly string MSSQLSVREXP = "MSSQL$SQLEXPRESS";
 
 
         /// <summary>
         /// Initializes a new instance of the <see cref="MsSqlDababase"/> class with a connection string.
         /// </summary>
         /// <param name="connectionString">The connection string.</param>
-        public MsSqlDababase(string connectionString)
+        public MsSql(string connectionString)
             : base(connectionString, SqlClientFactory.Instance)
         {
         }
@@ -92,7 +93,7 @@ namespace Mirevo.RemoteManager.Common.DbHelper
         {
             // DbPath must end with a backslash, because the file names are built by plain
             // concatenation.
-            DbPath = StringUtils.StringEndWith(DbPath, @"\");
+            DbPath = StringUtility.StringEndWith(DbPath, @"\");
             using (DbConnection connection = GetOpenConnection())
             {
                 StringBuilder CreateBatch = new StringBuilder("use master ");
@@ -141,7 +142,7 @@ namespace Mirevo.RemoteManager.Common.DbHelper
         /// <returns>修改成功返回 true，否则返回 false</returns>
         public override bool DataBaseEdt(string DbName, string DbOldName, int DbSize, string DbPath, int DbLogSize)
         {
-            DbPath = StringUtils.StringEndWith(DbPath, @"\");
+            DbPath = StringUtility.StringEndWith(DbPath, @"\");
             // The files are looked up under the old name, because the rename has not happened yet.
             string cmdStr = string.Format("use master \r\n SELECT * FROM sys.master_files WHERE database_id = DB_ID('{0}')", QuoteLiteral(DbOldName));
             ArrayList arrPath = new ArrayList();
@@ -173,25 +174,25 @@ namespace Mirevo.RemoteManager.Common.DbHelper
                     // caught and returned as false.
                     if (!arrPath[0].ToString().StartsWith(string.Format("{0}{1}.mdf", DbPath, DbName)))
                     {
-                        if (ServiceHelper.ExistService(MSSQLSVR))
+                        if (SystemService.ExistService(MSSQLSVR))
                         {
-                            if (ServiceHelper.StopService(MSSQLSVR))
+                            if (SystemService.StopService(MSSQLSVR))
                             {
                                 // The files can only be moved while the instance is stopped. If a
                                 // move fails, the exception skips the restart, so the service
                                 // stays stopped.
                                 File.Move(arrPath[0].ToString(), string.Format("{0}{1}.mdf", DbPath, DbName));
                                 File.Move(arrPath[1].ToString(), string.Format("{0}{1}.ldf", DbPath, DbName));
-                                ServiceHelper.StartService(MSSQLSVR);
+                                SystemService.StartService(MSSQLSVR);
                             }
                         }
-                        else if (ServiceHelper.ExistService(MSSQLSVREXP))
+                        else if (SystemService.ExistService(MSSQLSVREXP))
                         {
-                            if (ServiceHelper.StopService(MSSQLSVREXP))
+                            if (SystemService.StopService(MSSQLSVREXP))
                             {
                                 File.Move(arrPath[0].ToString(), string.Format("{0}{1}.mdf", DbPath, DbName));
                                 File.Move(arrPath[1].ToString(), string.Format("{0}{1}.ldf", DbPath, DbName));
-                                ServiceHelper.StartService(MSSQLSVREXP);
+                                SystemService.StartService(MSSQLSVREXP);
                             }
                         }
                     }
@@ -239,7 +240,7 @@ namespace Mirevo.RemoteManager.Common.DbHelper
         {
             try
             {
-                if (!reName) BakPath = StringUtils.StringEndWith(BakPath, @"\");
+                if (!reName) BakPath = StringUtility.StringEndWith(BakPath, @"\");
                 string bakStr = string.Empty;
                 // Without reName, BakPath is a folder, and the file name comes from
                 // dbNameCrtByDate with .bak added.
@@ -262,7 +263,7 @@ namespace Mirevo.RemoteManager.Common.DbHelper
         }
         public override bool AttachDatabase(string dbPath, string dbName)
         {
-            dbPath = Mirevo.RemoteManager.Common.Utility.StringUtils.StringEndWith(dbPath, @"\");
+            dbPath = StringUtility.StringEndWith(dbPath, @"\");
             using (DbConnection connection = GetOpenConnection())
             {
                 StringBuilder existBatch = new StringBuilder("use master \r\n");

@@ -1,22 +1,24 @@
-using Mirevo.RemoteManager.Common.Utility;
+using Cysafen.Knight.Core.Common;
+using Cysafen.Knight.Core.System;
+using Cysafen.Knight.Core.WebComponent;
 using MySQLDriverCS;
 using System;
 using System.Data;
 using System.Data.Common;
 using System.IO;
 
-namespace Mirevo.RemoteManager.Common.DbHelper
+namespace Cysafen.Knight.Core.Database
 {
     /// <summary>
     ///MySQL数据库助理，它使用 MySqlDriveCS 的数据库类型提供数据访问。
     /// </summary>
-    public class MySqlDatabase : Database
+    public class MySql : Database
     {
         /// <summary>
-        ///初始化 <see cref="MySqlDatabase"></see> 对象的新实例
+        ///初始化 <see cref="MySql"></see> 对象的新实例
         /// </summary>
         /// <param name="connectionString">连接字符串。</param>
-        public MySqlDatabase(string connectionString)
+        public MySql(string connectionString)
             : base(connectionString, MySQLFactory.Instance) { }
 
         // command & parameter mapping routines
@@ -170,7 +172,7 @@ namespace Mirevo.RemoteManager.Common.DbHelper
                 // file name.
                 if (!reName)
                 {
-                    BakPath = BakPath.StringEndWith("\\");
+                    BakPath = StringUtility.StringEndWith(BakPath, "\\");
                     dumpFile = string.Format(@"{0}{1}{2}", BakPath, DbName, Util.DateNow);
                 }
 
@@ -178,7 +180,7 @@ namespace Mirevo.RemoteManager.Common.DbHelper
                 string _backDBPath;
                 // mysqldump is looked for in the same folder as the running mysqld process, so the
                 // server must be running for a backup.
-                _backDBPath = ProcessHelper.GetPathByName(MYSQLPROC);
+                _backDBPath = SystemProcess.GetPathByName(MYSQLPROC);
                 _backDBPath = _backDBPath.Substring(0, _backDBPath.LastIndexOf("\\") + 1) + MYSQLDUMP;
                 if (File.Exists(_backDBPath))
                 {
@@ -207,7 +209,7 @@ namespace Mirevo.RemoteManager.Common.DbHelper
             {
                 // Attaching copies the files into a new folder under the MySQL data directory; if
                 // that folder already exists nothing is copied and false is returned.
-                string MysqlDataPath = MySql.MySqlManager.Instance.GetPath() + "\\data";
+                string MysqlDataPath = MySqlManager.Instance.GetPath() + "\\data";
                 if (Directory.Exists(MysqlDataPath))
                 {
                     string dbfilepath = string.Format(@"{0}\{1}", MysqlDataPath, dbName);
@@ -238,7 +240,7 @@ namespace Mirevo.RemoteManager.Common.DbHelper
             {
                 //文件是否存在判断
                 string _backDBPath;
-                _backDBPath = ProcessHelper.GetPathByName(MYSQLPROC);
+                _backDBPath = SystemProcess.GetPathByName(MYSQLPROC);
                 // mysql.exe is found next to the running mysqld, in the same way as for a backup.
                 _backDBPath = _backDBPath.Substring(0, _backDBPath.LastIndexOf("\\") + 1) + "mysql.exe";
                 if (File.Exists(_backDBPath))
@@ -267,7 +269,7 @@ namespace Mirevo.RemoteManager.Common.DbHelper
             {
                 //文件是否存在判断
                 string _backDBPath;
-                _backDBPath = ProcessHelper.GetPathByName(MYSQLPROC);
+                _backDBPath = SystemProcess.GetPathByName(MYSQLPROC);
                 _backDBPath = _backDBPath.Substring(0, _backDBPath.LastIndexOf("\\") + 1) + "mysql.exe";
                 if (File.Exists(_backDBPath))
                 {
@@ -352,7 +354,7 @@ namespace Mirevo.RemoteManager.Common.DbHelper
             }
         }
 
-        internal readonly static string MYSQLSVR = "MySQL";
+        public readonly static string MYSQLSVR = "MySQL";
         /// <summary>
         /// This is the process name used to locate the MySQL install folder.
         /// </summary>

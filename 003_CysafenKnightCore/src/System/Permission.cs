@@ -2,12 +2,12 @@ using System.Security.Principal;
 using System.Security.AccessControl;
 using System.IO;
 
-namespace Mirevo.RemoteManager.Common.Utility
+namespace Cysafen.Knight.Core.System
 {
     /// <summary>
     /// 权限操作
     /// </summary>
-    public class PermissionHelper
+    public class Permission
     {
         #region 添加目录的user权限
         /// <summary>

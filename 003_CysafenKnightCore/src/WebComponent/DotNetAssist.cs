@@ -3,14 +3,14 @@ using System.Data;
 using System.Collections;
 using System.DirectoryServices;
 using System.Collections.Generic;
-using Mirevo.RemoteManager.Common.Utility;
+using Cysafen.Knight.Core.System;
 
-namespace Mirevo.RemoteManager.Common.IIS
+namespace Cysafen.Knight.Core.WebComponent
 {
     /// <summary>
     /// IIS 版本控制
     /// </summary>
-    public class IISOperator
+    public class DotNetAssist
     {
         #region New GetAspNetVersions,GetSitesAspNetVersion
 
@@ -334,7 +334,7 @@ namespace Mirevo.RemoteManager.Common.IIS
                 while (num < 100)
                 {
                     System.Threading.Thread.Sleep(400);
-                    if (ServiceHelper.ExistService("w3svc"))
+                    if (SystemService.ExistService("w3svc"))
                     {
                         retVal = true;
                         break;
@@ -380,7 +380,7 @@ namespace Mirevo.RemoteManager.Common.IIS
             while (num < 100)
             {
                 System.Threading.Thread.Sleep(600);
-                if (!ServiceHelper.ExistService("w3svc"))
+                if (!SystemService.ExistService("w3svc"))
                 {
                     return true;
                 }
@@ -408,7 +408,7 @@ namespace Mirevo.RemoteManager.Common.IIS
             while (num < 80)
             {
                 System.Threading.Thread.Sleep(600);
-                if (ServiceHelper.ExistService("w3svc"))
+                if (SystemService.ExistService("w3svc"))
                 {
                     if (isInstall)
                         return true;

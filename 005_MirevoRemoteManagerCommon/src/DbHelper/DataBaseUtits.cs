@@ -1,3 +1,4 @@
+using Cysafen.Knight.Core.Database;
 namespace Mirevo.RemoteManager.Common.DbHelper
 {
     /// <summary>
@@ -9,13 +10,13 @@ namespace Mirevo.RemoteManager.Common.DbHelper
         //检查Mssql9.0是否安装
         private static bool ChkMSSQLSvrExists()
         {
-            string ServiceName = MsSqlDababase.MSSQLSVR;
+            string ServiceName = MsSql.MSSQLSVR;
             return Utility.ServiceHelper.ExistService(ServiceName); 
         }
         //检查Mssql9.0Exp是否安装
         private static bool ChkMSSQLREXPSvrExists()
         {
-            string ServiceName = MsSqlDababase.MSSQLSVREXP;
+            string ServiceName = MsSql.MSSQLSVREXP;
             return Utility.ServiceHelper.ExistService(ServiceName);
         }
 
@@ -31,16 +32,16 @@ namespace Mirevo.RemoteManager.Common.DbHelper
         {
             // Only a state of exactly 1 counts; the full service is tried first, then Express, and
             // either one is enough.
-            if (Utility.ServiceHelper.GetServiceState(MsSqlDababase.MSSQLSVR)== 1)
+            if (Utility.ServiceHelper.GetServiceState(MsSql.MSSQLSVR)== 1)
                 return true;
-            if (Utility.ServiceHelper.GetServiceState(MsSqlDababase.MSSQLSVREXP) == 1)
+            if (Utility.ServiceHelper.GetServiceState(MsSql.MSSQLSVREXP) == 1)
                 return true;
             return false;
         }
 
         public static bool ChkMSSvrExpIsRun()
         {
-            if (Utility.ServiceHelper.GetServiceState(MsSqlDababase.MSSQLSVREXP) == 1)
+            if (Utility.ServiceHelper.GetServiceState(MsSql.MSSQLSVREXP) == 1)
                 return true;
             return false;
         }
@@ -48,7 +49,7 @@ namespace Mirevo.RemoteManager.Common.DbHelper
         public static bool ChkMYSvrIsRun()
         {
             // Unlike the SQL Server checks, any state other than 0 counts as running for MySQL.
-            if (Utility.ServiceHelper.GetServiceState(MySqlDatabase.MYSQLSVR) == 0)
+            if (Utility.ServiceHelper.GetServiceState(MySql.MYSQLSVR) == 0)
                 return false;
             return true;
         }
@@ -56,7 +57,7 @@ namespace Mirevo.RemoteManager.Common.DbHelper
         //检查Mysql是否安装
         public static bool ChkMYSQLSvrExists()
         {
-            string ServiceName = MySqlDatabase.MYSQLSVR;
+            string ServiceName = MySql.MYSQLSVR;
             return Utility.ServiceHelper.ExistService(ServiceName);
         }
 

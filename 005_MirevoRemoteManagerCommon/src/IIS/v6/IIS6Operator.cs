@@ -1,3 +1,4 @@
+using Cysafen.Knight.Core.WebComponent;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -100,7 +101,7 @@ namespace Mirevo.RemoteManager.Common.IIS.v6
                 }
                 scriptmap.Add(scriptMap);
             }
-            siteinfo.DotNetVersion = IISOperator.GetSiteAspnetVersion(siteinfo.WebSiteID);
+            siteinfo.DotNetVersion = DotNetAssist.GetSiteAspnetVersion(siteinfo.WebSiteID);
             siteinfo.ScriptMapsCollections = scriptmap;
             siteinfo.AccessFlags = int.Parse(iisRoot.Properties["AccessFlags"].Value.ToString());
             siteinfo.AppPoolId = iisRoot.Properties["AppPoolId"].Value.ToString();
@@ -488,7 +489,7 @@ namespace Mirevo.RemoteManager.Common.IIS.v6
             #endregion
             // The ASP.NET version is applied only after the root is committed and closed. This
             // method either returns true or throws; it never returns false.
-            IISOperator.SetSiteAspNetVersion(SiteID, newSiteInfo.DotNetVersion);
+            DotNetAssist.SetSiteAspNetVersion(SiteID, newSiteInfo.DotNetVersion);
             return true;
         }
 

@@ -1,3 +1,4 @@
+using Cysafen.Knight.Core.System;
 using DirectoryEntry = System.DirectoryServices.DirectoryEntry;
 using DirectoryEntries = System.DirectoryServices.DirectoryEntries;
 using Process = System.Diagnostics.Process;
@@ -1034,7 +1035,7 @@ namespace Mirevo.RemoteManager.Common.IIS.v6
                 if (!Directory.Exists("C:\\Inetpub\\wwwroot"))
                 {
                     Directory.CreateDirectory("C:\\Inetpub\\wwwroot");
-                    PermissionHelper.AddDirectoryPower("C:\\Inetpub\\wwwroot", "Users");
+                    Permission.AddDirectoryPower("C:\\Inetpub\\wwwroot", "Users");
                 }
             }
             catch { }
