@@ -16,7 +16,7 @@ namespace Cysafen.Knight.Core.Database
         /// </summary>
         private readonly string Server = "location=,server=,data source=";
         private readonly string UserName = "user id=,uid=";
-        private readonly string Password = "password=,pwd";
+        private readonly string Password = "password=,pwd=";
         protected readonly DbProviderFactory dbProviderFactory;
         protected readonly ConnectionString connectionString;
 

@@ -462,5 +462,22 @@ namespace Cysafen.Knight.Core.Database
                 return false;
             }
         }
+
+        /// <summary>
+        /// 启动（IsRun 为 true）或停止已安装的 SQL Server 服务（默认实例优先）
+        /// </summary>
+        public override bool DatabaseStatus(bool IsRun)
+        {
+            string service = SystemService.ExistService(MSSQLSVR) ? MSSQLSVR : MSSQLSVREXP;
+            return IsRun ? SystemService.StartService(service) : SystemService.StopService(service);
+        }
+
+        /// <summary>
+        /// 所有数据库，一行一个（列 name）
+        /// </summary>
+        public override DataSet Databases()
+        {
+            return DoExecSql("select name from sys.databases");
+        }
     }
 }

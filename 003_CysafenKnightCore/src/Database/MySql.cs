@@ -354,6 +354,22 @@ namespace Cysafen.Knight.Core.Database
             }
         }
 
+        /// <summary>
+        /// 启动（IsRun 为 true）或停止 MySQL 服务
+        /// </summary>
+        public override bool DatabaseStatus(bool IsRun)
+        {
+            return IsRun ? SystemService.StartService(MYSQLSVR) : SystemService.StopService(MYSQLSVR);
+        }
+
+        /// <summary>
+        /// 所有数据库，一行一个（列 Database）
+        /// </summary>
+        public override DataSet Databases()
+        {
+            return DoExecSql("SHOW DATABASES");
+        }
+
         public readonly static string MYSQLSVR = "MySQL";
         /// <summary>
         /// This is the process name used to locate the MySQL install folder.

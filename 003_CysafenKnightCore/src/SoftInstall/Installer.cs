@@ -1,11 +1,12 @@
+using Cysafen.Knight.Core.Common;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.ServiceProcess;
+
 namespace Cysafen.Knight.Core.SoftInstall
 {
-    using Cysafen.Knight.Core.Common;
-    using System;
-    using System.Collections.Generic;
-    using System.Collections.ObjectModel;
-    using System.IO;
-    using System.ServiceProcess;
 
     public class Installer
     {

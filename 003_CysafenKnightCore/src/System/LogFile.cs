@@ -1,4 +1,3 @@
-using Cysafen.Knight.Core.Data;
 using System.Diagnostics;
 using Cysafen.Knight.Core.Common;
 

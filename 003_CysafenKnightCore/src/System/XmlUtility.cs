@@ -42,7 +42,7 @@ namespace Cysafen.Knight.Core.System {
                 return true;
             }
             catch (Exception ex) {
-                Cysafen.Knight.Core.Logs log = new Logs();
+                Cysafen.Knight.Core.System.Logs log = new Logs();
                 log.WriteLog(LogFile.Error,ex.Message);
                 return false;
             }

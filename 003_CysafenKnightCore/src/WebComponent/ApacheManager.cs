@@ -14,7 +14,7 @@ namespace Cysafen.Knight.Core.WebComponent
     /// <summary>
     /// Apache服务
     /// </summary>
-    class ApacheManager : Cysafen.Knight.Core.WebComponent.WebSvrSites
+    class ApacheManager : Cysafen.Knight.Core.WebSvrSites
     {
         /// <summary>
         /// Apache安装路径

@@ -98,8 +98,8 @@ namespace Cysafen.Knight.Core.WebComponent
 
         public override bool Status()
         {
-            // Returns true when the service state is Stopped.
-            return SystemService.GetServiceState(ServiceName) == ServiceControllerStatus.Stopped;
+            // Returns true when the service is running (state 1).
+            return SystemService.GetServiceState(ServiceName) == 1;
         }
 
         public override bool InstallServer(string Path, int Port)
