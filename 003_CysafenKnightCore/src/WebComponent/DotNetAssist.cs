@@ -146,7 +146,7 @@ namespace Cysafen.Knight.Core.WebComponent
             string framepath = string.Empty;
             string systemfolder = Environment.GetFolderPath(Environment.SpecialFolder.System);
             string netfolder = systemfolder.Substring(0, systemfolder.LastIndexOf(@"\"));
-            if (System.IO.Directory.Exists(netfolder + @"\Microsoft.NET\Framework\"))
+            if (global::System.IO.Directory.Exists(netfolder + @"\Microsoft.NET\Framework\"))
             {
                 framepath = (netfolder + @"\Microsoft.NET\Framework\");
             }
@@ -165,11 +165,11 @@ namespace Cysafen.Knight.Core.WebComponent
             string path = GetFrameworkFolder();
             if (!string.IsNullOrEmpty(path))
             {
-                if (System.IO.File.Exists(path + "v1.1.4322\\" + aspDotNetForRegFile))
+                if (global::System.IO.File.Exists(path + "v1.1.4322\\" + aspDotNetForRegFile))
                 {
                     listRet.Add("v1.1.4322");
                 }
-                if (System.IO.File.Exists(path + "v2.0.50727\\" + aspDotNetForRegFile))
+                if (global::System.IO.File.Exists(path + "v2.0.50727\\" + aspDotNetForRegFile))
                 {
                     listRet.Add("v2.0.50727");
                 }
@@ -193,7 +193,7 @@ namespace Cysafen.Knight.Core.WebComponent
             string framepath = GetFrameworkFolder();
             if (!string.IsNullOrEmpty(framepath))
             {
-                if (System.IO.File.Exists(framepath + Version + aspDotNetForRegFile))
+                if (global::System.IO.File.Exists(framepath + Version + aspDotNetForRegFile))
                 {
                     string cmdReg = framepath + Version + aspDotNetForRegFile + " -i -enable";
                     Command.RunCommand(cmdReg);
@@ -238,7 +238,7 @@ namespace Cysafen.Knight.Core.WebComponent
             {
                 // The version comes without "v", e.g. "2.0.50727". GetFullPath collapses "\.." to
                 // the Windows folder.
-                string netpath = System.IO.Path.GetFullPath(Environment.SystemDirectory + @"\..\Microsoft.NET\Framework\v" + version) + @"\aspnet_regiis.exe";
+                string netpath = global::System.IO.Path.GetFullPath(Environment.SystemDirectory + @"\..\Microsoft.NET\Framework\v" + version) + @"\aspnet_regiis.exe";
                 // E.g. siteId 3 gives "-s W3SVC/3/Root". True means no exception was thrown, not
                 // that the command succeeded.
                 string cmd = netpath + string.Format(" -s W3SVC/{0}/Root", siteId);
@@ -263,7 +263,7 @@ namespace Cysafen.Knight.Core.WebComponent
                 return false;
             try
             {
-                string netpath = System.IO.Path.GetFullPath(Environment.SystemDirectory + @"\..\Microsoft.NET\Framework\v" + version) + @"\aspnet_regiis.exe";
+                string netpath = global::System.IO.Path.GetFullPath(Environment.SystemDirectory + @"\..\Microsoft.NET\Framework\v" + version) + @"\aspnet_regiis.exe";
                 // "W3SVC" with no site id targets the server level.
                 string cmd = netpath + " -s W3SVC";
                 Command.RunCommand(cmd);
@@ -287,7 +287,7 @@ namespace Cysafen.Knight.Core.WebComponent
         /// <returns></returns>
         private static string ExecuteCmd(string cmd)
         {
-            System.Diagnostics.Process p = new System.Diagnostics.Process();
+            global::System.Diagnostics.Process p = new global::System.Diagnostics.Process();
             p.StartInfo.FileName = Environment.GetFolderPath(Environment.SpecialFolder.System) + "\\cmd.exe";
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.RedirectStandardInput = true;
@@ -328,12 +328,12 @@ namespace Cysafen.Knight.Core.WebComponent
                 ExecuteCmd(cmd);
                 // Waits 20 s, then polls up to 100 × 400 ms = 40 s for w3svc to appear, about 60 s
                 // in all.
-                System.Threading.Thread.Sleep(20000);
+                global::System.Threading.Thread.Sleep(20000);
                 //检查iis安装是否成功
                 int num = 0;
                 while (num < 100)
                 {
-                    System.Threading.Thread.Sleep(400);
+                    global::System.Threading.Thread.Sleep(400);
                     if (SystemService.ExistService("w3svc"))
                     {
                         retVal = true;
@@ -362,7 +362,7 @@ namespace Cysafen.Knight.Core.WebComponent
             string delConfigFilePath = Environment.GetEnvironmentVariable("Temp") + "\\iisdel.txt";
             // The answer file in %TEMP% is rewritten on every call and switches the IIS components
             // off.
-            System.IO.StreamWriter delFile = System.IO.File.CreateText(delConfigFilePath);
+            global::System.IO.StreamWriter delFile = global::System.IO.File.CreateText(delConfigFilePath);
             delFile.WriteLine("[Components]");
             delFile.WriteLine("iis_common = OFF");
             delFile.WriteLine("iis_www = OFF");
@@ -374,12 +374,12 @@ namespace Cysafen.Knight.Core.WebComponent
             string cmd = "sysocmgr /q /i:%windir%\\inf\\sysoc.inf /u:\"" + delConfigFilePath + "\"";
             ExecuteCmd(cmd);
             // Waits 5 s, then polls up to 100 × 600 ms = 60 s for w3svc to disappear.
-            System.Threading.Thread.Sleep(5000);
+            global::System.Threading.Thread.Sleep(5000);
             //检查iis卸载是否成功
             int num = 0;
             while (num < 100)
             {
-                System.Threading.Thread.Sleep(600);
+                global::System.Threading.Thread.Sleep(600);
                 if (!SystemService.ExistService("w3svc"))
                 {
                     return true;
@@ -403,11 +403,11 @@ namespace Cysafen.Knight.Core.WebComponent
             ExecuteCmd(x);
             // Waits 20 s plus up to 80 × 600 ms = 48 s. Success is w3svc present after an install
             // or absent after a removal.
-            System.Threading.Thread.Sleep(20000);
+            global::System.Threading.Thread.Sleep(20000);
             int num = 0;
             while (num < 80)
             {
-                System.Threading.Thread.Sleep(600);
+                global::System.Threading.Thread.Sleep(600);
                 if (SystemService.ExistService("w3svc"))
                 {
                     if (isInstall)
