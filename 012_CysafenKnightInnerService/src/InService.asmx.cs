@@ -230,7 +230,7 @@ namespace Cysafen.Knight.InnerService
         /// 进程列表
         /// </summary>
         [WebMethod(Description = "服务器进程列表")]
-        [XmlInclude(typeof(ProcessInfo))]
+        [XmlInclude(typeof(Cysafen.Knight.Entity.ProcessInfo))]
         public ArrayList ProcList()
         {
             return SystemProcess.ProcessList();
@@ -1021,7 +1021,7 @@ namespace Cysafen.Knight.InnerService
         [WebMethod(Description = "附加数据库")]
         public bool DataBaseAttach(DatabaseType type, string dbPath, string dbName)
         {
-            if (type == DatabaseType.MsSql)
+            if (type == DatabaseType.MsSQL)
             {
                 //先拷文件到数据库存储目录
                 string myPath = DataBasePath(type);

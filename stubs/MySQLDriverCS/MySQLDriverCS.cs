@@ -56,7 +56,7 @@ namespace MySQLDriverCS
 
         public override DbConnection CreateConnection() { return new MySQLConnection(); }
         public override DbCommand CreateCommand() { return new MySQLCommand(); }
-        public override DbParameter CreateParameter() { return new MySQLParameter(); }
+        public override DbParameter CreateParameter() { return new MySqlParameter(); }
         public override DbDataAdapter CreateDataAdapter() { return new MySQLDataAdapter(); }
     }
 
@@ -121,12 +121,15 @@ namespace MySQLDriverCS
 
         public override void Cancel() { inner.Cancel(); }
         public override void Prepare() { inner.Prepare(); }
-        protected override DbParameter CreateDbParameter() { return new MySQLParameter(); }
+        protected override DbParameter CreateDbParameter() { return inner.CreateParameter(); }
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return inner.ExecuteReader(behavior); }
         public override int ExecuteNonQuery() { return inner.ExecuteNonQuery(); }
         public override object ExecuteScalar() { return inner.ExecuteScalar(); }
     }
 
+    /// <summary>
+    /// The driver's parameter type; the factory and commands hand out MySqlConnector parameters.
+    /// </summary>
     public class MySQLParameter : DbParameter
     {
         public override DbType DbType { get; set; }

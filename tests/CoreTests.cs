@@ -1,0 +1,236 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Cysafen.Knight.Core;
+using Cysafen.Knight.Core.Common;
+using Cysafen.Knight.Core.Compress;
+using Cysafen.Knight.Core.WebComponent;
+using Cysafen.Knight.Entity;
+using Cysafen.Knight.InnerService;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Knight.Tests
+{
+    /// <summary>
+    /// 003 Core through 012's web methods: Knight.config beside the test bin folder, install trees in a temp folder
+    /// that the emulated registry points at, MariaDB on 127.0.0.1 (user knighttest, made by .ci/run).
+    /// </summary>
+    public class CoreTests : IDisposable
+    {
+        static readonly string Temp = Path.Combine(Path.GetTempPath(), "knight-core-tests");
+        static readonly string Services = @"SYSTEM\CurrentControlSet\Services\";
+        readonly string cwd = Environment.CurrentDirectory;
+        readonly InService svc;
+
+        static CoreTests()
+        {
+            if (Directory.Exists(Temp)) Directory.Delete(Temp, true);
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Temp, "registry"));
+        }
+
+        public CoreTests()
+        {
+            // GetAppRoot gives the Core folder without its leading '/', so paths resolve from '/'.
+            Environment.CurrentDirectory = "/";
+            string inner = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(StringUtility).Assembly.Location), "../InnerService"));
+            Directory.CreateDirectory(inner);
+            File.WriteAllText(Path.Combine(inner, "Knight.config"), "<configuration><appSettings>"
+                + "<add key=\"Author\" value=\"" + EncryptManager.EncryptTokenForPassword("admin") + "\"/>"
+                + "<add key=\"AuthorPwd\" value=\"" + EncryptManager.EncryptTokenForPassword("secret") + "\"/>"
+                + "</appSettings><connectionString/></configuration>");
+            svc = new InService();
+        }
+
+        public void Dispose() { Environment.CurrentDirectory = cwd; }
+
+        static string Tree(string name, params string[] files)
+        {
+            string dir = Path.Combine(Temp, name);
+            for (int i = 0; i < files.Length; i += 2)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dir, files[i])));
+                File.WriteAllText(Path.Combine(dir, files[i]), files[i + 1].Replace("\n", "\r\n"));
+            }
+            return dir;
+        }
+
+        static void Service(string name, string imagePath, string appDirectory = null)
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Services + name))
+            {
+                key.SetValue("ImagePath", imagePath);
+                if (appDirectory != null) key.CreateSubKey("Parameters").SetValue("AppDirectory", appDirectory);
+            }
+        }
+
+        [Fact]
+        public void AdminLoginChecksAndEditRewritesKnightConfig()
+        {
+            Assert.True(svc.AdminLogin("admin", "secret"));
+            Assert.False(svc.AdminLogin("admin", "wrong"));
+            Assert.True(svc.AdminEdit("root", "newpwd"));
+            Assert.False(svc.AdminLogin("admin", "secret"));
+            Assert.True(svc.AdminLogin("root", "newpwd"));
+        }
+
+        [Fact]
+        public void MonitorsReturnJsonAndDiskChartListsDrives()
+        {
+            Assert.Contains("\"CPU_Usage\":", svc.CpuUsage());
+            Assert.Contains("\"Receive\":", svc.NetRecvRecord());
+            Assert.Contains("\"Sent\":", svc.NetSentRecord());
+            Assert.Contains("\"PhysicMemory\":", svc.PhyMemoryRecord());
+            Assert.Contains("\"VirtualMemory\":", svc.VirtualMemoryRecord());
+            Assert.Contains("'Name':'/'", svc.GetDiskUsedChart());
+        }
+
+        [Fact]
+        public void ProcessListShowsAndKillEndsAProcess()
+        {
+            Process p = Process.Start(new ProcessStartInfo("sleep", "60") { UseShellExecute = false });
+            Assert.Contains(svc.ProcList().ToArray(), o => ((ProcessInfo)o).PID == p.Id);
+            Assert.True(svc.ProcKill(p.Id));
+            Assert.True(p.WaitForExit(5000));
+            Assert.False(svc.ProcKill(p.Id));
+        }
+
+        [Fact]
+        public void RemoteDesktopPortAndStateGoThroughTheRegistry()
+        {
+            Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Terminal Server\Wds\rdpwd\Tds\tcp").Close();
+            Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Terminal Server\WinStations\RDP-Tcp").Close();
+            Assert.True(svc.RemoteDesktopPortEdt(3390));
+            Assert.Equal(3390, svc.RemoteDesktopPort());
+            Assert.True(svc.RemoteDesktopConfig(true));
+            Assert.True(svc.RemoteDesktopState());
+            Assert.True(svc.RemoteDesktopConfig(false));
+            Assert.False(svc.RemoteDesktopState());
+        }
+
+        [Fact]
+        public void NginxPortAndDefaultDocumentEditNginxConf()
+        {
+            string root = Tree("nginx", @"conf/nginx.conf", "worker_processes  1;\nhttp {\n    #gzip  on;\n    server {\n        listen       80;\n        server_name  localhost;\n        location / {\n            root   html;\n            index  index.html index.htm;\n        }\n    }\n}\n");
+            Service("Nginx", Path.Combine(Temp, "srvany.exe"), root);
+            Assert.Equal(80, svc.WebSvrPort(WebSvrType.Nginx));
+            Assert.True(svc.WebSvrPortEdt(WebSvrType.Nginx, 8080));
+            Assert.Equal(8080, svc.WebSvrPort(WebSvrType.Nginx));
+            Assert.True(svc.DefDocumentEdt(WebSvrType.Nginx, "index.php default.html"));
+            Assert.Equal("index.php default.html", svc.DefDocument(WebSvrType.Nginx));
+            Assert.Contains("listen       8080;\r\n", File.ReadAllText(Path.Combine(root, "conf/nginx.conf")));
+        }
+
+        [Fact]
+        public void ApachePortDefaultDocumentAndSitesEditTheConfFiles()
+        {
+            string root = Tree("Apache", @"conf/httpd.conf", "ServerRoot \"C:/Apache\"\nListen 80\nLoadModule rewrite_module modules/mod_rewrite.so\nDirectoryIndex index.html\n", @"bin/httpd.exe", "");
+            Service("Apache2.2", Path.Combine(root, "bin", "httpd.exe"));
+            Assert.True(svc.WebSvrPortEdt(WebSvrType.Apache, 8081));
+            Assert.Equal(8081, svc.WebSvrPort(WebSvrType.Apache));
+            Assert.True(svc.DefDocumentEdt(WebSvrType.Apache, "index.php index.html"));
+            Assert.Equal("index.php index.html", svc.DefDocument(WebSvrType.Apache));
+
+            WebSiteInfo site = new WebSiteInfo { Name = "a.test", Domain = "www.a.test", SiteDir = Path.Combine(Temp, "www"), SiteLogDir = Temp + "/", DefDoc = "index.php", Port = 8082 };
+            Assert.True(svc.SiteCrt(WebSvrType.Apache, site));
+            Assert.Contains("a.test", svc.Sites(WebSvrType.Apache).ToArray());
+            Assert.True(svc.SiteExist(WebSvrType.Apache, "a.test"));
+            Assert.Equal(8082, svc.SiteInfo(WebSvrType.Apache, "a.test").Port);
+            Assert.True(svc.SiteDel(WebSvrType.Apache, "a.test"));
+            Assert.False(svc.SiteExist(WebSvrType.Apache, "a.test"));
+        }
+
+        [Fact]
+        public void PhpManagerEditsPhpIni()
+        {
+            string root = Tree("php", "php.ini-recommended", "[PHP]\nfile_uploads = On\nupload_max_filesize = 2M\n;extension=php_mysql.dll\n", "zend/ZendExtensionManager.dll", "");
+            PhpManager php = new PhpManager(root);
+            php.InitExtPath();
+            php.SetMaxUploadFileSize(16);
+            Assert.Equal("16M", php.GetMaxUploadFileSize());
+            Assert.True(php.FileUpload());
+            Assert.True(php.FileUpload(false));
+            Assert.False(php.FileUpload());
+            Assert.True(php.PhpExtendSetting(PhpExtend.MySQL, true));
+            Assert.True(php.PhpExtendSetting(PhpExtend.Socket, true));
+            Assert.True(php.PhpExtendSetting(PhpExtend.MySQL, false));
+            string ini = File.ReadAllText(Path.Combine(root, "php.ini"));
+            Assert.Contains("\n;extension=php_mysql.dll", ini);
+            Assert.Contains("\nextension=php_sockets.dll", ini);
+            Assert.Contains("extension_dir = \"" + Path.Combine(root, "ext") + "\"", ini);
+
+            Assert.False(php.ZendExist());
+            Assert.True(php.ZendSupport(Path.Combine(root, "zend")));
+            Assert.True(php.ZendExist());
+            Assert.Equal(Path.Combine(root, "zend"), php.ZendPath());
+            Assert.True(php.ZendDisabled());
+            Assert.False(php.ZendExist());
+        }
+
+        [Fact]
+        public void MySqlDatabaseJobsRunAgainstMariaDb()
+        {
+            Assert.False(svc.MySQLConfigureExist());
+            Assert.True(svc.MySqlConfig("127.0.0.1", "knighttest", "knighttest", 3306, "local"));
+            Assert.True(svc.MySQLConfigureExist());
+            svc.DataBaseDel(DatabaseType.MySQL, "knight_core_test");
+
+            Assert.True(svc.DataBaseCrt(DatabaseType.MySQL, "knight_core_test", 0, "", 0));
+            Assert.True(svc.DataBaseExists(DatabaseType.MySQL, "knight_core_test"));
+            Assert.False(svc.DataBaseCrt(DatabaseType.MySQL, "knight_core_test", 0, "", 0));
+            Assert.True(svc.ExecNonQuery(DatabaseType.MySQL, "create table knight_core_test.t (id int); insert into knight_core_test.t values (7)"));
+            Assert.False(svc.ExecNonQuery(DatabaseType.MySQL, "insert into knight_core_test.missing values (1)"));
+            Assert.Equal(7, Convert.ToInt32(svc.ExecDataSet(DatabaseType.MySQL, "select id from knight_core_test.t").Tables[0].Rows[0][0]));
+            Assert.Contains(svc.Databases(DatabaseType.MySQL).Tables[0].Rows.Cast<DataRow>(), r => (string)r[0] == "knight_core_test");
+            Assert.True(svc.DataBaseUserCrt(DatabaseType.MySQL, "knight_core_u", "p'w", "knight_core_test"));
+            Assert.True(svc.DataBaseDel(DatabaseType.MySQL, "knight_core_test"));
+            Assert.False(svc.DataBaseExists(DatabaseType.MySQL, "knight_core_test"));
+        }
+
+        [Fact]
+        public void MySqlManagerReadsAndEditsMyIniFromTheServicePath()
+        {
+            string root = Tree("MySQL", "my.ini", "[client]\nport=3306\n[mysqld]\nport=3306\ndatadir=\"D:/MySQL/Data/\"\n", "bin/mysqld.exe", "");
+            Service("MySQL", "\"" + Path.Combine(root, "bin", "mysqld.exe") + "\" --defaults-file=my.ini MySQL");
+            Assert.Equal(root + "/", svc.MySqlPath());
+            Assert.Equal("D:/MySQL/Data/", MySqlManager.Instance.GetDbDirectory());
+            Assert.Equal(3306, svc.MySqlListenPort());
+            Assert.True(svc.MySqlListenPortSetting(3307));
+            Assert.Equal(3307, svc.MySqlListenPort());
+            Assert.Equal("5.1.70", svc.MySqlVerion());
+        }
+
+        [Fact]
+        public void FtpManagerKeepsServUUsersInItsIni()
+        {
+            string root = Tree("Serv-U", "ServUDaemon.ini", "[GLOBAL]\nVersion=6.4.0.6\n[Domain1]\nDomain1=0.0.0.0||21|Domain|1|0|0\n");
+            Service("Serv-U", Path.Combine(root, "ServUDaemon.exe").Replace('/', '\\'));
+            FtpManager ftp = FtpManager.Instance;
+            Assert.False(ftp.ExistUser("Apache_a_test"));
+            Assert.True(ftp.AddFTPUser("Apache_a_test", "pw", 100, "/srv/a"));
+            Assert.True(ftp.ExistUser("Apache_a_test"));
+            Assert.True(ftp.AlterFTPUser("Apache_a_test", "Apache_b_test", "pw", 0, "/srv/b"));
+            Assert.False(ftp.ExistUser("Apache_a_test"));
+            Assert.True(ftp.DelFTPUser("Apache_b_test"));
+            Assert.False(ftp.ExistUser("Apache_b_test"));
+            Assert.DoesNotContain("Apache_", File.ReadAllText(Path.Combine(root, "ServUDaemon.ini")));
+        }
+
+        [Fact]
+        public void FileZipCompressesAndExtractsWith7z()
+        {
+            string src = Tree("zip/src", "a.txt", "hello", "sub/b.txt", "world");
+            string archive = Path.Combine(Temp, "zip", "out.7z");
+            int progress = 0;
+            FileZip zip = new FileZip();
+            zip.Compressing += (s, e) => progress = e.Percent;
+            zip.Compress(src, archive);
+            Assert.Equal(100, progress);
+            Assert.True(zip.UnZip(archive, Path.Combine(Temp, "zip", "dest")));
+            Assert.Equal("world", File.ReadAllText(Path.Combine(Temp, "zip", "dest", "src", "sub", "b.txt")).Trim());
+            Assert.False(zip.UnZip(Path.Combine(Temp, "zip", "missing.7z"), Path.Combine(Temp, "zip", "dest")));
+        }
+    }
+}
