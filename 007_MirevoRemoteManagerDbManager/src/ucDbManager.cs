@@ -1828,7 +1828,7 @@ namespace Mirevo.RemoteManager.DbManager
                     if (DbObj[tbCurrentConn.Text].DataBaseDel(tmpNode.Name))
                     {
                         MessageBox.Show("数据库删除成功!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        DbList.Nodes.Remove(tmpNode);
+                        tmpNode.Remove();
                     }
                     else
                     {
