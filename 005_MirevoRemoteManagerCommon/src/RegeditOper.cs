@@ -3,20 +3,6 @@ using System.Windows.Forms;
 
 namespace Mirevo.RemoteManager.Common
 {
-    /// <summary>
-    /// 枚举类型    微软规定的注册表键值的一层键名
-    /// </summary>
-    public enum RegeditType
-    {
-        ClassesRoot=1,
-        CurrentConfig=2,
-        CurrentUser=3,
-        PerformanceData=4,
-        LocalMachine=5,
-        Users=6
-    }
-
-
     public class RegeditOper
     {
         /// <summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using Mirevo.RemoteManager.Common.IIS;
-using Mirevo.RemoteManager.Common.Ftp;
+using Cysafen.Knight.Core.WebComponent;
 using System.DirectoryServices;
 using Microsoft.Win32;
 using System.Windows.Forms;
@@ -137,7 +137,7 @@ namespace Mirevo.RemoteManager.Common
                         FtpManager.Instance.Restart();
                     }
                 }
-                Mirevo.RemoteManager.Common.Firewall.Instance.AddPort(siteInfo.WebSiteName, siteInfo.Port);
+                Cysafen.Knight.Core.System.Firewall.AddPort(siteInfo.WebSiteName, siteInfo.Port);
 
                 //为站点物理路径"Users"组添加完全控制权限
                 Utility.PermissionHelper.AddDirectoryPower(siteInfo.Documentroot, "Users");
@@ -201,7 +201,7 @@ namespace Mirevo.RemoteManager.Common
                         FtpManager.Instance.Restart();
                     }
                 }
-                Mirevo.RemoteManager.Common.Firewall.Instance.AddPort(siteInfo.WebSiteName, siteInfo.Port);
+                Cysafen.Knight.Core.System.Firewall.AddPort(siteInfo.WebSiteName, siteInfo.Port);
 
                 //为站点物理路径"Users"组添加完全控制权限
                 Utility.PermissionHelper.AddDirectoryPower(siteInfo.Documentroot, "Users");

@@ -7,6 +7,7 @@ using Microsoft.Win32;
 using Mirevo.RemoteManager.Common;
 using Mirevo.RemoteManager.Common.Php;
 using Mirevo.RemoteManager.Common.Utility;
+using Cysafen.Knight.Core.System;
 namespace Mirevo.RemoteManager.Common.Nginx
 {
     /// <summary>
@@ -140,14 +141,12 @@ namespace Mirevo.RemoteManager.Common.Nginx
                 p.WaitForExit();
                 p.Close();
 
-                Register r = new Register();
-
-                r.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\php\Parameters", RegisterDomainType.LocalMachine);
-                r.Domain = RegisterDomainType.LocalMachine;
-                r.SubKey = @"SYSTEM\CurrentControlSet\Services\php\Parameters";
-                r.WriteRegeditKey("Application", path + "php-cgi.exe -b 127.0.0.1:9000");
-                r.WriteRegeditKey("AppParameters", "");
-                r.WriteRegeditKey("AppDirectory", path);
+                Register r = new Register(RegisterType.LocalMachine);
+                string parameters = @"SYSTEM\CurrentControlSet\Services\php\Parameters";
+                r.CreateRegKey(parameters);
+                r.SetRegVal(parameters, "Application", path + "php-cgi.exe -b 127.0.0.1:9000");
+                r.SetRegVal(parameters, "AppParameters", "");
+                r.SetRegVal(parameters, "AppDirectory", path);
 
                 ServiceHelper.StartService("php");
                 result = true;
@@ -166,8 +165,8 @@ namespace Mirevo.RemoteManager.Common.Nginx
         {
             try
             {
-                Command.StopService("php");
-                Command.DeleteService("php");
+                CommonCommand.StopService("php");
+                CommonCommand.DeleteService("php");
                 return true;
             }
             catch
@@ -231,7 +230,7 @@ namespace Mirevo.RemoteManager.Common.Nginx
                     // 1000..65534. The loop only ends once a free port is found.
                     int port = 1314;
                     Random r = new Random();
-                    while (Command.IsPortUsed(port))
+                    while (CommonCommand.IsPortUsed(port))
                     {
                         port = r.Next(1000, 65535);
                     }
@@ -340,7 +339,7 @@ namespace Mirevo.RemoteManager.Common.Nginx
             {
                 ServiceHelper.StartService("php");
             }
-            return Command.StartService(ServiceName);
+            return CommonCommand.StartService(ServiceName);
         }
         /// <summary>
         /// 停止服务
@@ -357,7 +356,7 @@ namespace Mirevo.RemoteManager.Common.Nginx
             }
             // The process kill runs only if the service stop succeeded, because && short-circuits.
             // It is used to clear nginx processes that remain after the service stops.
-            return (Command.StopService(ServiceName) && ProcessHelper.Kill(ServiceName));
+            return (CommonCommand.StopService(ServiceName) && ProcessHelper.Kill(ServiceName));
         }
         /// <summary>
         /// 重启服务
@@ -381,8 +380,8 @@ namespace Mirevo.RemoteManager.Common.Nginx
         /// <returns></returns>
         public bool GetServerStatus()
         {
-            // Returns true when the service is stopped, so true means "not running".
-            return (ServiceHelper.GetServiceState("nginx") == System.ServiceProcess.ServiceControllerStatus.Stopped);
+            // ServiceHelper reports 1 for a running service.
+            return (ServiceHelper.GetServiceState("nginx") == 1);
         }
         /// <summary>
         /// 安装默认服务器服务
@@ -419,7 +418,7 @@ namespace Mirevo.RemoteManager.Common.Nginx
         /// </summary>
         public void UninstallServer()
         {
-            Command.DeleteService(ServiceName);
+            CommonCommand.DeleteService(ServiceName);
             ProcessHelper.Kill(ServiceName);
             // Gives the service deletion and process kill a short time to take effect before
             // callers continue.

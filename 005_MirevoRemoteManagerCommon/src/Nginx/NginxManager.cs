@@ -66,13 +66,12 @@ namespace Mirevo.RemoteManager.Common.Nginx
                 // srvany reads Application, AppParameters and AppDirectory under the service's
                 // Parameters key, so this key makes the "nginx" service start nginx.exe with the
                 // nginx folder as its working directory.
-                Utility.Register regs = new Utility.Register();
-                regs.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\nginx\Parameters", RegisterDomainType.LocalMachine);
-                regs.Domain = RegisterDomainType.LocalMachine;
-                regs.SubKey = @"SYSTEM\CurrentControlSet\Services\nginx\Parameters";
-                regs.WriteRegeditKey("Application", _installDir + @"nginx.exe");
-                regs.WriteRegeditKey("AppParameters", "");
-                regs.WriteRegeditKey("AppDirectory", _installDir);
+                var regs = new Cysafen.Knight.Core.System.Register(Cysafen.Knight.Core.System.RegisterType.LocalMachine);
+                string parameters = @"SYSTEM\CurrentControlSet\Services\nginx\Parameters";
+                regs.CreateRegKey(parameters);
+                regs.SetRegVal(parameters, "Application", _installDir + @"nginx.exe");
+                regs.SetRegVal(parameters, "AppParameters", "");
+                regs.SetRegVal(parameters, "AppDirectory", _installDir);
                 CanSucceed = true;
             }
             catch

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.DirectoryServices;
 using System.IO;
 using System.Windows.Forms;
-using Mirevo.RemoteManager.Common.Phys;
 
 namespace Mirevo.RemoteManager.Common.IIS.v6
 {
