@@ -1,5 +1,4 @@
 using System.IO;
-using System.Text;
 
 namespace Mirevo.RemoteManager.Common
 {
@@ -28,7 +27,7 @@ namespace Mirevo.RemoteManager.Common
         /// </summary>
         public string ReadAll()
         {
-            return File.ReadAllText(_fileName, Encoding.Default);
+            return File.ReadAllText(_fileName);
         }
 
         /// <summary>
@@ -36,7 +35,7 @@ namespace Mirevo.RemoteManager.Common
         /// </summary>
         public void WriteFile(string content)
         {
-            File.WriteAllText(_fileName, content, Encoding.Default);
+            File.WriteAllText(_fileName, content);
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace Mirevo.RemoteManager.Common
 {
     /// <summary>
     /// INI 配置文件读写，规则同 Windows 的私有配置文件：节名与键名不区分大小写，
-    /// 值两端的空白和引号被去掉；写入时改写原行，键不存在时加在该节末尾，节不存在时加在文件末尾。
+    /// 值两端的空白和引号被去掉；写入时以 键=值 改写原行，键不存在时加在该节末尾，节不存在时加在文件末尾。
     /// </summary>
     public class IniFiles
     {
@@ -81,20 +81,15 @@ namespace Mirevo.RemoteManager.Common
                     }
                 }
             }
-            File.WriteAllLines(_fileName, lines.ToArray(), Encoding.Default);
-        }
-
-        /// <summary>
-        /// 写入字符串值
-        /// </summary>
-        public void IniWritevalue(string section, string key, string value)
-        {
-            WriteValue(section, key, value);
+            // 以 CRLF 换行写回，与 Windows 下的 ini 文件一致
+            StringBuilder text = new StringBuilder();
+            foreach (string line in lines) text.Append(line).Append("\r\n");
+            File.WriteAllText(_fileName, text.ToString());
         }
 
         private List<string> ReadLines()
         {
-            return File.Exists(_fileName) ? new List<string>(File.ReadAllLines(_fileName, Encoding.Default)) : new List<string>();
+            return File.Exists(_fileName) ? new List<string>(File.ReadAllLines(_fileName)) : new List<string>();
         }
 
         private static bool IsSection(string line)

@@ -116,7 +116,7 @@ namespace Mirevo.RemoteManager.Common
         public static string CreatWinUserName(string servername)
         {
             string username = servername;
-            Regex regconvert = new Regex("^www.*");
+            Regex regconvert = new Regex(@"^www\.");
             if (regconvert.Match(servername).Success)
             {
                 username = username.Substring(4);

@@ -867,7 +867,7 @@ namespace Mirevo.RemoteManager.Common.Apache
             if (matches1.Count > 0 && matches2.Count > 0)
                 return true;
             else
-                return true;
+                return false;
         }
         /// <summary>
         /// 检查选择的Apache目录是否开放支持附加站点

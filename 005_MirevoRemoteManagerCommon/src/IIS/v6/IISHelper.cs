@@ -660,8 +660,8 @@ namespace Mirevo.RemoteManager.Common.IIS.v6
                     info.ConnectionTimeout = int.Parse(de.Properties["ConnectionTimeout"].Value.ToString());
                     info.FrontPageWeb = bool.Parse(de.Properties["FrontPageWeb"].Value.ToString());
                     info.LogFileDirectory = de.Properties["LogFileDirectory"].Value.ToString();
-                    info.MaxBandwidth = (uint)de.Properties["MaxBandwidth"].Value;
-                    info.MaxConnections = (uint)de.Properties["MaxConnections"].Value;
+                    info.MaxBandwidth = IIS6Operator.ConvertToUint((int)de.Properties["MaxBandwidth"].Value);
+                    info.MaxConnections = IIS6Operator.ConvertToUint((int)de.Properties["MaxConnections"].Value);
                     info.ServerAutoStart = bool.Parse(de.Properties["ServerAutoStart"].Value.ToString());
                     info.ServerComment = de.Properties["ServerComment"].Value.ToString();
                     info.ServerSize = byte.Parse(de.Properties["ServerSize"].Value.ToString());

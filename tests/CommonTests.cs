@@ -1,0 +1,234 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Threading;
+using Microsoft.Win32;
+using Mirevo.RemoteManager.Common;
+using Mirevo.RemoteManager.Common.Apache;
+using Mirevo.RemoteManager.Common.Php;
+using Mirevo.RemoteManager.Common.Utility;
+using Xunit;
+
+namespace Knight.Tests
+{
+    /// <summary>005 Common: server config files in temp folders found through the emulated registry, php.ini, App.config, downloads, 7z, processes, registry.</summary>
+    public class CommonTests : IDisposable
+    {
+        private const string Services = @"SYSTEM\CurrentControlSet\Services\";
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "h005-" + Guid.NewGuid().ToString("N"));
+
+        public CommonTests() { Directory.CreateDirectory(dir); }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+            Registry.LocalMachine.DeleteSubKeyTree(Services + "Apache2.2", false);
+            Registry.LocalMachine.DeleteSubKeyTree(Services + "Nginx", false);
+        }
+
+        private string Write(string rel, params string[] lines)
+        {
+            string path = Path.Combine(dir, rel.Replace('\\', '/'));
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n");
+            return path;
+        }
+
+        [Fact]
+        public void ApacheVhostsAndHttpdConf()
+        {
+            string root = dir + @"\apache";
+            string httpd = Write(@"apache\conf\httpd.conf", "ServerRoot \"C:/Apache2.2\"", "Listen 80",
+                "LoadModule authz_host_module modules/mod_authz_host.so", "#LoadModule rewrite_module modules/mod_rewrite.so",
+                "ServerName localhost:80", "<IfModule dir_module>", "    DirectoryIndex index.html", "</IfModule>",
+                "#Include conf/extra/httpd-vhosts.conf", "");
+            Write(@"apache\conf\extra\httpd-vhosts.conf", "NameVirtualHost *:80");
+            Registry.LocalMachine.CreateSubKey(Services + "Apache2.2").SetValue("ImagePath", "\"" + root + "\\bin\\httpd.exe\" -k runservice");
+
+            Assert.Equal(root, WebServerController.GetApacheController().GetPath());
+            Assert.True(WebSiteManager.DealApacheSupposetSites());
+            Assert.Contains("\nInclude conf/extra/httpd-vhosts.conf\r", File.ReadAllText(httpd));
+
+            var mgr = new ApacheSiteManager();
+            var site = new WebSiteInfo { WebSiteName = "site1.local", Port = 8081, Domain = "site1.local", Documentroot = dir + @"\www1", LogDir = dir + @"\logs\" };
+            Assert.True(mgr.CreateWebSite(site));
+            Assert.True(ApacheSvrOper.IsApacheListenPort(root, "8081"));
+            WebSiteInfo read = mgr.GetWebSiteByName("site1.local");
+            Assert.Equal(8081, read.Port);
+            Assert.True(read.WebSiteStatus);
+            Assert.True(mgr.StopWebSite("site1.local"));
+            Assert.False(mgr.GetWebSiteByName("site1.local").WebSiteStatus);
+            Assert.True(mgr.StartWebSite("site1.local"));
+            Assert.True(mgr.GetWebSiteByName("site1.local").WebSiteStatus);
+
+            IServerController apache = WebServerController.GetApacheController();
+            Assert.False(apache.ExistUrlRewrite());
+            Assert.True(apache.AddUrlRewrite());
+            Assert.True(apache.ExistUrlRewrite());
+            apache.SetServerDefaultDoc(new[] { "index.php", "index.html" });
+            Assert.Equal(new[] { "index.php", "index.html" }, apache.GetServerDefaultDoc());
+
+            Assert.True(mgr.DeleteWebSite("site1.local"));
+            Assert.Null(mgr.GetWebSiteByName("site1.local"));
+        }
+
+        [Fact]
+        public void NginxSitesAndNginxConf()
+        {
+            string root = dir + @"\nginx\";
+            string[] conf = { "worker_processes  1;", "http {", "    #gzip  on;", "    server {", "        listen       80;",
+                "        server_name  localhost;", "        root   html;", "        index  index.html index.htm;", "    }", "}" };
+            string nginxConf = Write(@"nginx\conf\nginx.conf", conf);
+            Write(@"nginx\conf\nginx.conf.bak", conf);
+            RegistryKey key = Registry.LocalMachine.CreateSubKey(Services + "Nginx");
+            key.SetValue("ImagePath", root + "srvany.exe");
+            key.CreateSubKey("Parameters").SetValue("AppDirectory", root);
+
+            IServerController nginx = WebServerController.GetNginxController();
+            Assert.Same(nginx, WebServerController.GetNginxController());
+            Assert.Equal(root, nginx.GetPath());
+            Assert.Equal(80, nginx.GetServerPort());
+            Assert.True(nginx.EditServerPort("8088"));
+            Assert.Equal(8088, nginx.GetServerPort());
+            Assert.Equal(new[] { "index.html", "index.htm" }, nginx.GetServerDefaultDoc());
+
+            var mgr = new NginxSiteManager();
+            var site = new WebSiteInfo { WebSiteName = "site2", Port = 8082, Domain = "site2.local", Documentroot = dir + @"\www2", LogDir = dir + @"\logs" };
+            Assert.True(mgr.CreateWebSite(site));
+            Assert.Contains("include  " + (root + @"conf\vhosts\site2.conf").Replace('\\', '/'), File.ReadAllText(nginxConf));
+            Assert.Equal(new[] { "site2" }, mgr.GetAllSiteName());
+            WebSiteInfo read = mgr.GetWebSiteByName("site2");
+            Assert.Equal(8082, read.Port);
+            Assert.Equal("site2.local", read.Domain);
+            Assert.True(read.WebSiteStatus);
+            Assert.True(mgr.StopWebSite("site2"));
+            Assert.False(mgr.GetWebSiteByName("site2").WebSiteStatus);
+            Assert.True(mgr.StartWebSite("site2"));
+            Assert.True(mgr.GetWebSiteByName("site2").WebSiteStatus);
+            Assert.True(mgr.DeleteWebSite("site2"));
+            Assert.Empty(mgr.GetAllSiteName());
+        }
+
+        [Fact]
+        public void PhpIniSettings()
+        {
+            string ini = Write(@"php\php.ini", "[PHP]", "default_socket_timeout = 60", "upload_max_filesize = 2M",
+                ";extension=php_mysql.dll", ";date.timezone =", "", "[Zend]", "");
+            Write(@"php\ext\php_mysql.dll", "");
+            Directory.CreateDirectory(dir + "/php/Zend/lib/Optimizer-3.3.0");
+            Environment.SetEnvironmentVariable("SystemRoot", dir);
+
+            var php = new PhpManager(dir + @"\php\php.ini");
+            string text = File.ReadAllText(ini);
+            Assert.Contains("\nextension=php_mysql.dll", text);
+            Assert.Contains("mysql.default_port=3306", text);
+            Assert.Contains("date.timezone = \"Asia/Chongqing\"", text);
+
+            php.SetMaxUploadFileSize("8M");
+            Assert.Equal("8M", php.GetMaxUploadFileSize());
+            Assert.True(php.DisableExtend("php_mysql.dll"));
+            Assert.True(php.EnableExtend("php_mysql.dll"));
+
+            Assert.False(php.IsSupportZend());
+            Assert.True(php.AddZendSupport(dir + @"\php\Zend"));
+            Assert.True(php.IsSupportZend());
+            Assert.Equal("3.3.0", php.GetZendVersion());
+            Assert.Equal(dir + @"\php\Zend", php.GetZendPath());
+            Assert.True(php.RemoveZendSupport());
+            Assert.False(php.IsSupportZend());
+            Assert.DoesNotContain("[Zend]", File.ReadAllText(ini));
+        }
+
+        [Fact]
+        public void AppConfigSettings()
+        {
+            string file = Path.Combine(System.Windows.Forms.Application.StartupPath, "App.config");
+            string saved = File.ReadAllText(file);
+            try
+            {
+                Assert.False(Configuration.AppSettingKeyExists("MySqlh005"));
+                Configuration.SetValutToConfig("MySqlh005", "Location=127.0.0.1;Port=3306");
+                Assert.True(Configuration.AppSettingKeyExists("MySqlh005"));
+                Assert.Equal("Location=127.0.0.1;Port=3306", Configuration.GetConfiguration("MySqlh005"));
+                Assert.Contains("MySqlh005", Configuration.GetConfigurationSections());
+            }
+            finally { File.WriteAllText(file, saved); }
+        }
+
+        [Fact]
+        public void DownloadOverHttp()
+        {
+            byte[] body = new byte[100000];
+            new Random(5).NextBytes(body);
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:52050/");
+            listener.Start();
+            var server = new Thread(() =>
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    HttpListenerContext ctx = listener.GetContext();
+                    if (ctx.Request.Url.AbsolutePath == "/pkg/PHP_5.zip") ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    else ctx.Response.StatusCode = 404;
+                    ctx.Response.Close();
+                }
+            });
+            server.Start();
+            try
+            {
+                int last = -1;
+                var download = new DownloadClass("http://127.0.0.1:52050/pkg/PHP_5.zip", dir + @"\Download\PHP_5.zip");
+                download.Downloading += (s, e) => { last = e.Percent; Assert.Equal("PHP_5.zip", e.FileName); };
+                Assert.Equal("success", download.DownloadFile());
+                Assert.Equal(body, File.ReadAllBytes(dir + "/Download/PHP_5.zip"));
+                Assert.Equal(100, last);
+                Assert.NotEqual("success", new DownloadClass("http://127.0.0.1:52050/pkg/none.zip", dir + @"\none.zip").DownloadFile());
+                server.Join();
+            }
+            finally { listener.Close(); }
+        }
+
+        [Fact]
+        public void SevenZipExtract()
+        {
+            Write(@"src\a.txt", "hello");
+            Process.Start(new ProcessStartInfo("7z", "a " + dir + "/a.7z " + dir + "/src/a.txt") { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
+            int percent = -1;
+            var zip = new SevenZipClass();
+            zip.Extracting += (s, e) => percent = e.Percent;
+            Assert.True(zip.Extract(dir + @"\a.7z", dir + @"\out"));
+            Assert.Equal("hello\r\n", File.ReadAllText(dir + "/out/a.txt"));
+            Assert.False(new SevenZipClass().Extract(dir + @"\missing.7z", dir + @"\out2"));
+        }
+
+        [Fact]
+        public void ProcessesByName()
+        {
+            File.Copy("/bin/sleep", dir + "/knsleep005");
+            Process p = Process.Start(new ProcessStartInfo("chmod", "+x " + dir + "/knsleep005") { UseShellExecute = false });
+            p.WaitForExit();
+            Process.Start(dir + "/knsleep005", "60");
+            Thread.Sleep(300);
+            Assert.True(ProcessHelper.ExistProcess("knsleep005"));
+            Assert.True(ProcessHelper.Kill("knsleep005"));
+            Thread.Sleep(300);
+            Assert.False(ProcessHelper.ExistProcess("knsleep005"));
+        }
+
+        [Fact]
+        public void RegistryKeys()
+        {
+            var reg = new RegeditOper(RegeditType.LocalMachine);
+            string path = @"SOFTWARE\KnightTests\h005";
+            Assert.NotNull(reg.SubKeySet(path));
+            Assert.True(reg.GetSubKey(path));
+            Assert.True(reg.SubKeyValSet(path, "Port", "52188"));
+            Assert.Equal("52188", reg.GetKeyVal(path, "Port", "0"));
+            Assert.True(reg.SubKeyValDel(path, "Port"));
+            Assert.Equal("0", reg.GetKeyVal(path, "Port", "0"));
+            Assert.True(reg.SubKeyTreeDel(@"SOFTWARE\KnightTests"));
+            Assert.False(reg.GetSubKey(path));
+        }
+    }
+}
