@@ -16,7 +16,7 @@ namespace Knight.Tests
     public class CommonTests : IDisposable
     {
         private const string Services = @"SYSTEM\CurrentControlSet\Services\";
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "h005-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "h005" + Guid.NewGuid().ToString("N"));
 
         public CommonTests() { Directory.CreateDirectory(dir); }
 

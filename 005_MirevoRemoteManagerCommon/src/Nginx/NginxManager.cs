@@ -472,7 +472,7 @@ namespace Mirevo.RemoteManager.Common.Nginx
             foreach (string file in files)
             {
                 string tmp = file.Replace(@".conf", "");
-                WebSiteNames.Add(tmp.Substring(tmp.LastIndexOf(@"\") + 1));
+                WebSiteNames.Add(Path.GetFileName(tmp));
             }
             return WebSiteNames.ToArray();
         }
