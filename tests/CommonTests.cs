@@ -27,6 +27,14 @@ namespace Knight.Tests
             Registry.LocalMachine.DeleteSubKeyTree(Services + "Nginx", false);
         }
 
+        /// <summary>The code reads these files from Application.StartupPath (the test host's folder here): put the shipped copy there for the test.</summary>
+        private static string ToStartupPath(string name)
+        {
+            string target = Path.Combine(System.Windows.Forms.Application.StartupPath, name);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), target, true);
+            return target;
+        }
+
         private string Write(string rel, params string[] lines)
         {
             string path = Path.Combine(dir, rel.Replace('\\', '/'));
@@ -93,6 +101,7 @@ namespace Knight.Tests
             Assert.Equal(8088, nginx.GetServerPort());
             Assert.Equal(new[] { "index.html", "index.htm" }, nginx.GetServerDefaultDoc());
 
+            string template = ToStartupPath("NginxTemplate.conf");
             var mgr = new NginxSiteManager();
             var site = new WebSiteInfo { WebSiteName = "site2", Port = 8082, Domain = "site2.local", Documentroot = dir + @"\www2", LogDir = dir + @"\logs" };
             Assert.True(mgr.CreateWebSite(site));
@@ -108,6 +117,7 @@ namespace Knight.Tests
             Assert.True(mgr.GetWebSiteByName("site2").WebSiteStatus);
             Assert.True(mgr.DeleteWebSite("site2"));
             Assert.Empty(mgr.GetAllSiteName());
+            File.Delete(template);
         }
 
         [Fact]
@@ -143,8 +153,7 @@ namespace Knight.Tests
         [Fact]
         public void AppConfigSettings()
         {
-            string file = Path.Combine(System.Windows.Forms.Application.StartupPath, "App.config");
-            string saved = File.ReadAllText(file);
+            string file = ToStartupPath("App.config");
             try
             {
                 Assert.False(Configuration.AppSettingKeyExists("MySqlh005"));
@@ -153,7 +162,7 @@ namespace Knight.Tests
                 Assert.Equal("Location=127.0.0.1;Port=3306", Configuration.GetConfiguration("MySqlh005"));
                 Assert.Contains("MySqlh005", Configuration.GetConfigurationSections());
             }
-            finally { File.WriteAllText(file, saved); }
+            finally { File.Delete(file); }
         }
 
         [Fact]

@@ -48,10 +48,9 @@ namespace Mirevo.RemoteManager.Common.DbHelper
 
         public static bool ChkMYSvrIsRun()
         {
-            // Unlike the SQL Server checks, any state other than 0 counts as running for MySQL.
-            if (Utility.ServiceHelper.GetServiceState(MySql.MYSQLSVR) == 0)
-                return false;
-            return true;
+            if (Utility.ServiceHelper.GetServiceState(MySql.MYSQLSVR) == 1)
+                return true;
+            return false;
         }
 
         //检查Mysql是否安装
