@@ -40,7 +40,7 @@ namespace Knight.Tests
             File.WriteAllText(Path.Combine(inner, "Knight.config"), "<configuration><appSettings>"
                 + "<add key=\"Author\" value=\"" + EncryptManager.EncryptTokenForPassword("admin") + "\"/>"
                 + "<add key=\"AuthorPwd\" value=\"" + EncryptManager.EncryptTokenForPassword("secret") + "\"/>"
-                + "</appSettings><connectionString/></configuration>");
+                + "<DefPort value=\"80\"/></appSettings><connectionString/></configuration>");
             svc = new InService();
         }
 
@@ -74,6 +74,14 @@ namespace Knight.Tests
             Assert.True(svc.AdminEdit("root", "newpwd"));
             Assert.False(svc.AdminLogin("admin", "secret"));
             Assert.True(svc.AdminLogin("root", "newpwd"));
+        }
+
+        [Fact]
+        public void IisPortIsKeptInKnightConfig()
+        {
+            Assert.Equal(80, svc.WebSvrPort(WebSvrType.IIS));
+            Assert.True(svc.WebSvrPortEdt(WebSvrType.IIS, 8090));
+            Assert.Equal(8090, svc.WebSvrPort(WebSvrType.IIS));
         }
 
         [Fact]

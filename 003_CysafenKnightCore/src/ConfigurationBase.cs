@@ -9,7 +9,7 @@ namespace Cysafen.Knight.Core {
 
         protected static XmlDocument XmlDoc = null;
 
-        private static string XmlPath = string.Empty;
+        protected static string XmlPath = string.Empty;
 
         public ConfigurationBase() { }
 
@@ -48,9 +48,7 @@ namespace Cysafen.Knight.Core {
         }
 
         protected string NodeValue(string nodeName, string Attribute) {
-            // Returns the element node's Value, which is null for elements, not the attribute's
-            // value.
-            return XmlDoc.SelectSingleNode(string.Format("//{0}[@{1}]", nodeName, Attribute)).Value;
+            return XmlDoc.SelectSingleNode(string.Format("//{0}[@{1}]", nodeName, Attribute)).Attributes[Attribute].Value;
         }
 
         protected XmlNodeList NodeList(string nodeName) {

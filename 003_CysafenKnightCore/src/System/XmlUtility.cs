@@ -5,8 +5,7 @@ using System.Xml;
 namespace Cysafen.Knight.Core.System {
 
     /// <summary>
-    /// GetInstance replaces the shared document but leaves the saved path unchanged. UptNode then
-    /// saves to the path of the last file loaded through the constructor.
+    /// GetInstance replaces the shared document and the path UptNode saves to.
     /// </summary>
     public class XmlUtility : ConfigurationBase {
 
@@ -23,6 +22,7 @@ namespace Cysafen.Knight.Core.System {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(xmlPath);
             Document = xmlDoc;
+            XmlPath = xmlPath;
 
             return new XmlUtility();
         }
