@@ -193,6 +193,11 @@ namespace Knight.Tests
             Assert.Equal(7, Convert.ToInt32(svc.ExecDataSet(DatabaseType.MySQL, "select id from knight_core_test.t").Tables[0].Rows[0][0]));
             Assert.Contains(svc.Databases(DatabaseType.MySQL).Tables[0].Rows.Cast<DataRow>(), r => (string)r[0] == "knight_core_test");
             Assert.True(svc.DataBaseUserCrt(DatabaseType.MySQL, "knight_core_u", "p'w", "knight_core_test"));
+            Assert.True(svc.MySqlConfig("127.0.0.1", "knight_core_u", "p'w", 3306, "local"));
+            Assert.True(svc.MySQLPwdReSet("newpw"));
+            Assert.Contains("Password=newpw;", Configuration.Instance.MySqlStr());
+            Assert.True(svc.DataBaseExists(DatabaseType.MySQL, "knight_core_test"));
+            Assert.True(svc.MySqlConfig("127.0.0.1", "knighttest", "knighttest", 3306, "local"));
             Assert.True(svc.DataBaseDel(DatabaseType.MySQL, "knight_core_test"));
             Assert.False(svc.DataBaseExists(DatabaseType.MySQL, "knight_core_test"));
         }

@@ -583,9 +583,8 @@ namespace Cysafen.Knight.Core.WebComponent
                 site.DefDoc = GetConfigurationValueByNodeName(_nginxDefPagePattern, "index", section);
                 site.SiteDir = GetConfigurationValueByNodeName(_nginxSiteRoot, "root", section);
                 site.SiteLogDir = GetConfigurationValueByNodeName(_nginxSiteLog, "access_log", section);
-                // The name says status, but the value is true when the file starts with "#", which
-                // is the disabled state WebSiteStatus writes.
-                site.SiteStatus = section.StartsWith("#");
+                // A file that starts with "#" is the disabled state WebSiteStatus writes.
+                site.SiteStatus = !section.StartsWith("#");
             }
             catch (Exception ex)
             {
