@@ -18,6 +18,13 @@ namespace Knight.Tests
         private const string Services = @"SYSTEM\CurrentControlSet\Services\";
         private readonly string dir = Path.Combine(Path.GetTempPath(), "h005" + Guid.NewGuid().ToString("N"));
 
+        static CommonTests()
+        {
+            // A private emulated registry, unless another test class already chose one.
+            if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "knight-common-tests-registry"));
+        }
+
         public CommonTests() { Directory.CreateDirectory(dir); }
 
         public void Dispose()
