@@ -12,20 +12,20 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
         public static void RegistOrRemoveAspnet(bool isReg)
         {
             string iisRegiisPath = GetAspnet_RegiisPath();
-            string[] regsAsp = Mirevo.RemoteManager.Common.Command.RunExecuteCommand(iisRegiisPath, " -lv").Split(new string[] { "\n" },
+            string[] regsAsp = Cysafen.Knight.Core.System.Command.RunExecuteCommand(iisRegiisPath, " -lv").Split(new string[] { "\n" },
            StringSplitOptions.RemoveEmptyEntries);//检查是否注册
             if (regsAsp.Length > 0)//已经注册
             {
                 if (!isReg)//不注册
                 {
-                    Mirevo.RemoteManager.Common.Command.RunExecuteCommand(iisRegiisPath, " -ua");
+                    Cysafen.Knight.Core.System.Command.RunExecuteCommand(iisRegiisPath, " -ua");
                 }
             }
             else//未注册
             {
                 if (isReg)//设置为注册
                 {
-                    Mirevo.RemoteManager.Common.Command.RunExecuteCommand(iisRegiisPath, " -i -enable");
+                    Cysafen.Knight.Core.System.Command.RunExecuteCommand(iisRegiisPath, " -i -enable");
                 }
             }
         }
@@ -33,7 +33,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
         public static bool IsRegAspnet()
         {
             string iisRegiisPath = GetAspnet_RegiisPath();
-            string[] regsAsp = Mirevo.RemoteManager.Common.Command.RunExecuteCommand(iisRegiisPath, " -lv").Split(new string[] { "\n" },
+            string[] regsAsp = Cysafen.Knight.Core.System.Command.RunExecuteCommand(iisRegiisPath, " -lv").Split(new string[] { "\n" },
                 StringSplitOptions.RemoveEmptyEntries);//检查是否注册
             if (regsAsp.Length > 0)//已经注册
             {

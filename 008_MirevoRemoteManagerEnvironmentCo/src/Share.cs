@@ -7,7 +7,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Mirevo.RemoteManager.Common;
-using Mirevo.RemoteManager.Common.Diagnostics;
 using Mirevo.RemoteManager.Common.IIS.v6;
 using Mirevo.RemoteManager.Common.IIS;
 using Mirevo.RemoteManager.Common.Utility;
@@ -377,14 +376,14 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
             {
                 //添加apache的防火墙例外
                 string appfile = installpath + @"AMP\Apache2\bin\httpd.exe";
-                Firewall.Instance.AddAplication("Apache HTTP Server", appfile);
+                Cysafen.Knight.Core.System.Firewall.AddAplication("Apache HTTP Server", appfile);
                 WriteLog("成功添加Apache的防火墙应用程序例外！");
                 WriteLog("Apache安装完成！");
             }
             else
             {
                 //删除apache的防火墙例外
-                Firewall.Instance.RemoveApplication("Apache HTTP Server");
+                Cysafen.Knight.Core.System.Firewall.RemoveApplication(installpath + @"AMP\Apache2\bin\httpd.exe");
                 WriteLog("成功删除Apache的防火墙应用程序例外！");
                 WriteLog("Apache卸载完成！");
             }

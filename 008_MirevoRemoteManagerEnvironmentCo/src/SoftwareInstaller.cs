@@ -181,12 +181,12 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
             {
                 Installing(this, new InstallEventArgs("正在创建MySql服务..."));
             }
-            Mirevo.RemoteManager.Common.MySql.MySqlManager.Instance.Install(string.Format("{0}\\MySQL", _installPath));
+            Cysafen.Knight.Core.WebComponent.MySqlManager.Instance.Install(string.Format("{0}\\MySQL", _installPath));
             if (Installing != null)
             {
                 Installing(this, new InstallEventArgs("正在开启MySql服务..."));
             }
-            Mirevo.RemoteManager.Common.MySql.MySqlManager.Instance.Start();
+            Cysafen.Knight.Core.WebComponent.MySqlManager.Instance.Start();
         }
 
         /// <summary>
@@ -230,7 +230,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
                 }
             }
 
-            if (!Mirevo.RemoteManager.Common.Ftp.FtpManager.ExistUsefulFTP())
+            if (!Cysafen.Knight.Core.WebComponent.FtpManager.ExistUsefulFTP())
             {
                 if (Installing != null)
                 {
@@ -238,13 +238,13 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
                 }
                 if (blNew)
                 {
-                    Mirevo.RemoteManager.Common.Ftp.FtpManager.Instance.Install(string.Format("{0}\\Serv-U", _installPath));
+                    Cysafen.Knight.Core.WebComponent.FtpManager.Instance.Install(string.Format("{0}\\Serv-U", _installPath));
                 }
                 else
                 {
-                    Mirevo.RemoteManager.Common.Ftp.FtpManager.Instance.Install(oldServuPath);
+                    Cysafen.Knight.Core.WebComponent.FtpManager.Instance.Install(oldServuPath);
                 }
-                Mirevo.RemoteManager.Common.Ftp.FtpManager.Instance.Start();
+                Cysafen.Knight.Core.WebComponent.FtpManager.Instance.Start();
             }
         }
 

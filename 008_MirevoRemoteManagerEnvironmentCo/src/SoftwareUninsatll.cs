@@ -71,14 +71,14 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
         public void UninstallMysql()
         {
             OnUninstalling(new ProgressEventArgs(5, "正在检索MySql的相关信息"));
-            string mysqlPath = Mirevo.RemoteManager.Common.MySql.MySqlManager.Instance.GetPath();
+            string mysqlPath = Cysafen.Knight.Core.WebComponent.MySqlManager.Instance.GetPath();
             OnUninstalling(new ProgressEventArgs(20, "正在停止MySql服务"));
-            if (Mirevo.RemoteManager.Common.MySql.MySqlManager.Instance.Exist())
+            if (Cysafen.Knight.Core.WebComponent.MySqlManager.Instance.Exist())
             {
-                Mirevo.RemoteManager.Common.MySql.MySqlManager.Instance.Stop();
+                Cysafen.Knight.Core.WebComponent.MySqlManager.Instance.Stop();
             }
             OnUninstalling(new ProgressEventArgs(50, "正在删除MySql服务"));
-            Mirevo.RemoteManager.Common.MySql.MySqlManager.Instance.Uninstall();
+            Cysafen.Knight.Core.WebComponent.MySqlManager.Instance.Uninstall();
             OnUninstalling(new ProgressEventArgs(80, "正在删除MySql文件夹"));
             //删除MySQL整个目录
             string mysqlPath1 = mysqlPath.Substring(0, mysqlPath.IndexOf("MySql", StringComparison.OrdinalIgnoreCase) + 5);
@@ -119,14 +119,14 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
         public void UninstallServu()
         {
             string servUPath = string.Empty;
-            if (Mirevo.RemoteManager.Common.Ftp.FtpManager.ExistUsefulFTP())
+            if (Cysafen.Knight.Core.WebComponent.FtpManager.ExistUsefulFTP())
             {
                 OnUninstalling(new ProgressEventArgs(5, "正在检索Serv-u的相关配置"));
-                servUPath = Mirevo.RemoteManager.Common.Ftp.FtpManager.Instance.GetPath();
+                servUPath = Cysafen.Knight.Core.WebComponent.FtpManager.Instance.GetPath();
                 OnUninstalling(new ProgressEventArgs(20, "正在停止Serv-u服务"));
-                Mirevo.RemoteManager.Common.Ftp.FtpManager.Instance.Stop();
+                Cysafen.Knight.Core.WebComponent.FtpManager.Instance.Stop();
                 OnUninstalling(new ProgressEventArgs(50, "正在删除Serv-u服务"));
-                Mirevo.RemoteManager.Common.Ftp.FtpManager.Instance.Uninstall();
+                Cysafen.Knight.Core.WebComponent.FtpManager.Instance.Uninstall();
                 OnUninstalling(new ProgressEventArgs(80, "正在删除Serv-u文件夹"));
                 DeleteDirectory(servUPath);
                 OnUninstalling(new ProgressEventArgs(100, "Serv-u组件卸载完成"));

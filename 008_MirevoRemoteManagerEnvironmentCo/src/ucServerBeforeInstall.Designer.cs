@@ -1618,7 +1618,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
         #region MySql CheckedChanged
         private void cbMySqlNew_CheckedChanged(object sender, EventArgs e)
         {
-            if (!Common.MySql.MySqlManager.Instance.Exist())
+            if (!Cysafen.Knight.Core.WebComponent.MySqlManager.Instance.Exist())
             {
                 if (cbMySqlNew.Checked)
                     cbPhpmyAdminNew.Enabled = true;
@@ -1833,7 +1833,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
                 string serverVersion = string.Empty;
                 switch (wbt)
                 {
-                    case Common.WebSvrType.IIS:
+                    case Common.WebSvrType.IISWebSvr:
                         serverType = "IIS";
                         if (serverExist)
                         {
@@ -1849,7 +1849,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
                             serverVersion = "系统检测到您没有安装IIS,请先安装IIS服务器！";
                         }
                         break;
-                    case Common.WebSvrType.Apache:
+                    case Common.WebSvrType.ApacheWebSvr:
                         serverType = "Apache";
                         if (serverExist)
                         {
@@ -1860,7 +1860,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
                             serverVersion = "系统检测到你没有安装Apache";
                         }
                         break;
-                    case Common.WebSvrType.Nginx:
+                    case Common.WebSvrType.NginxWebSvr:
                         serverType = "Nginx";
                         if (serverExist)
                         {
@@ -1883,7 +1883,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
                 {
                     phpVersion = ServerController.GetPhpVersion();
                     phpPath = ServerController.GetPhpPath();
-                    if (wbt == Common.WebSvrType.IIS)
+                    if (wbt == Common.WebSvrType.IISWebSvr)
                     {
                         if (ServerController.Exist())
                             IfCreateIMP = true;
@@ -1897,14 +1897,14 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
                 #endregion
 
                 #region 检测MySql
-                bool mysqlExist = Common.MySql.MySqlManager.Instance.Exist();
-                bool mysqlUsed = mysqlExist && Common.MySql.MySqlManager.Instance.CanUse();
+                bool mysqlExist = Cysafen.Knight.Core.WebComponent.MySqlManager.Instance.Exist();
+                bool mysqlUsed = mysqlExist && Cysafen.Knight.Core.WebComponent.MySqlManager.Instance.CanUse();
                 string mysqlVersion = string.Empty;
                 string mysqlPath = string.Empty;
                 if (mysqlUsed)
                 {
-                    mysqlVersion = Common.MySql.MySqlManager.Instance.GetVersion();
-                    mysqlPath = Common.MySql.MySqlManager.Instance.GetPath();
+                    mysqlVersion = Cysafen.Knight.Core.WebComponent.MySqlManager.Instance.GetVersion();
+                    mysqlPath = Cysafen.Knight.Core.WebComponent.MySqlManager.Instance.GetPath();
                     if (mysqlPath.ToLower().Contains("imp"))
                         if (ServerController.Exist())
                             IfCreateIMP = true;
@@ -1936,13 +1936,13 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
                 #endregion
 
                 #region 检测ServU
-                bool servuExist = Common.Ftp.FtpManager.Instance.Exist() && Common.Ftp.FtpManager.Instance.CanUse();
+                bool servuExist = Cysafen.Knight.Core.WebComponent.FtpManager.Instance.Exist() && Cysafen.Knight.Core.WebComponent.FtpManager.Instance.CanUse();
                 string servuVersion = string.Empty;
                 string servuPath = string.Empty;
                 if (servuExist)
                 {
-                    servuVersion = Common.Ftp.FtpManager.Instance.GetVersion();
-                    servuPath = Common.Ftp.FtpManager.Instance.GetPath();
+                    servuVersion = Cysafen.Knight.Core.WebComponent.FtpManager.Instance.GetVersion();
+                    servuPath = Cysafen.Knight.Core.WebComponent.FtpManager.Instance.GetPath();
                     if (servuPath.ToLower().Contains("imp"))
                         if (ServerController.Exist())
                             IfCreateIMP = true;
@@ -2103,10 +2103,10 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
 
             Common.WebSvrType tr;
             if (rbIIS.Checked)
-                tr = Common.WebSvrType.IIS;
+                tr = Common.WebSvrType.IISWebSvr;
             else if (rbApache.Checked)
-                tr = Common.WebSvrType.Apache;
-            else tr = Common.WebSvrType.Nginx;
+                tr = Common.WebSvrType.ApacheWebSvr;
+            else tr = Common.WebSvrType.NginxWebSvr;
             bgwCheck.RunWorkerAsync(tr);
         }
 
@@ -2448,7 +2448,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
                 txtInstallRouth.Focus(); txtInstallRouth.SelectAll();
                 return false;
             }
-            Common.Utility.PermissionHelper.AddDirectoryPower(path, "Users");
+            Cysafen.Knight.Core.System.Permission.AddDirectoryPower(path, "Users");
 
             bool serverExist = ServerController.Exist();
             if (serverExist && !ServerController.CanUse())
@@ -2464,7 +2464,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
             }
 
             if (!rbIIS.Checked)
-                if (!serverExist && Common.Command.IsPortUsed((int)portValue.Value))
+                if (!serverExist && Cysafen.Knight.Core.System.CommonCommand.IsPortUsed((int)portValue.Value))
                 {
                     MessageBox.Show("当前端口被占用，请重新设置端口!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     portValue.Focus();
@@ -2555,7 +2555,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
                 }
                 else
                 {
-                    Common.MySql.MySqlManager.Instance.Start();
+                    Cysafen.Knight.Core.WebComponent.MySqlManager.Instance.Start();
                 }
 
                 if (GetControlValueToBool(cbPhpmyAdminNew))
@@ -2569,7 +2569,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
                 }
                 else
                 {
-                    Common.Ftp.FtpManager.Instance.Start();
+                    Cysafen.Knight.Core.WebComponent.FtpManager.Instance.Start();
                 }
 
                 if (GetControlValueToBool(cbZendNew))
