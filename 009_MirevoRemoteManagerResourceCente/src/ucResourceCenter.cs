@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Mirevo.AutoUpdate;
 using Mirevo.RemoteManager.Common;
 using System.ComponentModel;
 using Mirevo.RemoteManager.Controls;
@@ -163,7 +162,7 @@ namespace Mirevo.RemoteManager.ResourceCenter
                 if (!_fileExist)//重置该项状态
                 {
                     IniFiles _ini = new IniFiles(iniFile);
-                    _ini.IniWritevalue("Download", fileId, fileName + "|0");
+                    _ini.WriteValue("Download", fileId, fileName + "|0");
                 }
                 else
                 {
