@@ -159,7 +159,7 @@ namespace Mirevo.RemoteManager.ResourceCenter
             {
                 _downThread.Resume();
             }
-            if (_downThread.ThreadState == System.Threading.ThreadState.Running)
+            if (_downThread.IsAlive)
             {
                 _downThread.Abort();
             }
@@ -193,7 +193,7 @@ namespace Mirevo.RemoteManager.ResourceCenter
         /// </summary>
         public void Pause()
         {
-            if (_downThread.ThreadState == System.Threading.ThreadState.Running)
+            if (_downThread.IsAlive && (_downThread.ThreadState & System.Threading.ThreadState.Suspended) == 0)
             {
                 _downThread.Suspend();
             }

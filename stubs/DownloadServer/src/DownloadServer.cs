@@ -20,6 +20,8 @@ namespace DownloadServer
         private readonly string _dataDir;
         private readonly TcpListener _listener;
         private Thread _thread;
+        /// <summary>Pause after each 8 KB of a download, as on a slow line.</summary>
+        public int DelayMs;
 
         public DownloadServer(string dataDir, int port)
         {
@@ -153,12 +155,16 @@ namespace DownloadServer
             return html.Append("</table></body></html>").ToString();
         }
 
-        private static void Send(Stream stream, string status, string contentType, byte[] body, string extraHeaders)
+        private void Send(Stream stream, string status, string contentType, byte[] body, string extraHeaders)
         {
             string head = string.Format("HTTP/1.1 {0}\r\nContent-Type: {1}\r\nContent-Length: {2}\r\n{3}Connection: close\r\n\r\n", status, contentType, body.Length, extraHeaders);
             byte[] bytes = Encoding.UTF8.GetBytes(head);
             stream.Write(bytes, 0, bytes.Length);
-            stream.Write(body, 0, body.Length);
+            for (int sent = 0; sent < body.Length; sent += 8192)
+            {
+                stream.Write(body, sent, Math.Min(8192, body.Length - sent));
+                if (DelayMs > 0) Thread.Sleep(DelayMs);
+            }
         }
 
         private static string ReadLine(Stream stream)
