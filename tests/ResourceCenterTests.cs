@@ -209,6 +209,16 @@ namespace Knight.Tests
         }
 
         [Fact]
+        public void FailedDownloadIsReportedToTheServer()
+        {
+            ShowPage(Open());
+            ((ucResourceCenter)_form.Controls[0]).StartDownload("999");
+            string log = Path.Combine(_dir, "data", "errorlog.txt");
+            WaitFor(() => File.Exists(log));
+            Assert.Contains("404", File.ReadAllText(log));
+        }
+
+        [Fact]
         public void DoInstallWarnsWhenTheFileIsGone()
         {
             File.WriteAllText(Path.Combine(_dir, "download.ini"), "[Download]\r\n101=pkg.msi|100\r\n");

@@ -120,6 +120,7 @@ namespace DownloadServer
                     string range;
                     if (headers.TryGetValue("Range", out range) && range.StartsWith("bytes="))
                         from = long.Parse(range.Substring(6).Split('-')[0]);
+                    if (from > 0 && from >= data.Length) { Send(stream, "416 Requested Range Not Satisfiable", "text/plain", new byte[0], null); break; }
                     string extra = "Content-Disposition: attachment;filename=" + fileName + "\r\nAccept-Ranges: bytes\r\n";
                     if (from > 0)
                         extra += string.Format("Content-Range: bytes {0}-{1}/{2}\r\n", from, data.Length - 1, data.Length);
@@ -157,7 +158,7 @@ namespace DownloadServer
 
         private void Send(Stream stream, string status, string contentType, byte[] body, string extraHeaders)
         {
-            string head = string.Format("HTTP/1.1 {0}\r\nContent-Type: {1}\r\nContent-Length: {2}\r\n{3}Connection: close\r\n\r\n", status, contentType, body.Length, extraHeaders);
+            string head = string.Format("HTTP/1.1 {0}\r\nContent-Type: {1}\r\nContent-Length: {2}\r\n{3}Connection: close\r\nProxy-Connection: close\r\n\r\n", status, contentType, body.Length, extraHeaders);
             byte[] bytes = Encoding.UTF8.GetBytes(head);
             stream.Write(bytes, 0, bytes.Length);
             for (int sent = 0; sent < body.Length; sent += 8192)
