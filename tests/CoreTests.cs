@@ -16,19 +16,22 @@ namespace Knight.Tests
 {
     /// <summary>
     /// 003 Core through 012's web methods: Knight.config beside the test bin folder, install trees in a temp folder
-    /// that the emulated registry points at, MariaDB on 127.0.0.1 (user knighttest, made by .ci/run).
+    /// that the emulated registry points at (keys removed after each test), MariaDB on 127.0.0.1 (user knighttest, made by .ci/run).
     /// </summary>
     public class CoreTests : IDisposable
     {
-        static readonly string Temp = Path.Combine(Path.GetTempPath(), "knight-core-tests");
+        static readonly int Pid = Process.GetCurrentProcess().Id;
+        static readonly string Temp = Path.Combine(Path.GetTempPath(), "knight-core-tests-" + Pid);
+        static readonly string Db = "knight_core_" + Pid, DbUser = "knight_u" + Pid;
         static readonly string Services = @"SYSTEM\CurrentControlSet\Services\";
         readonly string cwd = Environment.CurrentDirectory;
         readonly InService svc;
 
+        static readonly string TerminalServer = @"SYSTEM\CurrentControlSet\Control\Terminal Server";
+
         static CoreTests()
         {
             if (Directory.Exists(Temp)) Directory.Delete(Temp, true);
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Temp, "registry"));
         }
 
         public CoreTests()
@@ -44,7 +47,12 @@ namespace Knight.Tests
             svc = new InService();
         }
 
-        public void Dispose() { Environment.CurrentDirectory = cwd; }
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = cwd;
+            foreach (string key in new[] { Services + "Nginx", Services + "Apache2.2", Services + "MySQL", Services + "Serv-U", TerminalServer })
+                Registry.LocalMachine.DeleteSubKeyTree(key, false);
+        }
 
         static string Tree(string name, params string[] files)
         {
@@ -108,8 +116,8 @@ namespace Knight.Tests
         [Fact]
         public void RemoteDesktopPortAndStateGoThroughTheRegistry()
         {
-            Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Terminal Server\Wds\rdpwd\Tds\tcp").Close();
-            Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Terminal Server\WinStations\RDP-Tcp").Close();
+            Registry.LocalMachine.CreateSubKey(TerminalServer + @"\Wds\rdpwd\Tds\tcp").Close();
+            Registry.LocalMachine.CreateSubKey(TerminalServer + @"\WinStations\RDP-Tcp").Close();
             Assert.True(svc.RemoteDesktopPortEdt(3390));
             Assert.Equal(3390, svc.RemoteDesktopPort());
             Assert.True(svc.RemoteDesktopConfig(true));
@@ -183,23 +191,24 @@ namespace Knight.Tests
             Assert.False(svc.MySQLConfigureExist());
             Assert.True(svc.MySqlConfig("127.0.0.1", "knighttest", "knighttest", 3306, "local"));
             Assert.True(svc.MySQLConfigureExist());
-            svc.DataBaseDel(DatabaseType.MySQL, "knight_core_test");
+            svc.DataBaseDel(DatabaseType.MySQL, Db);
 
-            Assert.True(svc.DataBaseCrt(DatabaseType.MySQL, "knight_core_test", 0, "", 0));
-            Assert.True(svc.DataBaseExists(DatabaseType.MySQL, "knight_core_test"));
-            Assert.False(svc.DataBaseCrt(DatabaseType.MySQL, "knight_core_test", 0, "", 0));
-            Assert.True(svc.ExecNonQuery(DatabaseType.MySQL, "create table knight_core_test.t (id int); insert into knight_core_test.t values (7)"));
-            Assert.False(svc.ExecNonQuery(DatabaseType.MySQL, "insert into knight_core_test.missing values (1)"));
-            Assert.Equal(7, Convert.ToInt32(svc.ExecDataSet(DatabaseType.MySQL, "select id from knight_core_test.t").Tables[0].Rows[0][0]));
-            Assert.Contains(svc.Databases(DatabaseType.MySQL).Tables[0].Rows.Cast<DataRow>(), r => (string)r[0] == "knight_core_test");
-            Assert.True(svc.DataBaseUserCrt(DatabaseType.MySQL, "knight_core_u", "p'w", "knight_core_test"));
-            Assert.True(svc.MySqlConfig("127.0.0.1", "knight_core_u", "p'w", 3306, "local"));
+            Assert.True(svc.DataBaseCrt(DatabaseType.MySQL, Db, 0, "", 0));
+            Assert.True(svc.DataBaseExists(DatabaseType.MySQL, Db));
+            Assert.False(svc.DataBaseCrt(DatabaseType.MySQL, Db, 0, "", 0));
+            Assert.True(svc.ExecNonQuery(DatabaseType.MySQL, "create table " + Db + ".t (id int); insert into " + Db + ".t values (7)"));
+            Assert.False(svc.ExecNonQuery(DatabaseType.MySQL, "insert into " + Db + ".missing values (1)"));
+            Assert.Equal(7, Convert.ToInt32(svc.ExecDataSet(DatabaseType.MySQL, "select id from " + Db + ".t").Tables[0].Rows[0][0]));
+            Assert.Contains(svc.Databases(DatabaseType.MySQL).Tables[0].Rows.Cast<DataRow>(), r => (string)r[0] == Db);
+            Assert.True(svc.DataBaseUserCrt(DatabaseType.MySQL, DbUser, "p'w", Db));
+            Assert.True(svc.MySqlConfig("127.0.0.1", DbUser, "p'w", 3306, "local"));
             Assert.True(svc.MySQLPwdReSet("newpw"));
             Assert.Contains("Password=newpw;", Configuration.Instance.MySqlStr());
-            Assert.True(svc.DataBaseExists(DatabaseType.MySQL, "knight_core_test"));
+            Assert.True(svc.DataBaseExists(DatabaseType.MySQL, Db));
             Assert.True(svc.MySqlConfig("127.0.0.1", "knighttest", "knighttest", 3306, "local"));
-            Assert.True(svc.DataBaseDel(DatabaseType.MySQL, "knight_core_test"));
-            Assert.False(svc.DataBaseExists(DatabaseType.MySQL, "knight_core_test"));
+            Assert.True(svc.DataBaseDel(DatabaseType.MySQL, Db));
+            Assert.False(svc.DataBaseExists(DatabaseType.MySQL, Db));
+            svc.ExecNonQuery(DatabaseType.MySQL, "DROP USER '" + DbUser + "'@'%'");
         }
 
         [Fact]
