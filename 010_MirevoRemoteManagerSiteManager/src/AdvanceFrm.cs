@@ -22,7 +22,7 @@ namespace Mirevo.RemoteManager.SiteManager
         {
             InitializeComponent();
             this.SiteInfo = site;
-            if (serverType != WebSvrType.WebServerIIS)
+            if (serverType != WebSvrType.IISWebSvr)
             {
                 this.groupBoxConnectNum.Enabled = false;
                 this.groupBoxBandLimit.Enabled = false;
@@ -31,13 +31,13 @@ namespace Mirevo.RemoteManager.SiteManager
             }
             switch (serverType)
             {
-                case WebSvrType.WebServerApache:
+                case WebSvrType.ApacheWebSvr:
                     this.serverController = RemoteManager.Common.WebServerController.GetApacheController();
                     break;
-                case WebSvrType.WebServerIIS:
+                case WebSvrType.IISWebSvr:
                     this.serverController = RemoteManager.Common.WebServerController.GetIISController();
                     break;
-                case WebSvrType.WebServerNginx:
+                case WebSvrType.NginxWebSvr:
                     this.serverController = RemoteManager.Common.WebServerController.GetNginxController();
                     break;
             }
@@ -66,7 +66,7 @@ namespace Mirevo.RemoteManager.SiteManager
             try
             {
                 this.cmbAspEdition.Items.Clear();
-                string[] netVersion = Mirevo.RemoteManager.Common.IIS.IISOperator.GetAspNetVersions();
+                string[] netVersion = Cysafen.Knight.Core.WebComponent.DotNetAssist.GetAspNetVersions();
                 this.cmbAspEdition.Items.AddRange(netVersion);
                 this.cmbAspEdition.Text = new RemoteManager.Common.IIS.IISController().GetAspNetVersion();
             }

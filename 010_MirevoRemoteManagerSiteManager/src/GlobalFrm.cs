@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Mirevo.RemoteManager.Controls;
 using System.Xml;
 using Mirevo.RemoteManager.Common.DbHelper;
-using Mirevo.RemoteManager.Common.Ftp;
+using Cysafen.Knight.Core.WebComponent;
 
 namespace Mirevo.RemoteManager.SiteManager
 {

@@ -52,7 +52,7 @@ namespace Mirevo.RemoteManager.SiteManager
                     XmlElement element = (XmlElement)node;
                     if (element.Name.ToLower() == "site")
                     {
-                        if (element.GetAttribute("siteName").ToLower() == siteName && element.GetAttribute("ftpUserName").ToLower() == ftpUserName.ToLower())
+                        if (element.GetAttribute("siteName").ToLower() == siteName.ToLower() && element.GetAttribute("ftpUserName").ToLower() == ftpUserName.ToLower())
                         {
                             ftpPwd = element.GetAttribute("ftpPwd");
                             if (element.HasAttribute("DiskQuota")) DiskQuota = int.Parse(element.GetAttribute("DiskQuota"));
@@ -82,7 +82,7 @@ namespace Mirevo.RemoteManager.SiteManager
                         XmlElement element = (XmlElement)node;
                         if (element.Name.ToLower() == "site")
                         {
-                            if (element.GetAttribute("siteName").ToLower() == siteName && element.GetAttribute("ftpUserName").ToLower() == ftpUserName.ToLower())
+                            if (element.GetAttribute("siteName").ToLower() == siteName.ToLower() && element.GetAttribute("ftpUserName").ToLower() == ftpUserName.ToLower())
                             {
                                 element.RemoveAll();
                                 XDoc.Save(xmlFile);
@@ -118,7 +118,7 @@ namespace Mirevo.RemoteManager.SiteManager
                         XmlElement element = (XmlElement)node;
                         if (element.Name.ToLower() == "site")
                         {
-                            if (element.GetAttribute("siteName").ToLower() == siteName && element.GetAttribute("ftpUserName").ToLower() == ftpUserName.ToLower())
+                            if (element.GetAttribute("siteName").ToLower() == siteName.ToLower() && element.GetAttribute("ftpUserName").ToLower() == ftpUserName.ToLower())
                             {
                                 element.SetAttribute("ftpPwd", ftpPwd);
                                 XDoc.Save(xmlFile);

@@ -1157,12 +1157,12 @@ namespace Mirevo.RemoteManager.SiteManager
         private System.Windows.Forms.TextBox tbAddDomain;
         private System.Windows.Forms.ListBox listBoxDomainList;
         private System.Windows.Forms.TextBox tbLogDir;
-        private System.Windows.Forms.ContextMenuStrip cMenuStripWebServerNode;
+        protected System.Windows.Forms.ContextMenuStrip cMenuStripWebServerNode;
         private System.Windows.Forms.ToolStripMenuItem tSMItemRefresh;
         private System.Windows.Forms.ToolStripMenuItem tSMItemNewSite;
         private System.Windows.Forms.TextBox tbAddDefaultDoc;
         private System.Windows.Forms.Label labLogDir;
-        private System.Windows.Forms.ContextMenuStrip cMenuStripSiteNode;
+        protected System.Windows.Forms.ContextMenuStrip cMenuStripSiteNode;
         private System.Windows.Forms.ToolStripMenuItem tSMItemRefreshSite;
         private System.Windows.Forms.ToolStripMenuItem tSMItemEdit;
         private System.Windows.Forms.ToolStripMenuItem tSMItemStart;
@@ -1212,7 +1212,7 @@ namespace Mirevo.RemoteManager.SiteManager
         private System.Windows.Forms.ComboBox cbSiteDotVer;
         private System.Windows.Forms.CheckBox checkBoxAppPool;
         private System.Windows.Forms.ImageList imageList1;
-        private System.Windows.Forms.TreeView treeViewSiteList;
+        protected System.Windows.Forms.TreeView treeViewSiteList;
         private System.Threading.Thread serverthread;
         private System.Windows.Forms.ToolStripMenuItem tSMItemStartWebServer;
         private System.Windows.Forms.ToolStripMenuItem tSMItemStopWebServer;

@@ -10,7 +10,8 @@ using System.Threading;
 using System.Windows.Forms;
 using Mirevo.RemoteManager.Common;
 using Mirevo.RemoteManager.Common.Apache;
-using Mirevo.RemoteManager.Common.Ftp;
+using Cysafen.Knight.Core.System;
+using Cysafen.Knight.Core.WebComponent;
 using Mirevo.RemoteManager.Common.IIS;
 
 namespace Mirevo.RemoteManager.SiteManager
@@ -1193,7 +1194,7 @@ namespace Mirevo.RemoteManager.SiteManager
 
                 // A port already in use is still allowed for Apache when Apache itself listens on
                 // it.
-                if (Command.IsPortUsed(port))
+                if (CommonCommand.IsPortUsed(port))
                 {
                     string pathString = WebServerController.GetApacheController().GetPath();
                     if (!ApacheSvrOper.IsApacheListenPort(pathString, port.ToString()))
@@ -1206,7 +1207,7 @@ namespace Mirevo.RemoteManager.SiteManager
 
             if (serverType == "nginx")
             {
-                if (Command.IsPortUsed(port))
+                if (CommonCommand.IsPortUsed(port))
                 {
                     // For Nginx a used port is allowed when it is the server's main port or one
                     // Nginx already listens on.
@@ -3068,7 +3069,7 @@ namespace Mirevo.RemoteManager.SiteManager
         {
             cbSiteDotVer.Items.Clear();
             // The version list is read fresh on each call, replacing the items.
-            string[] aspNetVers = IISOperator.GetAspNetVersions();
+            string[] aspNetVers = DotNetAssist.GetAspNetVersions();
             for (int i = 0; i < aspNetVers.Length; i++)
             {
                 cbSiteDotVer.Items.Add(aspNetVers[i]);
@@ -3389,7 +3390,7 @@ namespace Mirevo.RemoteManager.SiteManager
                         // A port counts only when it is in use and not already one the server
                         // itself listens on; Apache is checked against its configured ports, Nginx
                         // through WebSiteManager.
-                        if (Command.IsPortUsed(newSite.Port))
+                        if (CommonCommand.IsPortUsed(newSite.Port))
                         {
                             if (serverType == WebSvrType.ApacheWebSvr)
                             {
