@@ -74,7 +74,7 @@ namespace Knight.Tests
                         said.Add(Get<string>(f, "msgbox_text"));
                         f.DialogResult = answer;
                     }
-                    else fill?.Invoke(f);
+                    else if (fill != null) f.BeginInvoke(fill, f); // posted, so the timer is free to answer the boxes it opens
                 }
             };
             timer.Start();
@@ -162,8 +162,8 @@ namespace Knight.Tests
             db.DataBaseCrt(Db, 0, "", 0);
             Assert.NotNull(Refresh().Nodes[Db]);
 
-            Tree().SelectedNode = Tree().Nodes["DbSvr" + Key].Nodes[Db];
-            Click(uc, "tsbDisconnect_Click");
+            Tree().SelectedNode = Tree().Nodes["DbSvr" + Key];
+            Assert.Empty(Answering(() => Click(uc, "tsbDisconnect_Click")));
             Assert.Empty(Tree().Nodes);
             Assert.Empty(Get<Dictionary<string, Database>>(uc, "DbObj"));
         }
