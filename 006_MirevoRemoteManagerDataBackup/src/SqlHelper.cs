@@ -226,7 +226,7 @@ namespace Mirevo.RemoteManager.DataBackup
             return b;
         }
 
-        private static bool executeAccessSql(string strsql, OleDbParameter[] accparams)
+        public static bool executeAccessSql(string strsql, OleDbParameter[] accparams)
         {
             string straccesscon = SqlHelper.straccesscon;
             bool b = false;
