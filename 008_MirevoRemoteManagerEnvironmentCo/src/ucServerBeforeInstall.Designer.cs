@@ -2980,7 +2980,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
             else if (rbNginx.Checked)
                 webServer = "Nginx";
 
-            string mess = string.Format("确定要卸载这些已安装的组件吗？\r\n如果确定要卸载，请在卸载前备份您的所有数据文件！",
+            string mess = string.Format("确定要卸载这些已安装的组件（{0}{1}{2}{3}{4}{5}{6}）吗？\r\n如果确定要卸载，请在卸载前备份您的所有数据文件！",
                 string.IsNullOrEmpty(webServer) ? "" : webServer + "、",
                 cbExistPhpInfo.Checked ? "PHP" : "",
                 cbMySqlOld.Checked ? "、MySql" : "",
