@@ -1,3 +1,4 @@
+using Cysafen.Knight.Core.System;
 using DirectoryEntry = System.DirectoryServices.DirectoryEntry;
 using DirectoryEntries = System.DirectoryServices.DirectoryEntries;
 using Process = System.Diagnostics.Process;
@@ -660,8 +661,8 @@ namespace Mirevo.RemoteManager.Common.IIS.v6
                     info.ConnectionTimeout = int.Parse(de.Properties["ConnectionTimeout"].Value.ToString());
                     info.FrontPageWeb = bool.Parse(de.Properties["FrontPageWeb"].Value.ToString());
                     info.LogFileDirectory = de.Properties["LogFileDirectory"].Value.ToString();
-                    info.MaxBandwidth = (uint)de.Properties["MaxBandwidth"].Value;
-                    info.MaxConnections = (uint)de.Properties["MaxConnections"].Value;
+                    info.MaxBandwidth = IIS6Operator.ConvertToUint((int)de.Properties["MaxBandwidth"].Value);
+                    info.MaxConnections = IIS6Operator.ConvertToUint((int)de.Properties["MaxConnections"].Value);
                     info.ServerAutoStart = bool.Parse(de.Properties["ServerAutoStart"].Value.ToString());
                     info.ServerComment = de.Properties["ServerComment"].Value.ToString();
                     info.ServerSize = byte.Parse(de.Properties["ServerSize"].Value.ToString());
@@ -1034,7 +1035,7 @@ namespace Mirevo.RemoteManager.Common.IIS.v6
                 if (!Directory.Exists("C:\\Inetpub\\wwwroot"))
                 {
                     Directory.CreateDirectory("C:\\Inetpub\\wwwroot");
-                    PermissionHelper.AddDirectoryPower("C:\\Inetpub\\wwwroot", "Users");
+                    Permission.AddDirectoryPower("C:\\Inetpub\\wwwroot", "Users");
                 }
             }
             catch { }
