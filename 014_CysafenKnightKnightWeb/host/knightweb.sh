@@ -22,6 +22,8 @@ stop) stop ;;
 start)
     [ "${KNIGHTWEB_NOBUILD:-}" = 1 ] || dotnet build "$HERE/../Cysafen.Knight.KnightWeb.csproj" -v q -nologo
     stop
+    # Mono's emulated registry for the host: the seed of stubs/registry (Terminal Server keys), copied once.
+    [ -d "$RUN/registry" ] || { mkdir -p "$RUN"; cp -r "$ROOT/stubs/registry" "$RUN/registry"; }
     mkdir -p "$RUN/registry/LocalMachine/system/currentcontrolset/services/knightservice"
     # The panel finds the service through HKLM\SYSTEM\CurrentControlSet\Services\KnightService PortNumber (Mono's registry).
     printf '<values>\n<value name="PortNumber"\ntype="int">%s</value>\n</values>\n' "$PORT" \
