@@ -1,10 +1,13 @@
 using System;
+using System.Data;
 using System.Diagnostics;
+using System.Linq;
 using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using KS = Cysafen.Knight.KnightWeb.KnightServer;
 
 namespace Knight.Tests
 {
@@ -15,7 +18,9 @@ namespace Knight.Tests
     {
         public const int Port = 52140;
         public static readonly string Root = FindRoot();
+        public static readonly string Registry = Path.Combine(Root, "bin/WebHost/" + Port + "/registry/LocalMachine/system/currentcontrolset/services");
         public string Url(string path) { return "http://127.0.0.1:" + Port + "/" + path; }
+        public KS.InService Proxy() { return new KS.InService { Url = Url("InnerService/InService.asmx") }; }
 
         static string FindRoot()
         {
@@ -106,7 +111,7 @@ namespace Knight.Tests
         public void RemoteDesktopPortAndStateRoundTripThroughTheProxy()
         {
             Assert.Equal("{success:true}", Login("admin", "admin"));
-            var svc = new Cysafen.Knight.KnightWeb.KnightServer.InService { Url = host.Url("InnerService/InService.asmx") };
+            var svc = host.Proxy();
             int port = svc.RemoteDesktopPort();
             bool state = svc.RemoteDesktopState();
             try
@@ -128,6 +133,42 @@ namespace Knight.Tests
                 svc.RemoteDesktopPortEdt(port);
                 svc.RemoteDesktopConfig(state);
             }
+        }
+    
+        [Fact]
+        public void ApachePortIsSavedAndASiteCreatedAndListedThroughTheProxy()
+        {
+            // An Apache tree that the host's emulated registry points at (service Apache2.2, ImagePath <root>/bin/httpd.exe).
+            string root = Path.Combine(Path.GetTempPath(), "knight-web-tests-" + Process.GetCurrentProcess().Id, "Apache");
+            Directory.CreateDirectory(Path.Combine(root, "bin"));
+            Directory.CreateDirectory(Path.Combine(root, "conf"));
+            File.WriteAllText(Path.Combine(root, "bin/httpd.exe"), "");
+            File.WriteAllText(Path.Combine(root, "conf/httpd.conf"), "ServerRoot \"C:/Apache\"\r\nListen 80\r\nDirectoryIndex index.html\r\n");
+            string key = Path.Combine(KnightWebHost.Registry, "apache2.2");
+            Directory.CreateDirectory(key);
+            File.WriteAllText(Path.Combine(key, "values.xml"), "<values>\n<value name=\"ImagePath\"\ntype=\"string\">" + Path.Combine(root, "bin/httpd.exe") + "</value>\n</values>\n");
+            var svc = host.Proxy();
+
+            Assert.True(svc.WebSvrPortEdt(KS.WebSvrType.Apache, 8081));
+            Assert.Equal(8081, svc.WebSvrPort(KS.WebSvrType.Apache));
+            var site = new KS.WebSiteInfo { Name = "web.test", Domain = "www.web.test", SiteDir = Path.Combine(root, "www"), SiteLogDir = root + "/", DefDoc = "index.html", Port = 8082 };
+            Assert.True(svc.SiteCrt(KS.WebSvrType.Apache, site));
+            Assert.Contains("web.test", svc.Sites(KS.WebSvrType.Apache));
+            Assert.Equal(8082, svc.SiteInfo(KS.WebSvrType.Apache, "web.test").Port);
+            Assert.True(svc.SiteDel(KS.WebSvrType.Apache, "web.test"));
+            Assert.DoesNotContain("web.test", svc.Sites(KS.WebSvrType.Apache));
+        }
+
+        [Fact]
+        public void MySqlDatabaseIsCreatedAndListedThroughThePanelsConnection()
+        {
+            var svc = host.Proxy();
+            string db = "knight_web_" + Process.GetCurrentProcess().Id;
+            svc.DataBaseDel(KS.DatabaseType.MySQL, db);
+            Assert.True(svc.MySQLConfigureExist());
+            Assert.True(svc.DataBaseCrt(KS.DatabaseType.MySQL, db, 10, "", 3));
+            Assert.Contains(svc.Databases(KS.DatabaseType.MySQL).Tables[0].Rows.Cast<DataRow>(), r => (string)r[0] == db);
+            Assert.True(svc.DataBaseDel(KS.DatabaseType.MySQL, db));
         }
     }
 }

@@ -50,7 +50,7 @@ namespace Cysafen.Knight.KnightWeb.DatabaseManager
                 {
                     lblMsg.ForeColor = Color.Green;
                     lblMsg.Text = "压缩成功";
-                    InnerSvrCls.Instance.DatabaseStatus(DatabaseType.MySQL, true);
+                    InnerSvrCls.Instance.DatabaseStatus(DatabaseType.MsSQL, true);
                     ILog log = LogManager.GetLogger(typeof(MssqlZip));
                     log4net.Config.XmlConfigurator.Configure();
                     log.Info(string.Format("[{0}] -- 压缩MMSQL数据库{1} 成功", Session["UserName"].ToString(), dbname));

@@ -132,7 +132,7 @@ namespace Cysafen.Knight.KnightWeb.DatabaseManager
                 return;
             }
 
-            if (InnerSvrCls.Instance.DataBaseAttach(DatabaseType.MySQL, dbName, pathDir))
+            if (InnerSvrCls.Instance.DataBaseAttach(DatabaseType.MySQL, pathDir, dbName))
             {
                 this.lblAdditionalMsg.ForeColor = System.Drawing.Color.Green;
                 this.lblAdditionalMsg.Text = "附加数据成功";

@@ -68,7 +68,7 @@ namespace Cysafen.Knight.KnightWeb.ServerManager
                 liStateTip.Text = temp + "成功";
 
                 //下面为添加操作日志
-                ILog log = LogManager.GetLogger(typeof(FirewalManager));
+                ILog log = LogManager.GetLogger(typeof(RemoteDesktop));
                 XmlConfigurator.Configure();
                 log.Info(string.Format("[{0}] --{1}远程桌面成功", Session["UserName"].ToString(), temp));
                 log.Logger.Repository.Shutdown();
@@ -79,7 +79,7 @@ namespace Cysafen.Knight.KnightWeb.ServerManager
                 liStateTip.Text = temp + "失败";
 
                 //下面为添加操作日志
-                ILog log = LogManager.GetLogger(typeof(FirewalManager));
+                ILog log = LogManager.GetLogger(typeof(RemoteDesktop));
                 XmlConfigurator.Configure();
                 log.Info(string.Format("[{0}] --{1}远程桌面失败", Session["UserName"].ToString(), temp));
                 log.Logger.Repository.Shutdown();
