@@ -104,6 +104,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             object[] results = this.Invoke("GlobalMsg", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/AdminLogin", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool AdminLogin(string UserName, string PassWord) {
             object[] results = this.Invoke("AdminLogin", new object[] {
@@ -111,6 +112,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         PassWord});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/AdminEdit", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool AdminEdit(string UserName, string PassWord) {
             object[] results = this.Invoke("AdminEdit", new object[] {
@@ -118,48 +120,57 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         PassWord});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SysInfo", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SystemInformation SysInfo() {
             object[] results = this.Invoke("SysInfo", new object[0]);
             return ((SystemInformation)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SystemReboot", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void SystemReboot() {
             this.Invoke("SystemReboot", new object[0]);
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/RemoteDesktopPort", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RemoteDesktopPort() {
             object[] results = this.Invoke("RemoteDesktopPort", new object[0]);
             return ((int)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/RemoteDesktopPortEdt", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool RemoteDesktopPortEdt(int Port) {
             object[] results = this.Invoke("RemoteDesktopPortEdt", new object[] {
                         Port});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/RemoteDesktopState", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool RemoteDesktopState() {
             object[] results = this.Invoke("RemoteDesktopState", new object[0]);
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/RemoteDesktopConfig", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool RemoteDesktopConfig(bool isEnable) {
             object[] results = this.Invoke("RemoteDesktopConfig", new object[] {
                         isEnable});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/FirewallEnable", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool FirewallEnable() {
             object[] results = this.Invoke("FirewallEnable", new object[0]);
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/FirewallConfig", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool FirewallConfig(bool isEnable) {
             object[] results = this.Invoke("FirewallConfig", new object[] {
                         isEnable});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/FirewallPortRuleConfig", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool FirewallPortRuleConfig(int Port, bool isUse) {
             object[] results = this.Invoke("FirewallPortRuleConfig", new object[] {
@@ -167,121 +178,143 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         isUse});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/CpuUsage", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string CpuUsage() {
             object[] results = this.Invoke("CpuUsage", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DiskReadRecord", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string DiskReadRecord() {
             object[] results = this.Invoke("DiskReadRecord", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DiskWriteRecord", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string DiskWriteRecord() {
             object[] results = this.Invoke("DiskWriteRecord", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhyMemoryRecord", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string PhyMemoryRecord() {
             object[] results = this.Invoke("PhyMemoryRecord", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/VirtualMemoryRecord", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string VirtualMemoryRecord() {
             object[] results = this.Invoke("VirtualMemoryRecord", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/NetSentRecord", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string NetSentRecord() {
             object[] results = this.Invoke("NetSentRecord", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/NetRecvRecord", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string NetRecvRecord() {
             object[] results = this.Invoke("NetRecvRecord", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ProcList", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public object[] ProcList() {
             object[] results = this.Invoke("ProcList", new object[0]);
             return ((object[])(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ProcKill", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool ProcKill(int pid) {
             object[] results = this.Invoke("ProcKill", new object[] {
                         pid});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/OsSvrList", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public object[] OsSvrList() {
             object[] results = this.Invoke("OsSvrList", new object[0]);
             return ((object[])(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/OsSvrStop", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool OsSvrStop(string SvrName) {
             object[] results = this.Invoke("OsSvrStop", new object[] {
                         SvrName});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/OsSvrStart", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool OsSvrStart(string SvrName) {
             object[] results = this.Invoke("OsSvrStart", new object[] {
                         SvrName});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/OsSoftList", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public object[] OsSoftList() {
             object[] results = this.Invoke("OsSoftList", new object[0]);
             return ((object[])(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetDiskUsedChart", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetDiskUsedChart() {
             object[] results = this.Invoke("GetDiskUsedChart", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IsUsedPort", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool IsUsedPort(int Port) {
             object[] results = this.Invoke("IsUsedPort", new object[] {
                         Port});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/WebSvrExist", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool WebSvrExist(WebSvrType type) {
             object[] results = this.Invoke("WebSvrExist", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/WebSvrCanUse", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool WebSvrCanUse(WebSvrType type) {
             object[] results = this.Invoke("WebSvrCanUse", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/WebSvrStatus", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool WebSvrStatus(WebSvrType type) {
             object[] results = this.Invoke("WebSvrStatus", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/WebSvrStop", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool WebSvrStop(WebSvrType type) {
             object[] results = this.Invoke("WebSvrStop", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/WebSvrStart", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool WebSvrStart(WebSvrType type) {
             object[] results = this.Invoke("WebSvrStart", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/WebSvrRestart", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool WebSvrRestart(WebSvrType type) {
             object[] results = this.Invoke("WebSvrRestart", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/WebSvrInstall", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool WebSvrInstall(WebSvrType type, string Path, int Port) {
             object[] results = this.Invoke("WebSvrInstall", new object[] {
@@ -290,24 +323,28 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         Port});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/WebSvrUnInstall", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool WebSvrUnInstall(WebSvrType type) {
             object[] results = this.Invoke("WebSvrUnInstall", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/WebSvrVer", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string WebSvrVer(WebSvrType type) {
             object[] results = this.Invoke("WebSvrVer", new object[] {
                         type});
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/WebSvrPort", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int WebSvrPort(WebSvrType type) {
             object[] results = this.Invoke("WebSvrPort", new object[] {
                         type});
             return ((int)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/WebSvrPortEdt", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool WebSvrPortEdt(WebSvrType type, int Port) {
             object[] results = this.Invoke("WebSvrPortEdt", new object[] {
@@ -315,12 +352,14 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         Port});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DefDocument", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string DefDocument(WebSvrType type) {
             object[] results = this.Invoke("DefDocument", new object[] {
                         type});
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DefDocumentEdt", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool DefDocumentEdt(WebSvrType type, string DefPage) {
             object[] results = this.Invoke("DefDocumentEdt", new object[] {
@@ -328,16 +367,19 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         DefPage});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DotNetVer", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string[] DotNetVer() {
             object[] results = this.Invoke("DotNetVer", new object[0]);
             return ((string[])(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DotNetDefVer", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string DotNetDefVer() {
             object[] results = this.Invoke("DotNetDefVer", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SoftsInstall", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void SoftsInstall(WebSvrType type, object[] SoftList, string InstallPath, int Port) {
             this.Invoke("SoftsInstall", new object[] {
@@ -346,6 +388,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         InstallPath,
                         Port});
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SoftsUnInstall", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void SoftsUnInstall(WebSvrType type, object[] SoftList, bool IsUnstallSvr) {
             this.Invoke("SoftsUnInstall", new object[] {
@@ -353,56 +396,66 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         SoftList,
                         IsUnstallSvr});
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/FtpExist", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool FtpExist() {
             object[] results = this.Invoke("FtpExist", new object[0]);
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/FtpPath", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string FtpPath() {
             object[] results = this.Invoke("FtpPath", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/FtpVer", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string FtpVer() {
             object[] results = this.Invoke("FtpVer", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/FtpVersion", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string FtpVersion() {
             object[] results = this.Invoke("FtpVersion", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ZendExist", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool ZendExist(WebSvrType type) {
             object[] results = this.Invoke("ZendExist", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ZendPath", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string ZendPath(WebSvrType type) {
             object[] results = this.Invoke("ZendPath", new object[] {
                         type});
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ZendVer", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string ZendVer(WebSvrType type) {
             object[] results = this.Invoke("ZendVer", new object[] {
                         type});
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ZendVersion", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string ZendVersion(WebSvrType type) {
             object[] results = this.Invoke("ZendVersion", new object[] {
                         type});
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/Sites", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public object[] Sites(WebSvrType type) {
             object[] results = this.Invoke("Sites", new object[] {
                         type});
             return ((object[])(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SiteInfo", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public WebSiteInfo SiteInfo(WebSvrType type, string Name) {
             object[] results = this.Invoke("SiteInfo", new object[] {
@@ -410,6 +463,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         Name});
             return ((WebSiteInfo)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SiteCrt", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool SiteCrt(WebSvrType type, WebSiteInfo site) {
             object[] results = this.Invoke("SiteCrt", new object[] {
@@ -417,6 +471,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         site});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SiteEdt", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool SiteEdt(WebSvrType type, string oldName, WebSiteInfo site) {
             object[] results = this.Invoke("SiteEdt", new object[] {
@@ -425,6 +480,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         site});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SiteDel", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool SiteDel(WebSvrType type, string Name) {
             object[] results = this.Invoke("SiteDel", new object[] {
@@ -432,6 +488,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         Name});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SiteExist", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool SiteExist(WebSvrType type, string Name) {
             object[] results = this.Invoke("SiteExist", new object[] {
@@ -439,6 +496,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         Name});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SiteStatus", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool SiteStatus(WebSvrType type, string Name, bool isRun) {
             object[] results = this.Invoke("SiteStatus", new object[] {
@@ -447,24 +505,28 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         isRun});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhpExist", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool PhpExist(WebSvrType type) {
             object[] results = this.Invoke("PhpExist", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhpVersion", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string PhpVersion(WebSvrType type) {
             object[] results = this.Invoke("PhpVersion", new object[] {
                         type});
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhpRootPath", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string PhpRootPath(WebSvrType type) {
             object[] results = this.Invoke("PhpRootPath", new object[] {
                         type});
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhpUploadMaxSizeSetting", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool PhpUploadMaxSizeSetting(WebSvrType type, int Size) {
             object[] results = this.Invoke("PhpUploadMaxSizeSetting", new object[] {
@@ -472,12 +534,14 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         Size});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhpUploadMaxSize", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string PhpUploadMaxSize(WebSvrType type) {
             object[] results = this.Invoke("PhpUploadMaxSize", new object[] {
                         type});
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhpExtend", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool PhpExtend(WebSvrType type, bool Open, PhpExtend Extend) {
             object[] results = this.Invoke("PhpExtend", new object[] {
@@ -486,12 +550,14 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         Extend});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhpFileCanUpload", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool PhpFileCanUpload(WebSvrType type) {
             object[] results = this.Invoke("PhpFileCanUpload", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhpFileUploadSetting", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool PhpFileUploadSetting(WebSvrType type, bool Open) {
             object[] results = this.Invoke("PhpFileUploadSetting", new object[] {
@@ -499,6 +565,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         Open});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhpSupport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool PhpSupport(WebSvrType type, string PhpDir) {
             object[] results = this.Invoke("PhpSupport", new object[] {
@@ -506,42 +573,49 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         PhpDir});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhpDisabled", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool PhpDisabled(WebSvrType type) {
             object[] results = this.Invoke("PhpDisabled", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/RewriteExist", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool RewriteExist(WebSvrType type) {
             object[] results = this.Invoke("RewriteExist", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/RewriteSupport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool RewriteSupport(WebSvrType type) {
             object[] results = this.Invoke("RewriteSupport", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/RewriteDisabled", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool RewriteDisabled(WebSvrType type) {
             object[] results = this.Invoke("RewriteDisabled", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhpMyAdminExist", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool PhpMyAdminExist(WebSvrType type) {
             object[] results = this.Invoke("PhpMyAdminExist", new object[] {
                         type});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhpMyAdminPath", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string PhpMyAdminPath(WebSvrType type) {
             object[] results = this.Invoke("PhpMyAdminPath", new object[] {
                         type});
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/InstallPhpMyAdmin", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool InstallPhpMyAdmin(WebSvrType type, string PhpAdminDir) {
             object[] results = this.Invoke("InstallPhpMyAdmin", new object[] {
@@ -549,74 +623,88 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         PhpAdminDir});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhpMyAdminVer", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string PhpMyAdminVer() {
             object[] results = this.Invoke("PhpMyAdminVer", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PhpMyAdminVersion", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string PhpMyAdminVersion() {
             object[] results = this.Invoke("PhpMyAdminVersion", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/MySQLExist", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool MySQLExist() {
             object[] results = this.Invoke("MySQLExist", new object[0]);
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/MySQLState", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool MySQLState() {
             object[] results = this.Invoke("MySQLState", new object[0]);
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/MySqlPath", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string MySqlPath() {
             object[] results = this.Invoke("MySqlPath", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/MySqlVer", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string MySqlVer() {
             object[] results = this.Invoke("MySqlVer", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/MySqlVerion", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string MySqlVerion() {
             object[] results = this.Invoke("MySqlVerion", new object[0]);
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/MySqlListenPortSetting", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool MySqlListenPortSetting(int Port) {
             object[] results = this.Invoke("MySqlListenPortSetting", new object[] {
                         Port});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/MySqlListenPort", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int MySqlListenPort() {
             object[] results = this.Invoke("MySqlListenPort", new object[0]);
             return ((int)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/MySQLPwdReSet", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool MySQLPwdReSet(string Pwd) {
             object[] results = this.Invoke("MySQLPwdReSet", new object[] {
                         Pwd});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/MsSQLExist", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool MsSQLExist() {
             object[] results = this.Invoke("MsSQLExist", new object[0]);
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/MsSQLState", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool MsSQLState() {
             object[] results = this.Invoke("MsSQLState", new object[0]);
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DataBasePath", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string DataBasePath(DatabaseType type) {
             object[] results = this.Invoke("DataBasePath", new object[] {
                         type});
             return ((string)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DataBaseCrt", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool DataBaseCrt(DatabaseType type, string DbName, int DbSize, string DbPath, int DbLogSize) {
             object[] results = this.Invoke("DataBaseCrt", new object[] {
@@ -627,6 +715,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         DbLogSize});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DataBaseBak", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool DataBaseBak(DatabaseType type, string DbName, string BakPath, bool reName) {
             object[] results = this.Invoke("DataBaseBak", new object[] {
@@ -636,6 +725,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         reName});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DataBaseDel", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool DataBaseDel(DatabaseType type, string DbName) {
             object[] results = this.Invoke("DataBaseDel", new object[] {
@@ -643,6 +733,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         DbName});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DataBaseZip", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool DataBaseZip(DatabaseType type, string DbName) {
             object[] results = this.Invoke("DataBaseZip", new object[] {
@@ -650,6 +741,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         DbName});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DataBaseAttach", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool DataBaseAttach(DatabaseType type, string dbPath, string dbName) {
             object[] results = this.Invoke("DataBaseAttach", new object[] {
@@ -658,6 +750,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         dbName});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DataBaseRecover", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool DataBaseRecover(DatabaseType type, string DbName, string BakPath) {
             object[] results = this.Invoke("DataBaseRecover", new object[] {
@@ -666,6 +759,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         BakPath});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DataBaseExists", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool DataBaseExists(DatabaseType type, string DbName) {
             object[] results = this.Invoke("DataBaseExists", new object[] {
@@ -673,6 +767,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         DbName});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DataBaseUserCrt", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool DataBaseUserCrt(DatabaseType type, string User, string Pwd, string dbName) {
             object[] results = this.Invoke("DataBaseUserCrt", new object[] {
@@ -682,6 +777,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         dbName});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ExecNonQuery", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool ExecNonQuery(DatabaseType type, string SqlQuery) {
             object[] results = this.Invoke("ExecNonQuery", new object[] {
@@ -689,6 +785,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         SqlQuery});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ExecDataSet", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet ExecDataSet(DatabaseType type, string SqlQuery) {
             object[] results = this.Invoke("ExecDataSet", new object[] {
@@ -696,6 +793,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         SqlQuery});
             return ((System.Data.DataSet)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ExecSqlFile", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool ExecSqlFile(DatabaseType type, string file) {
             object[] results = this.Invoke("ExecSqlFile", new object[] {
@@ -703,6 +801,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         file});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DatabaseStatus", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool DatabaseStatus(DatabaseType type, bool isRun) {
             object[] results = this.Invoke("DatabaseStatus", new object[] {
@@ -710,6 +809,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         isRun});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/MySqlConfig", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool MySqlConfig(string Server, string Uid, string Pwd, int Port, string Nick) {
             object[] results = this.Invoke("MySqlConfig", new object[] {
@@ -720,11 +820,13 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                         Nick});
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/MySQLConfigureExist", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool MySQLConfigureExist() {
             object[] results = this.Invoke("MySQLConfigureExist", new object[0]);
             return ((bool)(results[0]));
         }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/Databases", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet Databases(DatabaseType type) {
             object[] results = this.Invoke("Databases", new object[] {
