@@ -140,6 +140,7 @@ namespace Knight.Tests
 
             MysqlHelper.doReStore("h006dst", dump, "");
             Assert.Equal("备份", Sql("SELECT v FROM h006dst.t"));
+            Sql("DROP DATABASE h006src; DROP DATABASE h006dst;");
         }
     }
 }

@@ -97,28 +97,28 @@ namespace Mirevo.RemoteManager.DataBackup
             // 
             // rbDay
             // 
-            this.rbDay.AutoSize = true;
             this.rbDay.Checked = true;
             this.rbDay.Location = new System.Drawing.Point(15, 20);
             this.rbDay.Text = "每天";
+            this.rbDay.Size = new System.Drawing.Size(60, 16);
             this.rbDay.Name = "rbDay";
             this.rbDay.TabIndex = 0;
             this.rbDay.CheckedChanged += new System.EventHandler(this.rb_CheckedChanged);
             // 
             // rbWeek
             // 
-            this.rbWeek.AutoSize = true;
-            this.rbWeek.Location = new System.Drawing.Point(85, 20);
+            this.rbWeek.Location = new System.Drawing.Point(95, 20);
             this.rbWeek.Text = "每周";
+            this.rbWeek.Size = new System.Drawing.Size(60, 16);
             this.rbWeek.Name = "rbWeek";
             this.rbWeek.TabIndex = 1;
             this.rbWeek.CheckedChanged += new System.EventHandler(this.rb_CheckedChanged);
             // 
             // rbMonth
             // 
-            this.rbMonth.AutoSize = true;
-            this.rbMonth.Location = new System.Drawing.Point(155, 20);
+            this.rbMonth.Location = new System.Drawing.Point(175, 20);
             this.rbMonth.Text = "每月";
+            this.rbMonth.Size = new System.Drawing.Size(60, 16);
             this.rbMonth.Name = "rbMonth";
             this.rbMonth.TabIndex = 2;
             this.rbMonth.CheckedChanged += new System.EventHandler(this.rb_CheckedChanged);
@@ -205,57 +205,57 @@ namespace Mirevo.RemoteManager.DataBackup
             // 
             // cbMon
             // 
-            this.cbMon.AutoSize = true;
             this.cbMon.Location = new System.Drawing.Point(5, 38);
             this.cbMon.Text = "星期一";
+            this.cbMon.Size = new System.Drawing.Size(58, 16);
             this.cbMon.Name = "cbMon";
             this.cbMon.TabIndex = 3;
             // 
             // cbTue
             // 
-            this.cbTue.AutoSize = true;
             this.cbTue.Location = new System.Drawing.Point(65, 38);
             this.cbTue.Text = "星期二";
+            this.cbTue.Size = new System.Drawing.Size(58, 16);
             this.cbTue.Name = "cbTue";
             this.cbTue.TabIndex = 4;
             // 
             // cbWed
             // 
-            this.cbWed.AutoSize = true;
             this.cbWed.Location = new System.Drawing.Point(125, 38);
             this.cbWed.Text = "星期三";
+            this.cbWed.Size = new System.Drawing.Size(58, 16);
             this.cbWed.Name = "cbWed";
             this.cbWed.TabIndex = 5;
             // 
             // cbThu
             // 
-            this.cbThu.AutoSize = true;
             this.cbThu.Location = new System.Drawing.Point(185, 38);
             this.cbThu.Text = "星期四";
+            this.cbThu.Size = new System.Drawing.Size(58, 16);
             this.cbThu.Name = "cbThu";
             this.cbThu.TabIndex = 6;
             // 
             // cbFri
             // 
-            this.cbFri.AutoSize = true;
             this.cbFri.Location = new System.Drawing.Point(245, 38);
             this.cbFri.Text = "星期五";
+            this.cbFri.Size = new System.Drawing.Size(58, 16);
             this.cbFri.Name = "cbFri";
             this.cbFri.TabIndex = 7;
             // 
             // cbSat
             // 
-            this.cbSat.AutoSize = true;
             this.cbSat.Location = new System.Drawing.Point(305, 38);
             this.cbSat.Text = "星期六";
+            this.cbSat.Size = new System.Drawing.Size(58, 16);
             this.cbSat.Name = "cbSat";
             this.cbSat.TabIndex = 8;
             // 
             // cbSun
             // 
-            this.cbSun.AutoSize = true;
             this.cbSun.Location = new System.Drawing.Point(365, 38);
             this.cbSun.Text = "星期日";
+            this.cbSun.Size = new System.Drawing.Size(58, 16);
             this.cbSun.Name = "cbSun";
             this.cbSun.TabIndex = 9;
             // 
@@ -323,10 +323,10 @@ namespace Mirevo.RemoteManager.DataBackup
             // 
             // rbOne
             // 
-            this.rbOne.AutoSize = true;
             this.rbOne.Checked = true;
             this.rbOne.Location = new System.Drawing.Point(15, 20);
             this.rbOne.Text = "执行一次，时间：";
+            this.rbOne.Size = new System.Drawing.Size(130, 16);
             this.rbOne.Name = "rbOne";
             this.rbOne.TabIndex = 0;
             this.rbOne.CheckedChanged += new System.EventHandler(this.rb_CheckedChanged);
@@ -343,9 +343,9 @@ namespace Mirevo.RemoteManager.DataBackup
             // 
             // rbMore
             // 
-            this.rbMore.AutoSize = true;
             this.rbMore.Location = new System.Drawing.Point(15, 50);
             this.rbMore.Text = "每隔";
+            this.rbMore.Size = new System.Drawing.Size(50, 16);
             this.rbMore.Name = "rbMore";
             this.rbMore.TabIndex = 2;
             this.rbMore.CheckedChanged += new System.EventHandler(this.rb_CheckedChanged);
@@ -430,9 +430,9 @@ namespace Mirevo.RemoteManager.DataBackup
             // 
             // cbEnd
             // 
-            this.cbEnd.AutoSize = true;
             this.cbEnd.Location = new System.Drawing.Point(220, 22);
             this.cbEnd.Text = "结束日期：";
+            this.cbEnd.Size = new System.Drawing.Size(85, 16);
             this.cbEnd.Name = "cbEnd";
             this.cbEnd.TabIndex = 2;
             this.cbEnd.CheckedChanged += new System.EventHandler(this.rb_CheckedChanged);

@@ -104,7 +104,7 @@ namespace Mirevo.RemoteManager.DataBackup
         private static XmlElement addNode(XmlNode parent, string name, string text)
         {
             XmlElement node = parent.OwnerDocument.CreateElement(name);
-            if (text != null) node.InnerText = text;
+            if (!String.IsNullOrEmpty(text)) node.InnerText = text;
             parent.AppendChild(node);
             return node;
         }

@@ -211,7 +211,7 @@ namespace Mirevo.RemoteManager.DataBackup
             this.DisplayCol("filepath", "备份文件路径", 190, this.dataGridView2);
             this.DisplayCol("createtime", "备份时间", 100, this.dataGridView2);
             this.addBtCol("点击删除", "删除", 60, this.dataGridView2);
-            this.DisplayCol("id", "Id", 0, this.dataGridView2);
+            this.DisplayCol("id", "Id", 5, this.dataGridView2);
             this.dataGridView2.Columns["id"].Visible = false;
             this.dataGridView2.AutoGenerateColumns = false;
             // Shows only backups made for the configured database type and the current server DSN,
@@ -227,7 +227,7 @@ namespace Mirevo.RemoteManager.DataBackup
             this.DisplayCol("filepath", "备份文件路径", 190, this.dataGridView2);
             this.DisplayCol("createtime", "备份时间", 100, this.dataGridView2);
             this.addBtCol("点击删除", "删除", 60, this.dataGridView2);
-            this.DisplayCol("id", "Id", 0, this.dataGridView2);
+            this.DisplayCol("id", "Id", 5, this.dataGridView2);
             this.dataGridView2.Columns["id"].Visible = false;
             this.dataGridView2.AutoGenerateColumns = false;
             this.dataGridView2.DataSource = SqlHelper.executeAccessSqlReTable(strsql);
