@@ -763,7 +763,7 @@ namespace Mirevo.RemoteManager.DataBackup
                 {
                     try
                     {
-                        this.button8.Enabled = false;
+                        this.button3.Enabled = false;
                         MysqlHelper.doReStore(this.txtTheDb.Text.Trim(), this.txtPathReFile.Text.Trim(), "");
                         MessageBox.Show("恢复成功！");
                         this.txtTheDb.Text = "";
