@@ -100,6 +100,34 @@ namespace Knight.Tests
             Assert.True(due);
         }
 
+        // Evaluates a plan due at this very second, changed by edit; retried if the second turns.
+        static bool DueNow(Action<System.Collections.Hashtable> edit)
+        {
+            while (true)
+            {
+                DateTime now = DateTime.Now;
+                var plan = new System.Collections.Hashtable
+                {
+                    { "datestart", now.ToString("yyyy-MM-dd") }, { "dateend", "5555-01-01" }, { "cycsort", "month" },
+                    { "listmonth", "12, " + now.Month }, { "detail", " " + now.Day }, { "d_cycsort", "one" }, { "d_detail", now.ToString("HH:mm:ss") }
+                };
+                edit(plan);
+                bool due = myPlan.isRunTime(plan);
+                if (DateTime.Now.ToString("HH:mm:ss") == now.ToString("HH:mm:ss")) return due;
+            }
+        }
+
+        [Fact]
+        public void IsRunTimeFollowsMonthListWeekdaysAndEndDate()
+        {
+            DateTime now = DateTime.Now;
+            Assert.True(DueNow(p => { }));
+            Assert.False(DueNow(p => p["listmonth"] = (now.Month % 12 + 1).ToString()));
+            Assert.False(DueNow(p => p["dateend"] = now.AddDays(-1).ToString("yyyy-MM-dd")));
+            Assert.True(DueNow(p => { p["cycsort"] = "week"; p["cycle"] = "1"; p["detail"] = now.DayOfWeek.ToString(); }));
+            Assert.False(DueNow(p => { p["cycsort"] = "week"; p["cycle"] = "1"; p["detail"] = now.AddDays(1).DayOfWeek.ToString(); }));
+        }
+
         [Fact]
         public void ServerManagerRunsDueMysqlJobAndBackupRestores()
         {
@@ -140,6 +168,8 @@ namespace Knight.Tests
 
             MysqlHelper.doReStore("h006dst", dump, "");
             Assert.Equal("备份", Sql("SELECT v FROM h006dst.t"));
+            // A failing mysql run (no such database) is an error, not a silent success.
+            Assert.Throws<Exception>(() => MysqlHelper.doReStore("h006none", dump, ""));
             Sql("DROP DATABASE h006src; DROP DATABASE h006dst;");
         }
     }
