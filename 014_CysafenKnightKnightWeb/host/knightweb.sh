@@ -31,6 +31,10 @@ start)
     # The panel finds the service through HKLM\SYSTEM\CurrentControlSet\Services\KnightService PortNumber (Mono's registry).
     printf '<values>\n<value name="PortNumber"\ntype="int">%s</value>\n</values>\n' "$PORT" \
         > "$RUN/registry/LocalMachine/system/currentcontrolset/services/knightservice/values.xml"
+    # Service MySQL (the panel's MySQL pages ask for it first): install folder stubs/mysql with its my.ini (MariaDB), running.
+    mkdir -p "$RUN/registry/LocalMachine/system/currentcontrolset/services/mysql"
+    printf '<values>\n<value name="ImagePath"\ntype="string">%s</value>\n<value name="Start"\ntype="int">2</value>\n<value name="StandInState"\ntype="int">4</value>\n</values>\n' \
+        "$ROOT/stubs/mysql/bin/mysqld.exe" > "$RUN/registry/LocalMachine/system/currentcontrolset/services/mysql/values.xml"
     sed -e "s#@RUN@#$RUN#g" -e "s#@SITE@#$SITE#g" -e "s#@PORT@#$PORT#g" -e "s#@FCGI@#$FCGI#g" "$HERE/nginx.conf" > "$RUN/nginx.conf"
     # Core's GetAppRoot gives a path relative to the working directory under Linux: the host runs from /.
     cd /
