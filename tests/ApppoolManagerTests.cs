@@ -11,10 +11,12 @@ using Xunit;
 
 namespace Knight.Tests
 {
-    /// <summary>001: pool settings through IIS7Controller on a temp applicationHost.config; ScheduleForm's rules.</summary>
+    /// <summary>001: pool settings through IIS7Controller on a temp applicationHost.config and through IIS6Controller on a temp ADSI store; ScheduleForm's rules.</summary>
+    [Collection("ADSI store")]
     public class ApppoolManagerTests : IDisposable
     {
         readonly string config = Path.Combine(Path.GetTempPath(), "apppool_" + Guid.NewGuid().ToString("N") + ".config");
+        readonly string store = Path.Combine(Path.GetTempPath(), "apppool_" + Guid.NewGuid().ToString("N") + ".xml");
 
         public ApppoolManagerTests()
         {
@@ -26,12 +28,52 @@ namespace Knight.Tests
                 "<failure rapidFailProtectionInterval=\"00:07:00\" rapidFailProtectionMaxCrashes=\"9\" /></add>" +
                 "<add name=\"Site_AppPool\" /></applicationPools></system.applicationHost></configuration>");
             Environment.SetEnvironmentVariable(ServerManager.ConfigPathVariable, config);
+            File.WriteAllText(store, "<adsi><entry path=\"IIS://LOCALHOST/W3SVC/AppPools\" class=\"IIsApplicationPools\" />" +
+                "<entry path=\"IIS://LOCALHOST/W3SVC/AppPools/DefaultAppPool\" class=\"IIsApplicationPool\">" +
+                "<property name=\"AppPoolQueueLength\"><int>2000</int></property><property name=\"CPULimit\"><int>30000</int></property>" +
+                "<property name=\"IdleTimeOut\"><int>45</int></property><property name=\"PingingEnabled\"><bool>false</bool></property>" +
+                "<property name=\"PeriodicRestartSchedule\"><string>03:00</string><string>15:30</string></property></entry>" +
+                "<entry path=\"IIS://LOCALHOST/W3SVC/AppPools/Site_AppPool\" class=\"IIsApplicationPool\" /></adsi>");
+            Environment.SetEnvironmentVariable("ADSI_STORE", store);
         }
 
         public void Dispose()
         {
             Environment.SetEnvironmentVariable(ServerManager.ConfigPathVariable, null);
+            Environment.SetEnvironmentVariable("ADSI_STORE", null);
             File.Delete(config);
+            File.Delete(store);
+        }
+
+        [Fact]
+        public void IIS6ListsThePoolsAndReadsOne()
+        {
+            Assert.Equal(new[] { "DefaultAppPool", "Site_AppPool" }, new IIS6Controller().GetApplicationPools());
+            AppPoolModel m = new IIS6Controller().GetAppPoolInfoByID("DefaultAppPool");
+            Assert.Equal(new object[] { 2000, 30, 45, false }, new object[] { m.AppPoolQueueLength, m.CPULimit, m.IdleTimeOut, m.PingingEnabled });
+            Assert.Equal(new[] { "03:00", "15:30" }, m.PeriodicRestartSchedule);
+            Assert.Null(new IIS6Controller().GetAppPoolInfoByID("NoSuchPool"));
+        }
+
+        [Fact]
+        public void IIS6SavesAPoolAndReadsItBack()
+        {
+            AppPoolModel m = new AppPoolModel
+            {
+                AppPoolQueueLength = 3000, CPULimit = 40, CPUResetInterval = 3, IdleTimeOut = 15, MaxProcesses = 4, PingingEnabled = false,
+                ShutdownTimeLimit = 60, StartupTimeLimit = 45, PeriodicRestartMemory = 1024, PeriodicRestartPrivateMemory = 2048,
+                PeriodicRestartRequests = 700, PeriodicRestartTime = 120, RapidFailProtectionInterval = 8, RapidFailProtectionMaxCrashes = 3,
+                PeriodicRestartSchedule = new[] { "8:30:00", "20:00:00" },
+            };
+            Assert.True(new IIS6Controller().AppPoolsConfigure("Site_AppPool", m));
+
+            AppPoolModel r = new IIS6Controller().GetAppPoolInfoByID("Site_AppPool");
+            Assert.Equal(new object[] { 3000, 40, 3, 15, 4, false, 60, 45, 1024.0, 2048.0, 700, 120, 8, 3 },
+                new object[] { r.AppPoolQueueLength, r.CPULimit, r.CPUResetInterval, r.IdleTimeOut, r.MaxProcesses, r.PingingEnabled,
+                    r.ShutdownTimeLimit, r.StartupTimeLimit, r.PeriodicRestartMemory, r.PeriodicRestartPrivateMemory,
+                    r.PeriodicRestartRequests, r.PeriodicRestartTime, r.RapidFailProtectionInterval, r.RapidFailProtectionMaxCrashes });
+            Assert.Equal(new[] { "8:30:00", "20:00:00" }, r.PeriodicRestartSchedule);
+            Assert.ThrowsAny<Exception>(() => new IIS6Controller().AppPoolsConfigure("NoSuchPool", m));
         }
 
         [Fact]
