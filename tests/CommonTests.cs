@@ -13,6 +13,7 @@ using Xunit;
 namespace Knight.Tests
 {
     /// <summary>005 Common: server config files in temp folders found through the emulated registry, php.ini, App.config, downloads, 7z, processes, registry.</summary>
+    [Collection("ADSI store")]
     public class CommonTests : IDisposable
     {
         private const string Services = @"SYSTEM\CurrentControlSet\Services\";
@@ -32,6 +33,84 @@ namespace Knight.Tests
             Directory.Delete(dir, true);
             Registry.LocalMachine.DeleteSubKeyTree(Services + "Apache2.2", false);
             Registry.LocalMachine.DeleteSubKeyTree(Services + "Nginx", false);
+            Registry.LocalMachine.DeleteSubKeyTree(Services + "w3svc", false);
+            Environment.SetEnvironmentVariable("ADSI_STORE", null);
+        }
+
+        /// <summary>IIS 6: service w3svc running, the metabase a copy of the ADSI stand-in's seed (site 1 默认网站 on :80).</summary>
+        private string UseIis()
+        {
+            RegistryKey key = Registry.LocalMachine.CreateSubKey(Services + "w3svc");
+            key.SetValue("ImagePath", @"C:\WINDOWS\system32\svchost.exe -k iissvcs");
+            key.SetValue("StandInState", 4, RegistryValueKind.DWord);
+            string store = Path.Combine(dir, "adsi.xml");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "adsi.xml"), store);
+            Environment.SetEnvironmentVariable("ADSI_STORE", store);
+            return store;
+        }
+
+        private static WebSiteInfo IisSite(string name)
+        {
+            return new WebSiteInfo { WebSiteName = name, Port = 8082, Domain = name + " www." + name, Documentroot = @"D:\wwwroot\" + name, LogDir = @"D:\logs", DefaultDoc = "index.htm index.php", IndependentApplicationPool = true };
+        }
+
+        [Fact]
+        public void IisSiteList()
+        {
+            UseIis();
+            WebSiteInfo site = WebSiteManager.GetSiteList(WebSvrType.IISWebSvr).Find(s => s.WebSiteName == "默认网站");
+            Assert.Equal(new object[] { 80, @"C:\Inetpub\wwwroot", true, "Default.htm Default.asp index.htm Default.aspx" },
+                new object[] { site.Port, site.Documentroot, site.WebSiteStatus, site.DefaultDoc });
+        }
+
+        [Fact]
+        public void IisSiteCreateEndsAtTheFirewall()
+        {
+            string store = UseIis();
+            bool ftp;
+            Assert.Throws<TypeInitializationException>(() => WebSiteManager.CreateWebSite(IisSite("shop.local"), WebSvrType.IISWebSvr, null, 0, out ftp));
+            WebSiteInfo site = WebSiteManager.GetWebSiteInformation("shop.local", WebSvrType.IISWebSvr);
+            Assert.Equal(new object[] { 8082, @"D:\wwwroot\shop.local", "shop.local www.shop.local", "index.htm index.php", true, true },
+                new object[] { site.Port, site.Documentroot, site.Domain, site.DefaultDoc, site.IndependentApplicationPool, site.WebSiteStatus });
+            Assert.Contains("IIS://LOCALHOST/W3SVC/AppPools/shop.local", File.ReadAllText(store));
+        }
+
+        [Fact]
+        public void IisSiteEditEndsAtTheFirewall()
+        {
+            UseIis();
+            WebSiteInfo site = WebSiteManager.GetWebSiteInformation("默认网站", WebSvrType.IISWebSvr);
+            site.WebSiteName = "main.local";
+            site.Port = 8090;
+            site.Domain = "main.local";
+            bool ftp;
+            Assert.Throws<TypeInitializationException>(() => WebSiteManager.EditWebSite(site, WebSvrType.IISWebSvr, "默认网站", null, 0, out ftp));
+            Assert.Null(WebSiteManager.GetWebSiteInformation("默认网站", WebSvrType.IISWebSvr));
+            site = WebSiteManager.GetWebSiteInformation("main.local", WebSvrType.IISWebSvr);
+            Assert.Equal(new object[] { 8090, "main.local", @"C:\Inetpub\wwwroot" }, new object[] { site.Port, site.Domain, site.Documentroot });
+        }
+
+        [Fact]
+        public void IisSiteStopAndStart()
+        {
+            UseIis();
+            Assert.True(WebSiteManager.StopWebSite("默认网站", WebSvrType.IISWebSvr));
+            Assert.False(WebSiteManager.GetWebSiteInformation("默认网站", WebSvrType.IISWebSvr).WebSiteStatus);
+            Assert.True(WebSiteManager.StartWebSite("默认网站", WebSvrType.IISWebSvr));
+            Assert.True(WebSiteManager.GetWebSiteInformation("默认网站", WebSvrType.IISWebSvr).WebSiteStatus);
+            Assert.False(WebSiteManager.StartWebSite("no.such.site", WebSvrType.IISWebSvr));
+        }
+
+        [Fact]
+        public void IisSiteDelete()
+        {
+            string store = UseIis();
+            Assert.True(new Mirevo.RemoteManager.Common.IIS.IISSiteManager().CreateWebSite(IisSite("old.local")));
+            bool ftp;
+            Assert.True(WebSiteManager.DelWebSite("old.local", WebSvrType.IISWebSvr, false, out ftp));
+            Assert.Null(WebSiteManager.GetWebSiteInformation("old.local", WebSvrType.IISWebSvr));
+            Assert.DoesNotContain("old.local", File.ReadAllText(store));
+            Assert.False(WebSiteManager.DelWebSite("old.local", WebSvrType.IISWebSvr, false, out ftp));
         }
 
         /// <summary>The code reads these files from Application.StartupPath (the test host's folder here): put the shipped copy there for the test.</summary>

@@ -1,6 +1,6 @@
 // Stand-in for ADSI (System.DirectoryServices): DirectoryEntry over the XML store (see Store.cs). A bind reads the
 // entry's properties into a cache (under IIS:// also those it inherits from the nodes above it, as in the metabase);
-// CommitChanges writes the changed ones (a new entry is added then). Invoke does what its method's name says on the
+// CommitChanges writes the changed ones (a new entry is added then) and reads the entry back. Invoke does what its method's name says on the
 // store: Create, Put, SetPassword, group Add/Remove/IsMember/Members, user Groups, site Start/Stop (ServerState),
 // AppCreate2. A bind to a path without an entry fails with COMException, as ADSI does.
 using System.Collections;
@@ -133,7 +133,8 @@ namespace System.DirectoryServices
                 Store.Write(entry, values.PropertyName, values.Items);
             Store.Save(doc);
             isNew = false;
-            properties.Saved();
+            // Read back as a bind does: inherited values then show through too.
+            Load(doc);
         }
 
         public object Invoke(string methodName, params object[] args)
@@ -306,11 +307,6 @@ namespace System.DirectoryServices
         internal List<PropertyValueCollection> Changed()
         {
             return new List<PropertyValueCollection>(values.Values).FindAll(v => v.IsChanged);
-        }
-
-        internal void Saved()
-        {
-            foreach (PropertyValueCollection v in values.Values) v.IsChanged = false;
         }
     }
 
