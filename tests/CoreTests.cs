@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
@@ -50,7 +51,7 @@ namespace Knight.Tests
         public void Dispose()
         {
             Environment.CurrentDirectory = cwd;
-            foreach (string key in new[] { Services + "Nginx", Services + "Apache2.2", Services + "MySQL", Services + "Serv-U", TerminalServer })
+            foreach (string key in new[] { Services + "Nginx", Services + "Apache2.2", Services + "MySQL", Services + "Serv-U", Services + "knight-test", TerminalServer })
                 Registry.LocalMachine.DeleteSubKeyTree(key, false);
         }
 
@@ -238,6 +239,53 @@ namespace Knight.Tests
             Assert.True(ftp.DelFTPUser("Apache_b_test"));
             Assert.False(ftp.ExistUser("Apache_b_test"));
             Assert.DoesNotContain("Apache_", File.ReadAllText(Path.Combine(root, "ServUDaemon.ini")));
+        }
+
+        [Fact]
+        public void ServicesAreListedStartedAndStoppedThroughTheServiceManager()
+        {
+            Service("knight-test", Path.Combine(Temp, "knight-test.exe"));
+            Func<ServiceInfo> listed = () => svc.OsSvrList().Cast<ServiceInfo>().Single(i => i.ServiceName == "knight-test");
+            Assert.False(listed().State);
+            Assert.True(svc.OsSvrStart("knight-test"));
+            Assert.True(listed().State);
+            Assert.True(svc.OsSvrStop("knight-test"));
+            Assert.False(listed().State);
+            Assert.False(svc.OsSvrStart("Knight-missing"));
+        }
+
+        [Fact]
+        public void WebServerMySqlAndServUAreFoundAndStartedStopped()
+        {
+            string apache = Tree("Apache", @"conf/httpd.conf", "Listen 80\n", @"bin/httpd.exe", "");
+            Service("Apache2.2", Path.Combine(apache, "bin", "httpd.exe"));
+            Assert.True(svc.WebSvrExist(WebSvrType.Apache));
+            Assert.False(svc.WebSvrStatus(WebSvrType.Apache));
+            Assert.True(svc.WebSvrStart(WebSvrType.Apache));
+            Assert.True(svc.WebSvrStatus(WebSvrType.Apache));
+            Assert.True(svc.WebSvrRestart(WebSvrType.Apache));
+            Assert.True(svc.WebSvrStop(WebSvrType.Apache));
+            Assert.False(svc.WebSvrStatus(WebSvrType.Apache));
+
+            Service("MySQL", Path.Combine(Temp, "MySQL", "bin", "mysqld.exe"));
+            Assert.True(svc.MySQLExist());
+            Assert.False(svc.MySQLState());
+            Assert.True(svc.MySqlConfig("127.0.0.1", "knighttest", "knighttest", 3306, "local"));
+            Assert.True(svc.DatabaseStatus(DatabaseType.MySQL, true));
+            Assert.True(svc.MySQLState());
+
+            Service("Serv-U", Path.Combine(Temp, "Serv-U", "ServUDaemon.exe"));
+            Assert.True(svc.FtpExist());
+            Assert.Equal(Path.Combine(Temp, "Serv-U") + "/", svc.FtpPath());
+        }
+
+        [Fact]
+        public void MySqlInstallWritesMyIniThenRegistersThroughSc()
+        {
+            string root = Tree("MySQL-new", "bin/mysqld.exe", "");
+            // The service is registered with sc through cmd.exe, which Linux lacks.
+            Assert.Throws<Win32Exception>(() => MySqlManager.Instance.Install(root));
+            Assert.Contains("port=3306", File.ReadAllText(Path.Combine(root, "my.ini")));
         }
 
         [Fact]

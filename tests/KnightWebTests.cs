@@ -82,6 +82,28 @@ namespace Knight.Tests
             return WebUtility.HtmlDecode(Regex.Match(html, "name=\"" + name + "\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
         }
 
+        // The page's postback: its hidden state fields and the given fields (already escaped).
+        string PostBack(string path, string fields)
+        {
+            string page = Text(path);
+            return Text(path, "__VIEWSTATE=" + Uri.EscapeDataString(Field(page, "__VIEWSTATE"))
+                + "&__EVENTVALIDATION=" + Uri.EscapeDataString(Field(page, "__EVENTVALIDATION")) + "&" + fields);
+        }
+
+        // An Apache tree that the host's emulated registry points at (service Apache2.2, ImagePath <root>/bin/httpd.exe).
+        static string ApacheTree()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "knight-web-tests-" + Process.GetCurrentProcess().Id, "Apache");
+            Directory.CreateDirectory(Path.Combine(root, "bin"));
+            Directory.CreateDirectory(Path.Combine(root, "conf"));
+            File.WriteAllText(Path.Combine(root, "bin/httpd.exe"), "");
+            File.WriteAllText(Path.Combine(root, "conf/httpd.conf"), "ServerRoot \"C:/Apache\"\r\nListen 80\r\nDirectoryIndex index.html\r\n");
+            string key = Path.Combine(KnightWebHost.Registry, "apache2.2");
+            Directory.CreateDirectory(key);
+            File.WriteAllText(Path.Combine(key, "values.xml"), "<values>\n<value name=\"ImagePath\"\ntype=\"string\">" + Path.Combine(root, "bin/httpd.exe") + "</value>\n</values>\n");
+            return root;
+        }
+
         [Fact]
         public void LoginGuardsThePagesAndLogoutEndsTheSession()
         {
@@ -138,15 +160,7 @@ namespace Knight.Tests
         [Fact]
         public void ApachePortIsSavedAndASiteCreatedAndListedThroughTheProxy()
         {
-            // An Apache tree that the host's emulated registry points at (service Apache2.2, ImagePath <root>/bin/httpd.exe).
-            string root = Path.Combine(Path.GetTempPath(), "knight-web-tests-" + Process.GetCurrentProcess().Id, "Apache");
-            Directory.CreateDirectory(Path.Combine(root, "bin"));
-            Directory.CreateDirectory(Path.Combine(root, "conf"));
-            File.WriteAllText(Path.Combine(root, "bin/httpd.exe"), "");
-            File.WriteAllText(Path.Combine(root, "conf/httpd.conf"), "ServerRoot \"C:/Apache\"\r\nListen 80\r\nDirectoryIndex index.html\r\n");
-            string key = Path.Combine(KnightWebHost.Registry, "apache2.2");
-            Directory.CreateDirectory(key);
-            File.WriteAllText(Path.Combine(key, "values.xml"), "<values>\n<value name=\"ImagePath\"\ntype=\"string\">" + Path.Combine(root, "bin/httpd.exe") + "</value>\n</values>\n");
+            string root = ApacheTree();
             var svc = host.Proxy();
 
             Assert.True(svc.WebSvrPortEdt(KS.WebSvrType.Apache, 8081));
@@ -169,6 +183,72 @@ namespace Knight.Tests
             Assert.True(svc.DataBaseCrt(KS.DatabaseType.MySQL, db, 10, "", 3));
             Assert.Contains(svc.Databases(KS.DatabaseType.MySQL).Tables[0].Rows.Cast<DataRow>(), r => (string)r[0] == db);
             Assert.True(svc.DataBaseDel(KS.DatabaseType.MySQL, db));
+        }
+    
+        [Fact]
+        public void SiteListFindsApacheAddsASiteAndStartsTheServer()
+        {
+            string root = ApacheTree();
+            var svc = host.Proxy();
+            Assert.Equal("{success:true}", Login("admin", "admin"));
+            svc.WebSvrStop(KS.WebSvrType.Apache);
+            try
+            {
+                Assert.Contains("/SiteManager/SiteList.aspx", PostBack("SiteManager/Add.aspx",
+                    "svr=rbtnApa&txtSiteName=list.test&txtPath=" + Uri.EscapeDataString(Path.Combine(root, "list")) + "&Hidden1=www.list.test&btnAdd=x"));
+                string page = Text("SiteManager/SiteList.aspx");
+                Assert.Contains("Apache站点管理", page);
+                Assert.Contains("list.test", page);
+                Assert.Contains("开启Apache服务", page);
+                page = PostBack("SiteManager/SiteList.aspx", "__EVENTTARGET=lbWebSer&__EVENTARGUMENT=");
+                Assert.Contains("操作成功", page);
+                Assert.Contains("关闭Apache服务", page);
+                Assert.True(svc.WebSvrStatus(KS.WebSvrType.Apache));
+            }
+            finally
+            {
+                svc.SiteDel(KS.WebSvrType.Apache, "list.test");
+            }
+        }
+
+        [Fact]
+        public void MySqlSettingPageShowsTheSeedAndStopsAndStartsTheService()
+        {
+            var svc = host.Proxy();
+            Assert.Equal("{success:true}", Login("admin", "admin"));
+            svc.DatabaseStatus(KS.DatabaseType.MySQL, true);
+            Assert.Contains("stubs/mysql/", Text("ServerBuild/MysqlSetting.aspx"));
+            try
+            {
+                PostBack("ServerBuild/MysqlSetting.aspx", "__EVENTTARGET=lbtnStop&__EVENTARGUMENT=");
+                Assert.False(svc.MySQLState());
+                PostBack("ServerBuild/MysqlSetting.aspx", "__EVENTTARGET=lbtnStart&__EVENTARGUMENT=");
+                Assert.True(svc.MySQLState());
+            }
+            finally
+            {
+                svc.DatabaseStatus(KS.DatabaseType.MySQL, true);
+            }
+        }
+
+        [Fact]
+        public void MySqlPagesCreateADatabaseAndExecuteSqlOnMariaDb()
+        {
+            var svc = host.Proxy();
+            string db = "knight_page_" + Process.GetCurrentProcess().Id;
+            svc.DataBaseDel(KS.DatabaseType.MySQL, db);
+            Assert.Equal("{success:true}", Login("admin", "admin"));
+            try
+            {
+                Assert.Contains("创建数据库成功", PostBack("DatabaseManager/MysqlCreate.aspx", "txtDBName=" + db + "&txtDBSize=10&txtDBLogSize=3&btnCreate=x"));
+                Assert.Contains(db, Text("DatabaseManager/MysqlIndex.aspx"));
+                Assert.Contains("执行成功", PostBack("DatabaseManager/MysqlExecute.aspx", "txtSQL=" + Uri.EscapeDataString("create table " + db + ".t (id int)") + "&btnCreate=x"));
+                Assert.Equal(0, svc.ExecDataSet(KS.DatabaseType.MySQL, "select * from " + db + ".t").Tables[0].Rows.Count);
+            }
+            finally
+            {
+                svc.DataBaseDel(KS.DatabaseType.MySQL, db);
+            }
         }
     }
 }

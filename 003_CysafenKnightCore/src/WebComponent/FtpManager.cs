@@ -73,7 +73,7 @@ namespace Cysafen.Knight.Core.WebComponent
         public string GetPath()
         {
             string execPath = ExecPath();
-            return execPath.Substring(0, execPath.LastIndexOf('\\') + 1);
+            return execPath.Substring(0, execPath.LastIndexOfAny(new[] { '\\', '/' }) + 1);
         }
 
         public bool Install(string dir)

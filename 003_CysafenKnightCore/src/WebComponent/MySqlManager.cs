@@ -154,7 +154,7 @@ namespace Cysafen.Knight.Core.WebComponent
             {
                 File.WriteAllText(root + ConfigFile, string.Format("[client]\r\nport=3306\r\n\r\n[mysqld]\r\nport=3306\r\nbasedir=\"{0}\"\r\ndatadir=\"{0}data/\"\r\ndefault-character-set=utf8\r\n", root.Replace("\\", "/")));
             }
-            string bin = string.Format("\"{0}bin\\mysqld.exe\" --defaults-file=\"{0}{1}\" {2}", root, ConfigFile, ServiceName);
+            string bin = string.Format("{0}bin\\mysqld.exe --defaults-file={0}{1} {2}", root, ConfigFile, ServiceName);
             return SystemService.CreateService(ServiceName, bin, ServiceName) && Start();
         }
 
