@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using Microsoft.Win32;
 using Mirevo.RemoteManager.Common;
 using Mirevo.RemoteManager.EnvironmentConfig;
 using Xunit;
@@ -12,6 +13,7 @@ using Xunit;
 namespace Knight.Tests
 {
     /// <summary>008 EnvironmentConfig: the version list, the install-folder checks and the hand-over between the install and after-install pages.</summary>
+    [Collection("ADSI store")]
     public class EnvironmentConfigTests
     {
         /// <summary>A web server that is installed; CanUse and the rest report fixed values.</summary>
@@ -194,6 +196,35 @@ namespace Knight.Tests
                 Assert.True(plugin.CheckTheadRunning(ref errMsg, out canExit));
                 Assert.False(canExit);
                 Assert.NotEmpty(errMsg);
+            }
+        }
+
+        [Fact]
+        public void IisAspAndSsiSwitchesSetTheWebServiceExtensions()
+        {
+            // IIS 6: service w3svc installed, the metabase a copy of the ADSI stand-in's seed (ASP and SSI prohibited).
+            const string w3svc = @"SYSTEM\CurrentControlSet\Services\w3svc";
+            Registry.LocalMachine.CreateSubKey(w3svc).SetValue("ImagePath", @"C:\WINDOWS\system32\svchost.exe -k iissvcs");
+            string store = Path.Combine(Path.GetTempPath(), "h008" + Guid.NewGuid().ToString("N") + ".xml");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "adsi.xml"), store);
+            Environment.SetEnvironmentVariable("ADSI_STORE", store);
+            try
+            {
+                var plugin = new EnvironmentConfig();
+                ucServerBeforeInstall page = BeforePage(plugin);
+                SetServer(page, WebServerController.GetIISController());
+                Find<CheckBox>(page, "cbAsp").Checked = true;
+                Find<CheckBox>(page, "cbShtml").Checked = true;
+                Find<CheckBox>(page, "cbShtml").Checked = false;
+                string metabase = File.ReadAllText(store);
+                Assert.Contains(@"<string>1,C:\WINDOWS\system32\inetsrv\asp.dll,0,ASP,", metabase);
+                Assert.Contains(@"<string>0,C:\WINDOWS\system32\inetsrv\ssinc.dll,0,SSINC,", metabase);
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(w3svc, false);
+                Environment.SetEnvironmentVariable("ADSI_STORE", null);
+                File.Delete(store);
             }
         }
     }
