@@ -19,6 +19,7 @@ namespace Knight.Tests
     /// 003 Core through 012's web methods: Knight.config beside the test bin folder, install trees in a temp folder
     /// that the emulated registry points at (keys removed after each test), MariaDB on 127.0.0.1 (user knighttest, made by .ci/run).
     /// </summary>
+    [Collection("ADSI store")]
     public class CoreTests : IDisposable
     {
         static readonly int Pid = Process.GetCurrentProcess().Id;
@@ -46,11 +47,17 @@ namespace Knight.Tests
                 + "<add key=\"AuthorPwd\" value=\"" + EncryptManager.EncryptTokenForPassword("secret") + "\"/>"
                 + "<DefPort value=\"80\"/></appSettings><connectionString/></configuration>");
             svc = new InService();
+            // Local accounts (WinNT://) in a copy of the ADSI stand-in's seed.
+            Directory.CreateDirectory(Temp);
+            string store = Path.Combine(Temp, "adsi.xml");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "adsi.xml"), store, true);
+            Environment.SetEnvironmentVariable("ADSI_STORE", store);
         }
 
         public void Dispose()
         {
             Environment.CurrentDirectory = cwd;
+            Environment.SetEnvironmentVariable("ADSI_STORE", null);
             foreach (string key in new[] { Services + "Nginx", Services + "Apache2.2", Services + "MySQL", Services + "Serv-U", Services + "knight-test", TerminalServer })
                 Registry.LocalMachine.DeleteSubKeyTree(key, false);
         }
@@ -152,11 +159,13 @@ namespace Knight.Tests
 
             WebSiteInfo site = new WebSiteInfo { Name = "a.test", Domain = "www.a.test", SiteDir = Path.Combine(Temp, "www"), SiteLogDir = Temp + "/", DefDoc = "index.php", Port = 8082 };
             Assert.True(svc.SiteCrt(WebSvrType.Apache, site));
+            Assert.Contains("a.test", Cysafen.Knight.Core.System.Account.GetAccountList());
             Assert.Contains("a.test", svc.Sites(WebSvrType.Apache).ToArray());
             Assert.True(svc.SiteExist(WebSvrType.Apache, "a.test"));
             Assert.Equal(8082, svc.SiteInfo(WebSvrType.Apache, "a.test").Port);
             Assert.True(svc.SiteDel(WebSvrType.Apache, "a.test"));
             Assert.False(svc.SiteExist(WebSvrType.Apache, "a.test"));
+            Assert.DoesNotContain("a.test", Cysafen.Knight.Core.System.Account.GetAccountList());
         }
 
         [Fact]

@@ -38,7 +38,9 @@ start)
     sed -e "s#@RUN@#$RUN#g" -e "s#@SITE@#$SITE#g" -e "s#@PORT@#$PORT#g" -e "s#@FCGI@#$FCGI#g" "$HERE/nginx.conf" > "$RUN/nginx.conf"
     # Core's GetAppRoot gives a path relative to the working directory under Linux: the host runs from /.
     cd /
-    MONO_IOMAP=all MONO_REGISTRY_PATH="$RUN/registry" fastcgi-mono-server4 \
+    # The ADSI stand-in's store (IIS 6 metabase, local accounts of new sites): its seed, copied once.
+    [ -f "$RUN/adsi.xml" ] || cp "$ROOT/stubs/System.DirectoryServices/adsi.xml" "$RUN/adsi.xml"
+    MONO_IOMAP=all MONO_REGISTRY_PATH="$RUN/registry" ADSI_STORE="$RUN/adsi.xml" fastcgi-mono-server4 \
         /applications=/:"$SITE" /socket=tcp:127.0.0.1:$FCGI /logfile="$RUN/fastcgi.log" \
         >"$RUN/fastcgi.out" 2>&1 </dev/null &
     echo $! > "$RUN/fastcgi.pid"
