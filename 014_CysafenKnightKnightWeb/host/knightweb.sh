@@ -3,9 +3,6 @@
 # on 127.0.0.1:PORT (default 52188, the port the panel's InnerSvrCls falls back to).
 #   knightweb.sh start [PORT]   build (skipped with KNIGHTWEB_NOBUILD=1) and start
 #   knightweb.sh stop [PORT]    stop
-    # MariaDB for the panel's MySQL jobs: Knight.config connects to 127.0.0.1:3306 as knighttest (as .ci/run makes it).
-    mysqladmin ping >/dev/null 2>&1 || service mariadb start >/dev/null 2>&1 || true
-    for h in localhost 127.0.0.1; do mysql -e "CREATE USER IF NOT EXISTS 'knighttest'@'$h' IDENTIFIED BY 'knighttest'; GRANT ALL PRIVILEGES ON *.* TO 'knighttest'@'$h' WITH GRANT OPTION;" 2>/dev/null || true; done
 set -euo pipefail
 HERE="$(cd "$(dirname "$0")" && pwd)"
 ROOT="$(cd "$HERE/../.." && pwd)"
@@ -25,6 +22,9 @@ stop) stop ;;
 start)
     [ "${KNIGHTWEB_NOBUILD:-}" = 1 ] || dotnet build "$HERE/../Cysafen.Knight.KnightWeb.csproj" -v q -nologo
     stop
+    # MariaDB for the panel's MySQL jobs: Knight.config connects to 127.0.0.1:3306 as knighttest (as .ci/run makes it).
+    mysqladmin ping >/dev/null 2>&1 || service mariadb start >/dev/null 2>&1 || true
+    for h in localhost 127.0.0.1; do mysql -e "CREATE USER IF NOT EXISTS 'knighttest'@'$h' IDENTIFIED BY 'knighttest'; GRANT ALL PRIVILEGES ON *.* TO 'knighttest'@'$h' WITH GRANT OPTION;" 2>/dev/null || true; done
     # Mono's emulated registry for the host: the seed of stubs/registry (Terminal Server keys), copied once.
     [ -d "$RUN/registry" ] || { mkdir -p "$RUN"; cp -r "$ROOT/stubs/registry" "$RUN/registry"; }
     mkdir -p "$RUN/registry/LocalMachine/system/currentcontrolset/services/knightservice"

@@ -9,7 +9,7 @@
             if (confirmText && !confirm(confirmText)) return false;
             var xhr = new XMLHttpRequest();
             xhr.open("GET", "Index.aspx?act=" + name, true);
-            xhr.onreadystatechange = function () { if (xhr.readyState == 4 && done) done(xhr.responseText); };
+            xhr.onreadystatechange = function () { if (xhr.readyState == 4 && xhr.status == 200 && done) done(xhr.responseText); };
             xhr.send(null);
             return false;
         }

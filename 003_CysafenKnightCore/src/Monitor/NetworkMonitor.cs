@@ -32,7 +32,7 @@ namespace Cysafen.Knight.Core.Monitor
             }
         }
 
-        private global::System.Diagnostics.PerformanceCounter[] netCounter;
+        private global::System.Diagnostics.PerformanceCounter[] netCounter, sentCounter;
         private string[] _instance; 
 
         public NetworkMonitor()
@@ -41,9 +41,13 @@ namespace Cysafen.Knight.Core.Monitor
             _instance = category.GetInstanceNames();
 
             netCounter = new global::System.Diagnostics.PerformanceCounter[_instance.Length];
-            // One counter object per instance name. Each is configured on demand in GetData.
+            sentCounter = new global::System.Diagnostics.PerformanceCounter[_instance.Length];
+            // One counter object per instance name for each figure (received, sent). Each is configured in GetData.
             for (int i = 0; i < _instance.Length; i++)
+            {
                 netCounter[i] = new global::System.Diagnostics.PerformanceCounter();
+                sentCounter[i] = new global::System.Diagnostics.PerformanceCounter();
+            }
         }
 
         public string NetRecvData()
@@ -72,7 +76,7 @@ namespace Cysafen.Knight.Core.Monitor
             double value = 0.0;
             
             for (int i = 0; i < netCounter.Length; i++)
-                value += this.GetData(netCounter[i], NetworkMonitor.CategoryName, "Bytes Sent/sec", _instance[i]);
+                value += this.GetData(sentCounter[i], NetworkMonitor.CategoryName, "Bytes Sent/sec", _instance[i]);
 
             return "{\"Sent\":" + SystemManager.UnitConvert((long)value, DataUnit.KiloByte).ToString("F") + ",\"Time\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\"}";
         }

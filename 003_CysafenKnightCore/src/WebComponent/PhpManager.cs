@@ -109,7 +109,7 @@ namespace Cysafen.Knight.Core.WebComponent
 
         public string GetMaxUploadFileSize()
         {
-            return GetValue("upload_max_filesize");
+            return GetValue("upload_max_filesize").TrimEnd('M', 'm');
         }
 
         public bool FileUpload()

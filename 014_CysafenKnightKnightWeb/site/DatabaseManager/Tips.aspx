@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Inherits="Cysafen.Knight.KnightWeb.DatabaseManager.Tips" %>
+<%@ Page Language="C#" ValidateRequest="false" Inherits="Cysafen.Knight.KnightWeb.DatabaseManager.Tips" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title>提示</title></head>

@@ -6,6 +6,8 @@
     <form id="form1" runat="server">
         <h3>服务管理</h3>
         <p><a href="Processes.aspx">进程</a> | <a href="Services.aspx">服务</a> | <a href="Softwares.aspx">软件</a></p>
+        <asp:ObjectDataSource ID="ods" runat="server" TypeName="Cysafen.Knight.KnightWeb.KnightServer.InService" SelectMethod="OsSvrList" />
+        <asp:GridView ID="gvList" runat="server" DataSourceID="ods"></asp:GridView>
     </form>
 </body>
 </html>

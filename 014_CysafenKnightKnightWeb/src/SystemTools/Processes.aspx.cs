@@ -11,10 +11,12 @@ namespace Cysafen.Knight.KnightWeb.SystemTools
 {
     public partial class Processes : System.Web.UI.Page
     {
+        protected ObjectDataSource ods;
+
         #region 事件
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            ods.ObjectCreating += (s, a) => a.ObjectInstance = InnerSvrCls.Instance;
         }
 
 
