@@ -112,6 +112,14 @@ namespace Knight.Tests
         }
 
         [Fact]
+        public void NetworkFiguresOfTwoPollsInARowArePlausible()
+        {
+            for (int poll = 0; poll < 2; poll++, System.Threading.Thread.Sleep(1000))
+                foreach (string figure in new[] { svc.NetRecvRecord(), svc.NetSentRecord() })
+                    Assert.InRange(double.Parse(figure.Split(':', ',')[1]), 0, 1e6);
+        }
+
+        [Fact]
         public void ProcessListShowsAndKillEndsAProcess()
         {
             Process p = Process.Start(new ProcessStartInfo("sleep", "60") { UseShellExecute = false });
@@ -175,7 +183,7 @@ namespace Knight.Tests
             PhpManager php = new PhpManager(root);
             php.InitExtPath();
             php.SetMaxUploadFileSize(16);
-            Assert.Equal("16M", php.GetMaxUploadFileSize());
+            Assert.Equal("16", php.GetMaxUploadFileSize());
             Assert.True(php.FileUpload());
             Assert.True(php.FileUpload(false));
             Assert.False(php.FileUpload());

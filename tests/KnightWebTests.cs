@@ -250,5 +250,59 @@ namespace Knight.Tests
                 svc.DataBaseDel(KS.DatabaseType.MySQL, db);
             }
         }
+
+        [Fact]
+        public void PhpSettingSavesTheSizeAsShown()
+        {
+            // Nginx's PHP: service PHP through srvany, its folder (with php.ini) in Parameters\AppDirectory.
+            string php = Path.Combine(Path.GetTempPath(), "knight-web-tests-" + Process.GetCurrentProcess().Id, "php");
+            Directory.CreateDirectory(php);
+            File.WriteAllText(Path.Combine(php, "php.ini"), "[PHP]\r\nfile_uploads = On\r\nupload_max_filesize = 2M\r\n");
+            string key = Path.Combine(KnightWebHost.Registry, "php");
+            Directory.CreateDirectory(Path.Combine(key, "parameters"));
+            File.WriteAllText(Path.Combine(key, "values.xml"), "<values><value name=\"ImagePath\" type=\"string\">" + php + "/srvany.exe</value></values>");
+            File.WriteAllText(Path.Combine(key, "parameters/values.xml"), "<values><value name=\"AppDirectory\" type=\"string\">" + php + "</value></values>");
+            try
+            {
+                Assert.Equal("{success:true}", Login("admin", "admin"));
+                Assert.Contains("value=\"2\" name=\"txtFileSize\"", Text("ServerBuild/PhpSetting.aspx?type=Nginx"));
+                Assert.Contains("设置成功", PostBack("ServerBuild/PhpSetting.aspx?type=Nginx", "hidwebtype=Nginx&upload=rdoYes&txtFileSize=2&btnOK=" + Uri.EscapeDataString("保存")));
+            }
+            finally { Directory.Delete(key, true); }
+        }
+
+        [Fact]
+        public void TipsShowsTheMySqlConnectionLinkItIsSent()
+        {
+            Assert.Equal("{success:true}", Login("admin", "admin"));
+            string mes = "MySql链接不成功;请链接数据库;>> <a href='MysqlConfig.aspx'>链接</a>";
+            using (var r = Send("DatabaseManager/Tips.aspx?tips=" + Uri.EscapeDataString(mes)))
+            using (var sr = new StreamReader(r.GetResponseStream(), Encoding.UTF8))
+            {
+                Assert.Equal(HttpStatusCode.OK, r.StatusCode);
+                Assert.Contains(mes, sr.ReadToEnd());
+            }
+        }
+
+        [Fact]
+        public void ProcessesPageListsAProcessAndEndsIt()
+        {
+            Assert.Equal("{success:true}", Login("admin", "admin"));
+            Process p = Process.Start(new ProcessStartInfo("sleep", "60") { UseShellExecute = false });
+            string page = Text("SystemTools/Processes.aspx");
+            string arg = Regex.Match(page, "(Delete\\$\\d+)&#39;\\)\">结束进程</a></td><td>" + p.Id + "</td>").Groups[1].Value;
+            Text("SystemTools/Processes.aspx", "__VIEWSTATE=" + Uri.EscapeDataString(Field(page, "__VIEWSTATE")) + "&__EVENTVALIDATION="
+                + Uri.EscapeDataString(Field(page, "__EVENTVALIDATION")) + "&__EVENTTARGET=gvList&__EVENTARGUMENT=" + Uri.EscapeDataString(arg));
+            Assert.True(p.WaitForExit(5000));
+        }
+
+        [Theory]
+        [InlineData("Services.aspx", "<td>mysql</td>")]
+        [InlineData("Softwares.aspx", "<td>7-Zip</td>")]
+        public void SystemToolsPagesListServicesAndSoftware(string page, string row)
+        {
+            Assert.Equal("{success:true}", Login("admin", "admin"));
+            Assert.Contains(row, Text("SystemTools/" + page));
+        }
     }
 }
