@@ -4,6 +4,7 @@ using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 // Tests share process-wide state (environment, registry, current directory): run them one at a time.
@@ -25,12 +26,39 @@ namespace Knight.Tests
         }
 
         [Fact]
-        public void CheckForUpdatesEndsInFailureMessageUnderMono()
+        public void CheckForUpdatesListsTheNotesOfANewerVersionOrSaysItIsTheLatest()
         {
-            using (var form = new Mirevo.AutoUpdate.AutoUpdate())
+            string data = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(data);
+            var server = new DownloadServer.DownloadServer(data, 52090);
+            server.Start();
+            IWebProxy oldProxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:52090");
+            RegistryKey service = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\KnightWebTest");
+            service.SetValue("DisplayName", "KnightWebServer");
+            service.SetValue("ImagePath", @"""C:\Knight\Web\KnightWebServer.exe""");
+            try
             {
-                Call(form, "GetUpdateInfo");
-                Assert.StartsWith("获取更新内容失败", Status(form));
+                using (var form = new Mirevo.AutoUpdate.AutoUpdate())
+                {
+                    File.WriteAllText(Path.Combine(data, "update.xml"), "<updates><ver>1.1.0.0</ver><infos><item>新的站点向导</item></infos><downloads /></updates>");
+                    Call(form, "GetUpdateInfo");
+                    Assert.Equal("获取更新信息成功，最新版本号:1.1.0.0，点击下一步进行程序升级", Status(form));
+                    Assert.Equal("新的站点向导", ((ListBox)form.Controls.Find("lBoxShowInfo", true)[0]).Items[0]);
+                    Assert.Equal(@"C:\Knight\Web\", Registry.LocalMachine.OpenSubKey(@"SYSTEM\SOFTWARE\Knight").GetValue("KnightWeb"));
+                    // Under Mono QueryKnight never finds Knight.exe (the runtime is the main module), so the version sent is empty.
+                    File.WriteAllText(Path.Combine(data, "update.xml"), "<updates><ver /></updates>");
+                    Call(form, "GetUpdateInfo");
+                    Assert.Equal("已经是最新版本了", Status(form));
+                }
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\KnightWebTest");
+                Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\SOFTWARE\Knight", false);
+                WebRequest.DefaultWebProxy = oldProxy;
+                server.Stop();
+                Directory.Delete(data, true);
             }
         }
 

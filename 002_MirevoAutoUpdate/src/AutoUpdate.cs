@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using System.Net;
 using System.Reflection;
@@ -576,7 +577,7 @@ namespace Mirevo.AutoUpdate
         {
             String path = null;
             Process pnight = null;
-            Process[] allprocess = Process.GetProcesses();
+            Process[] allprocess = Process.GetProcessesByName("Knight").Concat(Process.GetProcessesByName("KnightTray")).ToArray();
             //首先检查是否有Knight.exe在运行
             foreach (Process p in allprocess)
             {
@@ -658,7 +659,7 @@ namespace Mirevo.AutoUpdate
         /// <returns>服务所在路径</returns>
         private String GetServiceImagePath(String serviceName)
         {
-            RegistryKey pkey = Registry.LocalMachine.OpenSubKey(@"SYSTEM\ControlSet001\Services\" + serviceName);
+            RegistryKey pkey = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + serviceName);
             if (pkey != null)
             {
                 object pvalue = pkey.GetValue("ImagePath");

@@ -1,4 +1,5 @@
-// Stand-in for the download server of 009 (资源中心): WebServer.asmx, softlist.aspx, download.aspx over a catalogue folder; listens on 127.0.0.1 only.
+// Stand-in for the download server of 009 (资源中心): WebServer.asmx, softlist.aspx, download.aspx over a catalogue folder;
+// and for 002's update server: serverupdateinfo/Default.aspx and the update files, from update.xml in the same folder. Listens on 127.0.0.1 only.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -8,6 +9,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Web;
+using System.Xml;
 
 namespace DownloadServer
 {
@@ -91,6 +93,11 @@ namespace DownloadServer
 
         private void Handle(Stream stream, Uri url, Dictionary<string, string> headers, string body)
         {
+            if (url.AbsolutePath.ToLower().StartsWith("/serverupdateinfo/"))
+            {
+                Update(stream, url, headers["Host"]);
+                return;
+            }
             DataSet catalog = new DataSet();
             catalog.ReadXml(Path.Combine(_dataDir, "catalog.xml"));
             string query = HttpUtility.ParseQueryString(url.Query)[url.AbsolutePath.EndsWith("softlist.aspx") ? "page" : "id"];
@@ -132,6 +139,44 @@ namespace DownloadServer
                     Send(stream, "404 Not Found", "text/plain", new byte[0], null);
                     break;
             }
+        }
+
+        /// <summary>
+        /// 002's update server. update.xml holds the newest version (/updates/ver), its notes (/updates/infos/item) and
+        /// the names of its files (/updates/downloads/item/name). Default.aspx?ver=V answers it with isupdate (V older
+        /// than the newest; an empty V is older) and each file's path; files/NAME serves a file it names.
+        /// </summary>
+        private void Update(Stream stream, Uri url, string host)
+        {
+            XmlDocument data = new XmlDocument();
+            data.Load(Path.Combine(_dataDir, "update.xml"));
+            string newest = data.SelectSingleNode("/updates/ver").InnerText;
+            if (url.AbsolutePath.ToLower() == "/serverupdateinfo/default.aspx")
+            {
+                bool isupdate = ParseVersion(HttpUtility.ParseQueryString(url.Query)["ver"]) < ParseVersion(newest);
+                XmlElement node = data.CreateElement("isupdate");
+                node.InnerText = isupdate ? "true" : "false";
+                data.DocumentElement.PrependChild(node);
+                foreach (XmlNode item in data.SelectNodes("/updates/downloads/item"))
+                    item.AppendChild(data.CreateElement("path")).InnerText = "http://" + host + "/serverupdateinfo/files";
+                Send(stream, "200 OK", "text/xml; charset=utf-8", Encoding.UTF8.GetBytes(data.OuterXml), null);
+                return;
+            }
+            string name = url.AbsolutePath.Substring(url.AbsolutePath.LastIndexOf('/') + 1);
+            foreach (XmlNode item in data.SelectNodes("/updates/downloads/item/name"))
+            {
+                if (item.InnerText == name && url.AbsolutePath.ToLower() == "/serverupdateinfo/files/" + name.ToLower())
+                {
+                    Send(stream, "200 OK", "application/octet-stream", File.ReadAllBytes(Path.Combine(_dataDir, name)), null);
+                    return;
+                }
+            }
+            Send(stream, "404 Not Found", "text/plain", new byte[0], null);
+        }
+
+        private static Version ParseVersion(string ver)
+        {
+            return string.IsNullOrEmpty(ver) ? new Version() : new Version(ver);
         }
 
         /// <summary>
