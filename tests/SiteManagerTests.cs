@@ -15,6 +15,7 @@ using Xunit;
 namespace Knight.Tests
 {
     /// <summary>010 SiteManager: the plug-in's UI, .wsc export/import, Site.xml FTP accounts, advanced settings over an Apache tree, MySQL databases on MariaDB.</summary>
+    [Collection("ADSI store")]
     public class SiteManagerTests : IDisposable
     {
         private const string ApacheKey = @"SYSTEM\CurrentControlSet\Services\Apache2.2";
@@ -65,6 +66,30 @@ namespace Knight.Tests
             bool canExit;
             Assert.False(plugin.CheckTheadRunning(ref err, out canExit));
             Assert.True(canExit);
+        }
+
+        [Fact]
+        public void IisNodeListsTheSitesOfTheMetabase()
+        {
+            // IIS 6: service w3svc running, the metabase a copy of the ADSI stand-in's seed (site 1 默认网站).
+            const string w3svc = @"SYSTEM\CurrentControlSet\Services\w3svc";
+            RegistryKey key = Registry.LocalMachine.CreateSubKey(w3svc);
+            key.SetValue("ImagePath", @"C:\WINDOWS\system32\svchost.exe -k iissvcs");
+            key.SetValue("StandInState", 4, RegistryValueKind.DWord);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "adsi.xml"), Path.Combine(dir, "adsi.xml"));
+            Environment.SetEnvironmentVariable("ADSI_STORE", Path.Combine(dir, "adsi.xml"));
+            try
+            {
+                UserControl ui = new SiteManager().GetUI();
+                typeof(ucSiteManager).GetMethod("InitTreeView", Any, null, new[] { typeof(WebSvrType) }, null).Invoke(ui, new object[] { WebSvrType.IISWebSvr });
+                TreeNode iis = Field<TreeView>(ui, "treeViewSiteList").Nodes[0].Nodes["IISWebSvr"];
+                Assert.Equal(new[] { "默认网站" }, iis.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(w3svc, false);
+                Environment.SetEnvironmentVariable("ADSI_STORE", null);
+            }
         }
 
         [Fact]
