@@ -129,6 +129,39 @@ namespace Knight.Tests
         }
 
         [Fact]
+        public void SettingsSaveStartsTheMySqlServiceAndConnects()
+        {
+            const string service = @"SYSTEM\CurrentControlSet\Services\MySQL";
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(service).SetValue("ImagePath", "mysqld.exe");
+            try
+            {
+                string user = SqlHelper.getAppSetting("mysqluid");
+                SqlHelper.setAppSetting("mysqluid", "nobody");
+                var form = new sysSetForm(new ucDataBackup());
+                ((ComboBox)Field(form, "comboBox1")).SelectedItem = "mysql";
+                Assert.Equal("nobody", ((TextBox)Field(form, "txtUser")).Text);
+                ((TextBox)Field(form, "txtUser")).Text = user;
+                string said = null;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f.GetType().Name == "MessageBoxForm") { said = (string)Field(f, "msgbox_text"); f.Close(); return; }
+                };
+                timer.Start();
+                Click(form, "button1_Click");
+                timer.Stop();
+                Assert.Equal("配置成功！", said);
+                Assert.Equal(user, SqlHelper.getAppSetting("mysqluid"));
+                Assert.Equal(System.ServiceProcess.ServiceControllerStatus.Running, new System.ServiceProcess.ServiceController("MySQL").Status);
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(service, false);
+            }
+        }
+
+        [Fact]
         public void ServerManagerRunsDueMysqlJobAndBackupRestores()
         {
             string dir = NewDir();

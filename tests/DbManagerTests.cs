@@ -21,6 +21,7 @@ namespace Knight.Tests
     {
         const string Key = "MySql127.0.0.1";
         const string Db = "h007_shop";
+        const string MySqlService = @"SYSTEM\CurrentControlSet\Services\MySQL";
         readonly string data = Path.Combine(Path.GetTempPath(), "h007" + Guid.NewGuid().ToString("N"));
         readonly ucDbManager uc = new ucDbManager();
         readonly Form host = new Form();
@@ -41,6 +42,7 @@ namespace Knight.Tests
         {
             host.Dispose();
             Directory.Delete(data, true);
+            Registry.LocalMachine.DeleteSubKeyTree(MySqlService, false);
         }
 
         static object Call(object o, string name, params object[] args)
@@ -109,6 +111,51 @@ namespace Knight.Tests
         }
 
         TreeView Tree() { return Get<TreeView>(uc, "DbList"); }
+
+        /// <summary>Installs the MySQL service of a tree whose my.ini names the data folder, and starts it.</summary>
+        void RunningMySqlService()
+        {
+            File.WriteAllText(Path.Combine(data, "my.ini"), "[mysqld]\r\nport=3306\r\ndatadir=\"" + data + "/\"\r\n");
+            Registry.LocalMachine.CreateSubKey(MySqlService).SetValue("ImagePath", "\"" + data + "\\bin\\mysqld.exe\" MySQL");
+            Assert.True(Mirevo.RemoteManager.Common.Utility.ServiceHelper.StartService("MySQL"));
+        }
+
+        /// <summary>Shows the page, as Knight.exe's 数据库管理 button does, and runs its events until <paramref name="done"/>.</summary>
+        void ShowPage(Func<bool> done)
+        {
+            host.Show();
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        [Fact]
+        public void LoadFindsTheMySqlServiceAndTheFirstUsePromptConnects()
+        {
+            RunningMySqlService();
+            List<string> said = Answering(() => ShowPage(() => Tree().Nodes.Count > 0 && !ucDbManager.th.IsAlive), DialogResult.Yes, f => Enter(f, "127.0.0.1", "knighttest"));
+            Assert.Equal(new[] { "MSSQL服务不存在!", "系统已检测到您已安装了MYSQL，是否现在连接数据库？" }, said);
+            Assert.Equal(0, Tree().Nodes["DbSvr" + Key].ImageIndex);
+            Assert.NotNull(Tree().Nodes["DbSvr" + Key].Nodes["mysql"]);
+        }
+
+        [Fact]
+        public void ConnectMenuPaintsTheSavedServerAndSelectingItShowsTheDataFolder()
+        {
+            RunningMySqlService();
+            using (var frm = new DbConfigFrm()) Enter(frm, "127.0.0.1", "knighttest");
+            Assert.Equal(new[] { "MSSQL服务不存在!" }, Answering(() => ShowPage(() => Tree().Nodes.Count > 0)));
+            Assert.Equal(2, Tree().Nodes["DbSvr" + Key].ImageIndex);
+
+            Click(uc, "MySQL_Click");
+            TreeNode server = Tree().Nodes["DbSvr" + Key];
+            Assert.Equal(0, server.ImageIndex);
+            Assert.NotNull(server.Nodes["mysql"]);
+            Call(uc, "DbList_NodeMouseClick", Tree(), new TreeNodeMouseClickEventArgs(server, MouseButtons.Left, 1, 0, 0));
+            Assert.Equal((data + "/").Replace("/", "\\"), Get<TextBox>(uc, "tbDbPath").Text);
+        }
 
         [Fact]
         public void ConnectSavesTheServerAndListsItsDatabases()

@@ -119,7 +119,7 @@ namespace Knight.Tests
             var plugin = new EnvironmentConfig();
             using (Form host = ShowPlugin(plugin))
             {
-                // Detection runs too (under Mono it ends at ServiceController).
+                // Detection runs too.
                 Pump(Idle(BeforePage(plugin)));
                 foreach (var box in new[] { new[] { "cbVersion", "IIS" }, new[] { "cbPhpVersion", "PHP" }, new[] { "cbMySqlVersion", "MySQL" },
                     new[] { "cbPhpMyadminVersion", "phpMyAdmin" }, new[] { "cbServuVersion", "Serv-U" }, new[] { "cbZendVersion", "Zend" } })
@@ -225,6 +225,47 @@ namespace Knight.Tests
                 Registry.LocalMachine.DeleteSubKeyTree(w3svc, false);
                 Environment.SetEnvironmentVariable("ADSI_STORE", null);
                 File.Delete(store);
+            }
+        }
+
+        [Fact]
+        public void ApacheMySqlAndServUAreFoundAndApacheBringsTheConfigPage()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "h008" + Guid.NewGuid().ToString("N"));
+            string[] services = { "Apache2.2", "MySQL", "Serv-U" };
+            string[] exes = { @"\Apache2\bin\httpd.exe", @"\MySQL\bin\mysqld.exe", @"\Serv-U\ServUDaemon.exe" };
+            foreach (string dir in new[] { @"\Apache2\bin", @"\Apache2\conf", @"\MySQL\bin", @"\Serv-U" })
+                Directory.CreateDirectory(root + dir);
+            File.WriteAllText(root + @"\Apache2\conf\httpd.conf", "Listen 8080\r\n");
+            for (int i = 0; i < services.Length; i++)
+            {
+                File.WriteAllText(root + exes[i], "");
+                Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\" + services[i]).SetValue("ImagePath", root + exes[i]);
+            }
+            var plugin = new EnvironmentConfig();
+            try
+            {
+                using (Form host = ShowPlugin(plugin))
+                {
+                    ucServerBeforeInstall page = BeforePage(plugin);
+                    Pump(Idle(page));
+                    Find<RadioButton>(page, "rbApache").Checked = true;
+                    Pump(Idle(page));
+                    Assert.Equal("系统检测到您已经安装了Apache", Find<Label>(page, "labVersionMessage").Text);
+                    Assert.Equal(root + @"\MySQL\", Find<Control>(page, "lMysqlPath").Text);
+                    Assert.Equal(root + @"\Serv-U\", Find<Control>(page, "lServuPath").Text);
+                    TabControl tabs = Find<TabControl>(host, "tcEnvironment");
+                    Assert.Equal(2, tabs.TabPages.Count);
+                    ListView info = Find<ListView>(tabs.TabPages[1], "lvServerInfo");
+                    Assert.Equal(root + @"\Apache2", info.Items[1].SubItems[1].Text);
+                    Assert.Equal("8080", info.Items[3].SubItems[1].Text);
+                }
+            }
+            finally
+            {
+                foreach (string name in services)
+                    Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\" + name, false);
+                Directory.Delete(root, true);
             }
         }
     }
