@@ -1,6 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -228,29 +232,51 @@ namespace Knight.Tests
             }
         }
 
-        [Fact]
-        public void ApacheMySqlAndServUAreFoundAndApacheBringsTheConfigPage()
+        private static readonly string[] Services = { "Apache2.2", "MySQL", "Serv-U" };
+
+        /// <summary>Install trees of Apache (httpd.conf: port 8080, a module), MySQL and Serv-U, registered as their (stopped) services.</summary>
+        private static string ServerTree()
         {
             string root = Path.Combine(Path.GetTempPath(), "h008" + Guid.NewGuid().ToString("N"));
-            string[] services = { "Apache2.2", "MySQL", "Serv-U" };
             string[] exes = { @"\Apache2\bin\httpd.exe", @"\MySQL\bin\mysqld.exe", @"\Serv-U\ServUDaemon.exe" };
             foreach (string dir in new[] { @"\Apache2\bin", @"\Apache2\conf", @"\MySQL\bin", @"\Serv-U" })
                 Directory.CreateDirectory(root + dir);
-            File.WriteAllText(root + @"\Apache2\conf\httpd.conf", "Listen 8080\r\n");
-            for (int i = 0; i < services.Length; i++)
+            File.WriteAllText(root + @"\Apache2\conf\httpd.conf", "Listen 8080\r\nLoadModule rewrite_module modules/mod_rewrite.so\r\n");
+            for (int i = 0; i < Services.Length; i++)
             {
                 File.WriteAllText(root + exes[i], "");
-                Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\" + services[i]).SetValue("ImagePath", root + exes[i]);
+                Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\" + Services[i]).SetValue("ImagePath", root + exes[i]);
             }
+            return root;
+        }
+
+        private static void RemoveServerTree(string root)
+        {
+            foreach (string name in Services)
+                Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\" + name, false);
+            Directory.Delete(root, true);
+        }
+
+        /// <summary>The plug-in's page with Apache chosen and detected.</summary>
+        private static ucServerBeforeInstall ApacheChosen(EnvironmentConfig plugin)
+        {
+            ucServerBeforeInstall page = BeforePage(plugin);
+            Pump(Idle(page));
+            Find<RadioButton>(page, "rbApache").Checked = true;
+            Pump(Idle(page));
+            return page;
+        }
+
+        [Fact]
+        public void ApacheMySqlAndServUAreFoundAndApacheBringsTheConfigPage()
+        {
+            string root = ServerTree();
             var plugin = new EnvironmentConfig();
             try
             {
                 using (Form host = ShowPlugin(plugin))
                 {
-                    ucServerBeforeInstall page = BeforePage(plugin);
-                    Pump(Idle(page));
-                    Find<RadioButton>(page, "rbApache").Checked = true;
-                    Pump(Idle(page));
+                    ucServerBeforeInstall page = ApacheChosen(plugin);
                     Assert.Equal("系统检测到您已经安装了Apache", Find<Label>(page, "labVersionMessage").Text);
                     Assert.Equal(root + @"\MySQL\", Find<Control>(page, "lMysqlPath").Text);
                     Assert.Equal(root + @"\Serv-U\", Find<Control>(page, "lServuPath").Text);
@@ -263,9 +289,59 @@ namespace Knight.Tests
             }
             finally
             {
-                foreach (string name in services)
-                    Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\" + name, false);
-                Directory.Delete(root, true);
+                RemoveServerTree(root);
+            }
+        }
+
+        [Fact]
+        public void OneClickInstallAddsTheDownloadedPhpToTheFoundApache()
+        {
+            string root = ServerTree();
+            // The package server: a PHP5 folder packed with 7z, answered to any request through the proxy.
+            Directory.CreateDirectory(root + "/pkg/PHP5");
+            File.WriteAllText(root + "/pkg/PHP5/php.ini", "[PHP]\r\n");
+            Process.Start(new ProcessStartInfo("7z", "a -bso0 php.7z PHP5") { WorkingDirectory = root + "/pkg", UseShellExecute = false }).WaitForExit();
+            byte[] package = File.ReadAllBytes(root + "/pkg/php.7z");
+            string requested = null;
+            var server = new TcpListener(IPAddress.Loopback, 52061);
+            server.Start();
+            server.BeginAcceptTcpClient(r =>
+            {
+                using (TcpClient client = server.EndAcceptTcpClient(r))
+                using (NetworkStream stream = client.GetStream())
+                {
+                    var reader = new StreamReader(stream);
+                    requested = reader.ReadLine();
+                    while (reader.ReadLine() != "") { }
+                    byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + package.Length + "\r\n\r\n");
+                    stream.Write(head, 0, head.Length);
+                    stream.Write(package, 0, package.Length);
+                }
+            }, null);
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:52061");
+            var plugin = new EnvironmentConfig();
+            try
+            {
+                using (Form host = ShowPlugin(plugin))
+                {
+                    ucServerBeforeInstall page = ApacheChosen(plugin);
+                    ClosingMessageBoxes(host, () =>
+                    {
+                        typeof(ucServerBeforeInstall).GetMethod("btnAutoInstall_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
+                        Pump(() => File.Exists(root + "/PHP5/php.ini") && !page._isThreadRun);
+                    });
+                    Pump(Idle(page));
+                }
+                Assert.Equal("GET http://package.server.example/InstallSoftware/PHP5/PHP5_5.2.17.7z HTTP/1.1", requested);
+                Assert.Contains("LoadModule php5_module \"" + root + "/PHP5/php5apache2_2.dll\"", File.ReadAllText(root + "/Apache2/conf/httpd.conf"));
+                Assert.True(WebServerController.GetApacheController().GetServerStatus());
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                server.Stop();
+                RemoveServerTree(root);
             }
         }
     }
