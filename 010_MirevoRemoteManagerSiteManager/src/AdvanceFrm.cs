@@ -173,7 +173,7 @@ namespace Mirevo.RemoteManager.SiteManager
             }
 
             SiteInfo.Documentroot = DocumentRoot;
-            SiteInfo.LogDir = LogDir;
+            SiteInfo.LogDir = LogDir + "\\";
             // The spinner limits the port to 1 to 65535, so the cast to int cannot overflow.
             SiteInfo.Port = (int)numUDSitePort.Value;
             SiteInfo.DefaultDoc = SiteDefaultDoc;
