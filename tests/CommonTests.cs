@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Threading;
 using Microsoft.Win32;
@@ -34,6 +35,7 @@ namespace Knight.Tests
             Registry.LocalMachine.DeleteSubKeyTree(Services + "Apache2.2", false);
             Registry.LocalMachine.DeleteSubKeyTree(Services + "Nginx", false);
             Registry.LocalMachine.DeleteSubKeyTree(Services + "w3svc", false);
+            Registry.LocalMachine.DeleteSubKeyTree(Services + "MySQL", false);
             Environment.SetEnvironmentVariable("ADSI_STORE", null);
         }
 
@@ -204,6 +206,43 @@ namespace Knight.Tests
             Assert.True(mgr.DeleteWebSite("site2"));
             Assert.Empty(mgr.GetAllSiteName());
             File.Delete(template);
+        }
+
+        [Fact]
+        public void WebSiteManagerListsApacheSitesAndControlsTheService()
+        {
+            Write(@"apache\conf\httpd.conf", "Listen 8080");
+            Write(@"apache\conf\extra\httpd-vhosts.conf", "NameVirtualHost *:8080");
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Services + "Apache2.2"))
+            {
+                key.SetValue("ImagePath", "\"" + dir + "\\apache\\bin\\httpd.exe\" -k runservice");
+                key.SetValue("StandInState", 4);
+            }
+            new ApacheSiteManager().CreateWebSite(new WebSiteInfo { WebSiteName = "site3.local", Port = 8080, Domain = "site3.local", Documentroot = dir + @"\www3", LogDir = dir + @"\logs\" });
+
+            Assert.True(WebSiteManager.IsExistWebServer(WebSvrType.ApacheWebSvr));
+            Assert.Equal("site3.local", WebSiteManager.GetSiteList(WebSvrType.ApacheWebSvr).Single().WebSiteName);
+            Assert.True(WebSiteManager.StopWebServer(WebSvrType.ApacheWebSvr));
+            Assert.False(WebSiteManager.GetWebServerStatus(WebSvrType.ApacheWebSvr));
+            Assert.True(WebSiteManager.StartWebServer(WebSvrType.ApacheWebSvr));
+            Assert.True(WebSiteManager.RestartWebServer(WebSvrType.ApacheWebSvr));
+            Assert.True(WebSiteManager.GetWebServerStatus(WebSvrType.ApacheWebSvr));
+            Assert.False(WebSiteManager.IsExistWebServer(WebSvrType.NginxWebSvr));
+            Assert.Null(WebSiteManager.GetSiteList(WebSvrType.NginxWebSvr));
+        }
+
+        [Fact]
+        public void DataBaseUtitsFindsRunningMySqlService()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Services + "MySQL"))
+            {
+                key.SetValue("ImagePath", "\"" + dir + "\\mysql\\bin\\mysqld.exe\" MySQL");
+                key.SetValue("StandInState", 4);
+            }
+            Assert.True(Mirevo.RemoteManager.Common.DbHelper.DataBaseUtits.ChkMYSQLSvrExists());
+            Assert.True(Mirevo.RemoteManager.Common.DbHelper.DataBaseUtits.ChkMYSvrIsRun());
+            Assert.False(Mirevo.RemoteManager.Common.DbHelper.DataBaseUtits.ChkMSSvrExists());
+            Assert.Null(Mirevo.RemoteManager.Common.DbHelper.DataBaseUtits.GetMSSQLSVRInstanceName());
         }
 
         [Fact]

@@ -19,6 +19,7 @@ namespace Knight.Tests
     public class SiteManagerTests : IDisposable
     {
         private const string ApacheKey = @"SYSTEM\CurrentControlSet\Services\Apache2.2";
+        private const string MySqlKey = @"SYSTEM\CurrentControlSet\Services\MySQL";
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
         private readonly string dir = Path.Combine(Path.GetTempPath(), "h010" + Guid.NewGuid().ToString("N"));
 
@@ -34,6 +35,56 @@ namespace Knight.Tests
         {
             Directory.Delete(dir, true);
             Registry.LocalMachine.DeleteSubKeyTree(ApacheKey, false);
+            Registry.LocalMachine.DeleteSubKeyTree(MySqlKey, false);
+            File.Delete(Path.Combine(Application.StartupPath, "Site.xml"));
+        }
+
+        /// <summary>An Apache tree (service Apache2.2, running) with the site shop.local, and the plug-in's UI with the Apache node selected.</summary>
+        private ucSiteManagerEx ApacheWithShop(out TreeNode apache)
+        {
+            Directory.CreateDirectory(dir + "/apache/conf/extra");
+            File.WriteAllText(dir + "/apache/conf/httpd.conf", "Listen 8080\r\nLoadModule authz_host_module modules/mod_authz_host.so\r\nDirectoryIndex index.php\r\n#Include conf/extra/httpd-vhosts.conf\r\n");
+            File.WriteAllText(dir + "/apache/conf/extra/httpd-vhosts.conf", "NameVirtualHost *:8080\r\n");
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ApacheKey))
+            {
+                key.SetValue("ImagePath", "\"" + dir + "\\apache\\bin\\httpd.exe\" -k runservice");
+                key.SetValue("StandInState", 4);
+            }
+            Assert.True(new ApacheSiteManager().CreateWebSite(new WebSiteInfo { WebSiteName = "shop.local", Port = 8080, Domain = "shop.local", DefaultDoc = "index.php",
+                Documentroot = dir + @"\www", LogDir = dir + @"\apache\logs\" }));
+            // The site menus read the FTP accounts from Site.xml in the program's folder.
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Site.xml"), Path.Combine(Application.StartupPath, "Site.xml"), true);
+            var ui = new ucSiteManagerEx();
+            TreeView tree = Field<TreeView>(ui, "treeViewSiteList");
+            apache = tree.Nodes[0].Nodes["ApacheWebSvr"];
+            tree.SelectedNode = apache;
+            Assert.Equal(new[] { "Apache站点列表已刷新！" }, Answering(() => Call(typeof(ucSiteManager), ui, "tSMItemRefresh_Click", null, EventArgs.Empty)));
+            return ui;
+        }
+
+        /// <summary>Runs a handler; each message box it shows is recorded and answered with OK, any other modal form is handed to <paramref name="fill"/>.</summary>
+        private static List<string> Answering(Action act, Action<Form> fill = null)
+        {
+            var said = new List<string>();
+            var seen = new HashSet<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal || !seen.Add(f)) continue;
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        said.Add(Field<string>(f, "msgbox_text"));
+                        f.DialogResult = DialogResult.OK;
+                    }
+                    else if (fill != null) f.BeginInvoke(fill, f);
+                }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Dispose(); }
+            return said;
         }
 
         private static object Call(Type t, object o, string name, params object[] args)
@@ -154,8 +205,100 @@ namespace Knight.Tests
             }
             Assert.Equal(8080, site.Port);
             Assert.Equal("index.php default.htm ", site.DefaultDoc);
-            Assert.Equal(dir + @"\newlogs", site.LogDir);
+            Assert.Equal(dir + @"\newlogs\", site.LogDir);
             Assert.Equal(100, site.ConnectNumLimit);
+        }
+
+        [Fact]
+        public void ServerTreeListsApacheSitesWithTheirState()
+        {
+            TreeNode apache;
+            ApacheWithShop(out apache);
+            Assert.Equal(4, apache.ImageIndex);
+            Assert.Equal("shop.local", apache.Nodes[0].Text);
+            Assert.Equal(10, apache.Nodes[0].ImageIndex);
+        }
+
+        [Fact]
+        public void ApacheServiceStopsAndStartsFromServerMenu()
+        {
+            TreeNode apache;
+            ucSiteManagerEx ui = ApacheWithShop(out apache);
+            Assert.Empty(Answering(() => Call(typeof(ucSiteManager), ui, "tSMItemStopWebServer_Click", null, EventArgs.Empty)));
+            Assert.False(WebSiteManager.GetWebServerStatus(WebSvrType.ApacheWebSvr));
+            Assert.Equal(new[] { 5, 11 }, new[] { apache.ImageIndex, apache.Nodes[0].ImageIndex });
+            Assert.Empty(Answering(() => Call(typeof(ucSiteManager), ui, "tSMItemStartWebServer_Click", null, EventArgs.Empty)));
+            Assert.True(WebSiteManager.GetWebServerStatus(WebSvrType.ApacheWebSvr));
+            Assert.Equal(4, apache.ImageIndex);
+        }
+
+        [Fact]
+        public void SiteStopsStartsAndIsDeletedFromSiteMenu()
+        {
+            TreeNode apache;
+            ucSiteManagerEx ui = ApacheWithShop(out apache);
+            string vhosts = dir + "/apache/conf/extra/httpd-vhosts.conf";
+            Field<TreeView>(ui, "treeViewSiteList").SelectedNode = apache.Nodes[0];
+            Assert.Equal(new[] { "站点已停止！" }, Answering(() => Call(typeof(ucSiteManager), ui, "tSMItemStop_Click", null, EventArgs.Empty)));
+            Assert.Contains("#<VirtualHost *:8080>", File.ReadAllText(vhosts));
+            Assert.Equal(11, apache.Nodes[0].ImageIndex);
+            Answering(() => Call(typeof(ucSiteManager), ui, "tSMItemStart_Click", null, EventArgs.Empty));
+            Assert.Contains("\n<VirtualHost *:8080>", File.ReadAllText(vhosts));
+            Assert.Equal(10, apache.Nodes[0].ImageIndex);
+            Answering(() => Call(typeof(ucSiteManager), ui, "tSMItemDel_Click", null, EventArgs.Empty), f => f.DialogResult = DialogResult.OK);
+            Assert.DoesNotContain("shop.local", File.ReadAllText(vhosts));
+            Assert.Empty(apache.Nodes);
+        }
+
+        [Fact]
+        public void AdvanceSetKeepsLogFolderSeparatorInVhost()
+        {
+            TreeNode apache;
+            ucSiteManagerEx ui = ApacheWithShop(out apache);
+            Field<TreeView>(ui, "treeViewSiteList").SelectedNode = apache.Nodes[0];
+            List<string> said = Answering(() => Call(typeof(ucSiteManagerEx), ui, "tSMItemAdvanceSet_Click", null, EventArgs.Empty),
+                f => Call(typeof(AdvanceFrm), f, "btnSave_Click", f, EventArgs.Empty));
+            // The vhost is rewritten, then EditWebSite ends at the Windows firewall (COM).
+            Assert.Equal(new[] { "站点高级设置操作失败！" }, said);
+            Assert.Contains("/apache/logs/shop.local-error.log\"", File.ReadAllText(dir + "/apache/conf/extra/httpd-vhosts.conf"));
+        }
+
+        [Fact]
+        public void GlobalFrmOffersMySqlAndSavesIt()
+        {
+            Registry.LocalMachine.CreateSubKey(MySqlKey).SetValue("ImagePath", "\"" + dir + "\\mysql\\bin\\mysqld.exe\" MySQL");
+            string file = Path.Combine(Application.StartupPath, "Site.xml");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Site.xml"), file, true);
+            try
+            {
+                using (var frm = new GlobalFrm())
+                {
+                    Call(typeof(GlobalFrm), frm, "GlobalFrm_Load", frm, EventArgs.Empty);
+                    Assert.Equal(new object[] { "MYSQL" }, Field<ComboBox>(frm, "cbDbType").Items.Cast<object>().ToArray());
+                    Field<TextBox>(frm, "tbDocumentRoot").Text = dir;
+                    Field<TextBox>(frm, "tbLogDir").Text = dir;
+                    Field<CheckBox>(frm, "edtDbSupport").Checked = true;
+                    Field<ComboBox>(frm, "cbDbType").Text = "MYSQL";
+                    Assert.Equal(new[] { "设置成功！" }, Answering(() => Call(typeof(GlobalFrm), frm, "btnSave_Click", frm, EventArgs.Empty)));
+                }
+                var doc = new XmlDocument();
+                doc.Load(file);
+                Assert.Equal("True", doc.SelectSingleNode("//Global.SupportDatabase/@value").Value);
+                Assert.Equal(dir, doc.SelectSingleNode("//Global.SiteRoot/@value").Value);
+            }
+            finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void CreateDatabaseFormFindsMySqlService()
+        {
+            Registry.LocalMachine.CreateSubKey(MySqlKey).SetValue("ImagePath", "\"" + dir + "\\mysql\\bin\\mysqld.exe\" MySQL");
+            using (var frm = new CreateDatabaseForm())
+            {
+                Call(typeof(CreateDatabaseForm), frm, "CheckMSSQLAndMySQL");
+                Assert.True(Field<bool>(frm, "existCanUseMySQL"));
+                Assert.False(Field<bool>(frm, "existMSSQL"));
+            }
         }
 
         [Fact]
