@@ -1,8 +1,8 @@
 // Stand-in for ADSI (System.DirectoryServices): DirectoryEntry over the XML store (see Store.cs). A bind reads the
 // entry's properties into a cache (under IIS:// also those it inherits from the nodes above it, as in the metabase);
-// CommitChanges writes the changed ones (a new entry is added then) and reads the entry back. Invoke does what its method's name says on the
-// store: Create, Put, SetPassword, group Add/Remove/IsMember/Members, user Groups, site Start/Stop (ServerState),
-// AppCreate2. A bind to a path without an entry fails with COMException, as ADSI does.
+// CommitChanges writes the changed ones (a new entry is added then) and reads the entry back. Invoke does what its
+// method's name says on the store: Create, Put, SetPassword, group Add/Remove/IsMember/Members, user Groups, site
+// Start/Stop (ServerState), AppCreate2. A bind to a path without an entry fails with COMException, as ADSI does.
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -359,17 +359,6 @@ namespace System.DirectoryServices
         public void Remove(object value)
         {
             Items.Remove(value);
-            IsChanged = true;
-        }
-
-        public bool Contains(object value)
-        {
-            return Items.Contains(value);
-        }
-
-        public void Clear()
-        {
-            Items.Clear();
             IsChanged = true;
         }
 
