@@ -63,6 +63,11 @@ namespace System.DirectoryServices
             get { return new DirectoryEntry(path.Substring(0, path.TrimEnd('/').LastIndexOf('/'))); }
         }
 
+        internal string ChildPath(string name)
+        {
+            return path.TrimEnd('/') + "/" + name;
+        }
+
         public PropertyCollection Properties
         {
             get { Bind(); return properties; }
@@ -119,7 +124,7 @@ namespace System.DirectoryServices
             XmlElement entry;
             if (isNew)
             {
-                Store.Get(doc, path.Substring(0, path.TrimEnd('/').LastIndexOf('/')));
+                Store.Get(doc, Parent.Path);
                 if (Store.Find(doc, path) != null)
                     throw new COMException("Cannot create a file when that file already exists. (" + path + ")", unchecked((int)0x800700B7));
                 entry = doc.CreateElement("entry");
@@ -142,7 +147,7 @@ namespace System.DirectoryServices
             switch (methodName.ToLowerInvariant())
             {
                 case "create":
-                    return new DirectoryEntry(path.TrimEnd('/') + "/" + args[1], (string)args[0], true);
+                    return new DirectoryEntries(this).Add((string)args[1], (string)args[0]);
                 case "put":
                     Properties[(string)args[0]].Value = args[1];
                     return null;
@@ -254,19 +259,19 @@ namespace System.DirectoryServices
             XmlDocument doc = Store.Load();
             List<DirectoryEntry> list = new List<DirectoryEntry>();
             foreach (XmlElement e in Store.Children(doc, parent.Path))
-                list.Add(new DirectoryEntry(parent.Path.TrimEnd('/') + "/" + Store.Name(e.GetAttribute("path")), doc));
+                list.Add(new DirectoryEntry(parent.ChildPath(Store.Name(e.GetAttribute("path"))), doc));
             return list.GetEnumerator();
         }
 
         /// <summary>A new child, added to the store by its CommitChanges.</summary>
         public DirectoryEntry Add(string name, string schemaClassName)
         {
-            return new DirectoryEntry(parent.Path.TrimEnd('/') + "/" + name, schemaClassName, true);
+            return new DirectoryEntry(parent.ChildPath(name), schemaClassName, true);
         }
 
         public DirectoryEntry Find(string name, string schemaClassName)
         {
-            DirectoryEntry child = new DirectoryEntry(parent.Path.TrimEnd('/') + "/" + name, Store.Load());
+            DirectoryEntry child = new DirectoryEntry(parent.ChildPath(name), Store.Load());
             if (schemaClassName != null && !child.SchemaClassName.Equals(schemaClassName, StringComparison.OrdinalIgnoreCase))
                 throw new COMException("The group name could not be found. (" + name + ")", unchecked((int)0x800708AC));
             return child;

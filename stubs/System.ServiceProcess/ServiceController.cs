@@ -52,7 +52,12 @@ namespace System.ServiceProcess
 
         public ServiceControllerStatus Status
         {
-            get { using (RegistryKey key = Open(false)) return (ServiceControllerStatus)Convert.ToInt32(key.GetValue(StateValue, (int)ServiceControllerStatus.Stopped)); }
+            get { using (RegistryKey key = Open(false)) return State(key); }
+        }
+
+        static ServiceControllerStatus State(RegistryKey key)
+        {
+            return (ServiceControllerStatus)Convert.ToInt32(key.GetValue(StateValue, (int)ServiceControllerStatus.Stopped));
         }
 
         public bool CanStop
@@ -64,8 +69,7 @@ namespace System.ServiceProcess
         {
             using (RegistryKey key = Open(true))
             {
-                ServiceControllerStatus now = (ServiceControllerStatus)Convert.ToInt32(key.GetValue(StateValue, (int)ServiceControllerStatus.Stopped));
-                if (now != from || (to == ServiceControllerStatus.Running && from == ServiceControllerStatus.Stopped && Convert.ToInt32(key.GetValue("Start", 3)) == Disabled))
+                if (State(key) != from || (to == ServiceControllerStatus.Running && from == ServiceControllerStatus.Stopped && Convert.ToInt32(key.GetValue("Start", 3)) == Disabled))
                     throw new InvalidOperationException("Cannot " + refusal + " service " + name + " on computer '.'.");
                 key.SetValue(StateValue, (int)to, RegistryValueKind.DWord);
             }
@@ -80,7 +84,7 @@ namespace System.ServiceProcess
         {
             using (RegistryKey key = Open(true))
             {
-                if (Convert.ToInt32(key.GetValue(StateValue, (int)ServiceControllerStatus.Stopped)) == (int)ServiceControllerStatus.Stopped)
+                if (State(key) == ServiceControllerStatus.Stopped)
                     throw new InvalidOperationException("Cannot stop service " + name + " on computer '.'.");
                 key.SetValue(StateValue, (int)ServiceControllerStatus.Stopped, RegistryValueKind.DWord);
             }
