@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -26,10 +25,12 @@ namespace Knight.Tests
         }
 
         [Fact]
-        public void CheckForUpdatesListsTheNotesOfANewerVersionOrSaysItIsTheLatest()
+        public void CheckSaysLatestThenListsNewerNotesAndNextDownloadsThroughTheSameForm()
         {
             string data = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(data);
+            string temp = Path.Combine(data, "temp");
+            Directory.CreateDirectory(temp);
+            string oldTemp = Environment.GetEnvironmentVariable("Temp");
             var server = new DownloadServer.DownloadServer(data, 52090);
             server.Start();
             IWebProxy oldProxy = WebRequest.DefaultWebProxy;
@@ -39,66 +40,33 @@ namespace Knight.Tests
             service.SetValue("ImagePath", @"""C:\Knight\Web\KnightWebServer.exe""");
             try
             {
+                Environment.SetEnvironmentVariable("Temp", temp);
                 using (var form = new Mirevo.AutoUpdate.AutoUpdate())
                 {
-                    File.WriteAllText(Path.Combine(data, "update.xml"), "<updates><ver>1.1.0.0</ver><infos><item>新的站点向导</item></infos><downloads /></updates>");
-                    Call(form, "GetUpdateInfo");
-                    Assert.Equal("获取更新信息成功，最新版本号:1.1.0.0，点击下一步进行程序升级", Status(form));
-                    Assert.Equal("新的站点向导", ((ListBox)form.Controls.Find("lBoxShowInfo", true)[0]).Items[0]);
-                    Assert.Equal(@"C:\Knight\Web\", Registry.LocalMachine.OpenSubKey(@"SYSTEM\SOFTWARE\Knight").GetValue("KnightWeb"));
                     // Under Mono QueryKnight never finds Knight.exe (the runtime is the main module), so the version sent is empty.
                     File.WriteAllText(Path.Combine(data, "update.xml"), "<updates><ver /></updates>");
                     Call(form, "GetUpdateInfo");
                     Assert.Equal("已经是最新版本了", Status(form));
-                }
-            }
-            finally
-            {
-                Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\KnightWebTest");
-                Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\SOFTWARE\Knight", false);
-                WebRequest.DefaultWebProxy = oldProxy;
-                server.Stop();
-                Directory.Delete(data, true);
-            }
-        }
-
-        [Fact]
-        public void NextDownloadsEachFileAndReportsMissingUpdater()
-        {
-            string temp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(temp);
-            string oldTemp = Environment.GetEnvironmentVariable("Temp");
-            var listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:52199/");
-            listener.Start();
-            var server = new Thread(() =>
-            {
-                var ctx = listener.GetContext();
-                byte[] body = System.Text.Encoding.UTF8.GetBytes("payload " + ctx.Request.Url.AbsolutePath);
-                ctx.Response.ContentLength64 = body.Length;
-                ctx.Response.OutputStream.Write(body, 0, body.Length);
-                ctx.Response.Close();
-            });
-            server.Start();
-            try
-            {
-                Environment.SetEnvironmentVariable("Temp", temp);
-                using (var form = new Mirevo.AutoUpdate.AutoUpdate())
-                {
-                    var doc = new System.Xml.XmlDocument();
-                    doc.LoadXml("<updates><isupdate>true</isupdate><downloads><item><path>http://127.0.0.1:52199/files</path><name>readme.txt</name></item></downloads></updates>");
-                    form.GetType().GetField("_Doc", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, doc);
+                    File.WriteAllText(Path.Combine(data, "update.xml"), "<updates><ver>1.1.0.0</ver><infos><item>新的站点向导</item></infos><downloads><item><name>readme.txt</name></item></downloads></updates>");
+                    File.WriteAllText(Path.Combine(data, "readme.txt"), "payload");
+                    Call(form, "GetUpdateInfo");
+                    Assert.Equal("获取更新信息成功，最新版本号:1.1.0.0，点击下一步进行程序升级", Status(form));
+                    Assert.Equal("新的站点向导", ((ListBox)form.Controls.Find("lBoxShowInfo", true)[0]).Items[0]);
+                    Assert.Equal(@"C:\Knight\Web\", Registry.LocalMachine.OpenSubKey(@"SYSTEM\SOFTWARE\Knight").GetValue("KnightWeb"));
+                    // The two checks took the two connections allowed to the server: the download waits unless they were closed.
                     Call(form, "Next");
-                    Assert.Equal("payload /files/readme.txt", File.ReadAllText(Path.Combine(temp, "KnightUpdate", "readme.txt")));
+                    Assert.Equal("payload", File.ReadAllText(Path.Combine(temp, "KnightUpdate", "readme.txt")));
                     Assert.Equal("下载出错,未找到更新程序", Status(form));
                 }
             }
             finally
             {
                 Environment.SetEnvironmentVariable("Temp", oldTemp);
-                server.Join(5000);
-                listener.Stop();
-                Directory.Delete(temp, true);
+                Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\KnightWebTest");
+                Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\SOFTWARE\Knight", false);
+                WebRequest.DefaultWebProxy = oldProxy;
+                server.Stop();
+                Directory.Delete(data, true);
             }
         }
     }

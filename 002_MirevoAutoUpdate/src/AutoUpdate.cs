@@ -563,10 +563,11 @@ namespace Mirevo.AutoUpdate
         private String SendWebRequest(String url)
         {
             WebRequest req = WebRequest.Create(url);
-            WebResponse rsp = req.GetResponse();
-            StreamReader reader = new StreamReader(rsp.GetResponseStream());
-
-            return reader.ReadToEnd();
+            using (WebResponse rsp = req.GetResponse())
+            using (StreamReader reader = new StreamReader(rsp.GetResponseStream()))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         /// <summary>
