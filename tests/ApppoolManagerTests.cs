@@ -45,6 +45,26 @@ namespace Knight.Tests
             File.Delete(store);
         }
 
+        /// <summary>A pool with every setting away from the defaults, as the form would save it.</summary>
+        static AppPoolModel SamplePool()
+        {
+            return new AppPoolModel
+            {
+                AppPoolQueueLength = 3000, CPULimit = 40, CPUResetInterval = 3, IdleTimeOut = 15, MaxProcesses = 4, PingingEnabled = false,
+                ShutdownTimeLimit = 60, StartupTimeLimit = 45, PeriodicRestartMemory = 1024, PeriodicRestartPrivateMemory = 2048,
+                PeriodicRestartRequests = 700, PeriodicRestartTime = 120, RapidFailProtectionInterval = 8, RapidFailProtectionMaxCrashes = 3,
+                PeriodicRestartSchedule = new[] { "8:30:00", "20:00:00" },
+            };
+        }
+
+        /// <summary>The model's settings other than the schedule, in one order for comparing.</summary>
+        static object[] Settings(AppPoolModel p)
+        {
+            return new object[] { p.AppPoolQueueLength, p.CPULimit, p.CPUResetInterval, p.IdleTimeOut, p.MaxProcesses, p.PingingEnabled,
+                p.ShutdownTimeLimit, p.StartupTimeLimit, p.PeriodicRestartMemory, p.PeriodicRestartPrivateMemory,
+                p.PeriodicRestartRequests, p.PeriodicRestartTime, p.RapidFailProtectionInterval, p.RapidFailProtectionMaxCrashes };
+        }
+
         [Fact]
         public void IIS6ListsThePoolsAndReadsOne()
         {
@@ -58,20 +78,11 @@ namespace Knight.Tests
         [Fact]
         public void IIS6SavesAPoolAndReadsItBack()
         {
-            AppPoolModel m = new AppPoolModel
-            {
-                AppPoolQueueLength = 3000, CPULimit = 40, CPUResetInterval = 3, IdleTimeOut = 15, MaxProcesses = 4, PingingEnabled = false,
-                ShutdownTimeLimit = 60, StartupTimeLimit = 45, PeriodicRestartMemory = 1024, PeriodicRestartPrivateMemory = 2048,
-                PeriodicRestartRequests = 700, PeriodicRestartTime = 120, RapidFailProtectionInterval = 8, RapidFailProtectionMaxCrashes = 3,
-                PeriodicRestartSchedule = new[] { "8:30:00", "20:00:00" },
-            };
+            AppPoolModel m = SamplePool();
             Assert.True(new IIS6Controller().AppPoolsConfigure("Site_AppPool", m));
 
             AppPoolModel r = new IIS6Controller().GetAppPoolInfoByID("Site_AppPool");
-            Assert.Equal(new object[] { 3000, 40, 3, 15, 4, false, 60, 45, 1024.0, 2048.0, 700, 120, 8, 3 },
-                new object[] { r.AppPoolQueueLength, r.CPULimit, r.CPUResetInterval, r.IdleTimeOut, r.MaxProcesses, r.PingingEnabled,
-                    r.ShutdownTimeLimit, r.StartupTimeLimit, r.PeriodicRestartMemory, r.PeriodicRestartPrivateMemory,
-                    r.PeriodicRestartRequests, r.PeriodicRestartTime, r.RapidFailProtectionInterval, r.RapidFailProtectionMaxCrashes });
+            Assert.Equal(new object[] { 3000, 40, 3, 15, 4, false, 60, 45, 1024.0, 2048.0, 700, 120, 8, 3 }, Settings(r));
             Assert.Equal(new[] { "8:30:00", "20:00:00" }, r.PeriodicRestartSchedule);
             Assert.ThrowsAny<Exception>(() => new IIS6Controller().AppPoolsConfigure("NoSuchPool", m));
         }
@@ -86,30 +97,18 @@ namespace Knight.Tests
         public void ReadsAPoolInTheModelsUnits()
         {
             AppPoolModel m = new IIS7Controller().GetAppPoolInfoByID("DefaultAppPool");
-            Assert.Equal(new object[] { 2000, 30, 10, 45, 2, false, 120, 30, 512000.0, 256000.0, 5000, 90, 7, 9 },
-                new object[] { m.AppPoolQueueLength, m.CPULimit, m.CPUResetInterval, m.IdleTimeOut, m.MaxProcesses, m.PingingEnabled,
-                    m.ShutdownTimeLimit, m.StartupTimeLimit, m.PeriodicRestartMemory, m.PeriodicRestartPrivateMemory,
-                    m.PeriodicRestartRequests, m.PeriodicRestartTime, m.RapidFailProtectionInterval, m.RapidFailProtectionMaxCrashes });
+            Assert.Equal(new object[] { 2000, 30, 10, 45, 2, false, 120, 30, 512000.0, 256000.0, 5000, 90, 7, 9 }, Settings(m));
             Assert.Equal(new[] { "03:00:00", "15:30:00" }, m.PeriodicRestartSchedule);
         }
 
         [Fact]
         public void SavesAPoolAndReadsItBack()
         {
-            AppPoolModel m = new AppPoolModel
-            {
-                AppPoolQueueLength = 3000, CPULimit = 40, CPUResetInterval = 3, IdleTimeOut = 15, MaxProcesses = 4, PingingEnabled = false,
-                ShutdownTimeLimit = 60, StartupTimeLimit = 45, PeriodicRestartMemory = 1024, PeriodicRestartPrivateMemory = 2048,
-                PeriodicRestartRequests = 700, PeriodicRestartTime = 120, RapidFailProtectionInterval = 8, RapidFailProtectionMaxCrashes = 3,
-                PeriodicRestartSchedule = new[] { "8:30:00", "20:00:00" },
-            };
+            AppPoolModel m = SamplePool();
             Assert.True(new IIS7Controller().AppPoolsConfigure("Site_AppPool", m));
 
             AppPoolModel r = new IIS7Controller().GetAppPoolInfoByID("Site_AppPool");
-            Assert.Equal(new object[] { 3000, 40, 3, 15, 4, false, 60, 45, 1024.0, 2048.0, 700, 120, 8, 3 },
-                new object[] { r.AppPoolQueueLength, r.CPULimit, r.CPUResetInterval, r.IdleTimeOut, r.MaxProcesses, r.PingingEnabled,
-                    r.ShutdownTimeLimit, r.StartupTimeLimit, r.PeriodicRestartMemory, r.PeriodicRestartPrivateMemory,
-                    r.PeriodicRestartRequests, r.PeriodicRestartTime, r.RapidFailProtectionInterval, r.RapidFailProtectionMaxCrashes });
+            Assert.Equal(new object[] { 3000, 40, 3, 15, 4, false, 60, 45, 1024.0, 2048.0, 700, 120, 8, 3 }, Settings(r));
             Assert.Equal(new[] { "08:30:00", "20:00:00" }, r.PeriodicRestartSchedule);
         }
 
