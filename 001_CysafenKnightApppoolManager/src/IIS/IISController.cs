@@ -32,8 +32,8 @@ namespace Cysafen.Knight.ApppoolManager.IIS
                     if (controller == null)
                     {
                         // Only XP, 2000 and 2003 map to IIS6Controller and Vista/2008 and 2008/7
-                        // to IIS7Controller; Win9X, WinOther and unlisted 6.x minors leave
-                        // controller null, so Instance returns null there.
+                        // to IIS7Controller; Win9X and WinOther leave controller null, so
+                        // Instance returns null there.
                         switch (IISController.GetOSVersion())
                         {
                             case WinType.WinXP:
@@ -82,9 +82,8 @@ namespace Cysafen.Knight.ApppoolManager.IIS
             {
                 //2008 vista
                 if (version.Minor == 0) driverVersion = WinType.WinVista_Win2008;
-                // Major 6 with minor 2 or higher matches neither check and also falls back to
-                // WinXP.
-                if (version.Minor == 1) driverVersion = WinType.Win2008_Win7;
+                // Major 6 with minor 2 or higher is treated like 2008/7.
+                if (version.Minor >= 1) driverVersion = WinType.Win2008_Win7;
             }
             else
             {
