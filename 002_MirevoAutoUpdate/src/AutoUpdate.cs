@@ -301,7 +301,19 @@ namespace Mirevo.AutoUpdate
         {
             try
             {
-                Thread tNext = new Thread(new ThreadStart(Next));
+                btnNext.Enabled = false;
+                Thread tNext = new Thread(new ThreadStart(delegate()
+                {
+                    try
+                    {
+                        Next();
+                    }
+                    catch (Exception)
+                    {
+                        SetToolStripStatusLabelText(statusStripLabel, "下载出错,请检查网络连接或者临时文件夹可读写。");
+                        SetControlEnabled(btnGetUpdate, true);
+                    }
+                }));
                 tNext.Start();
             }
             catch (Exception)
@@ -363,7 +375,7 @@ namespace Mirevo.AutoUpdate
                                         pathNode.InnerText += "/";
                                     }
                                 }
-                                DownloadFile(pathNode.InnerText + nameNode.InnerText, tempDir + "\\" + nameNode.InnerText);
+                                DownloadFile(pathNode.InnerText + nameNode.InnerText, tempDir + "\\" + Path.GetFileName(nameNode.InnerText));
                             }
                         }
                     }
