@@ -24,15 +24,18 @@ namespace Cysafen.Knight.Core.Files
         /// </summary>
         public static FileOpt GetInstance(string file)
         {
-            if (fileInstances.ContainsKey(file))
+            lock (fileInstances)
             {
-                return fileInstances[file];
-            }
-            else
-            {
-                FileOpt f = new FileOpt(file);
-                fileInstances.Add(file, f);
-                return f;
+                if (fileInstances.ContainsKey(file))
+                {
+                    return fileInstances[file];
+                }
+                else
+                {
+                    FileOpt f = new FileOpt(file);
+                    fileInstances.Add(file, f);
+                    return f;
+                }
             }
         }
         /// <summary>
