@@ -68,7 +68,7 @@ namespace Cysafen.Knight.Core.SoftInstall
                     continue;
                 }
                 GlobalEvent.Enqueue(string.Format("正在安装[{0}]", context.ProductName));
-                bool done = true;
+                bool done = context.Installer.InstallCommands.Count > 0;
                 foreach (InstallCommand command in context.Installer.InstallCommands)
                 {
                     bool ok = false;

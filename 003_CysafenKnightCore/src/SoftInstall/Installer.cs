@@ -77,9 +77,11 @@ namespace Cysafen.Knight.Core.SoftInstall
             {
                 item = new UnzipCommand(this);
             }
-            // An unrecognised install type still adds a null entry, so the list always holds
-            // exactly one item and callers must allow for null.
-            this._installCommands.Add(item);
+            // An unrecognised install type adds no entry, so the list holds at most one item.
+            if (item != null)
+            {
+                this._installCommands.Add(item);
+            }
         }
 
         internal int RetryCount
@@ -95,7 +97,7 @@ namespace Cysafen.Knight.Core.SoftInstall
                 this._retryCount = value;
                 foreach (InstallCommand installCommand in this.InstallCommands)
                 {
-                    // A null command from an unknown install type makes this throw.
+                    // Each loaded command receives the new count.
                     installCommand.RetryCount = value;
                 }
             }
