@@ -22,8 +22,8 @@ namespace Cysafen.Knight.Core.System
         /// <param name="description">账户描述</param>
         public static bool CreateAccount(string account, string password, string group, string description)
         {
-            // Every failure in the steps below is swallowed and reported as false, with nothing
-            // logged. A false result can also come after the account was already committed, for
+            // Every failure in the steps below is logged and reported as false. A false result
+            // can also come after the account was already committed, for
             // example when the group lookup or the group add fails.
             try
             {
@@ -65,8 +65,10 @@ namespace Cysafen.Knight.Core.System
                 localEntry.Close();
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                Logs log = new Logs();
+                log.WriteLog(LogFile.Error, ex.Message);
                 return false;
             }
         }
