@@ -78,6 +78,7 @@ namespace Cysafen.Knight.Core.System
             p.StartInfo.CreateNoWindow = true;
             p.StartInfo.WindowStyle = global::System.Diagnostics.ProcessWindowStyle.Hidden;
             p.Start();
+            p.StandardInput.Close();
             var rt = p.StandardOutput.ReadToEnd();
 
             p.WaitForExit();
