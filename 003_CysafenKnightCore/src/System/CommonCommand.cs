@@ -48,8 +48,8 @@ namespace Cysafen.Knight.Core.System
         /// <returns></returns>
         public static bool CreateService(string serviceName,string exePath,string displayName)
         {
-            //sc create ServiceName binpath= "ServiceExePath" displayname= "DisplayName" start= auto
-            string command = string.Format("sc create {0} binpath= {1} displayname= {2} start= auto",Quote(serviceName),Quote(exePath),Quote(displayName));
+            //sc create ServiceName binpath= "\"ServiceExePath\"" displayname= "DisplayName" start= auto
+            string command = string.Format("sc create {0} binpath= \"\\\"{1}\\\"\" displayname= {2} start= auto",Quote(serviceName),(exePath ?? string.Empty).Replace("\"", string.Empty),Quote(displayName));
 
             string reStr=Command.RunCommand(command);
 
