@@ -7,10 +7,9 @@ namespace Cysafen.Knight.Core.System
 	public class Register
 	{
 		/// <summary>
-		/// The root is static, so all instances share the root chosen by whichever Register was
-		/// constructed last.
+		/// Each instance keeps its own root, chosen when that Register is constructed.
 		/// </summary>
-		private static RegistryKey rootkey;
+		private RegistryKey rootkey;
         public Register(RegisterType RootKey)
 		{
 			switch(RootKey)
