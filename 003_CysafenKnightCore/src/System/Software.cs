@@ -27,10 +27,11 @@ namespace Cysafen.Knight.Core.System
 		public static ArrayList GetSoftwareList()
 		{
             ArrayList softwares = new ArrayList();
-            // On a 64-bit OS only the Wow6432Node view is read, so the list holds just the entries
-            // registered there.
-            string skey = SystemManager.Is64BitOperatingSystem ? SoftwareKey64 : SoftwareKey32;
-            using (RegistryKey sofkey = Registry.LocalMachine.OpenSubKey(skey))
+            // On a 64-bit OS both the native view and the Wow6432Node view are read.
+            string[] skeys = SystemManager.Is64BitOperatingSystem ? new string[] { SoftwareKey32, SoftwareKey64 } : new string[] { SoftwareKey32 };
+            foreach (string skey in skeys)
+            using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+            using (RegistryKey sofkey = baseKey.OpenSubKey(skey))
             {
                 string[] keys = sofkey.GetSubKeyNames();
                 foreach (string key in keys)
