@@ -97,6 +97,10 @@ namespace Cysafen.Knight.Core.System
         public static string GetPathByName(string processName)
         {
             Process process = SystemProcess.GetProcessByName(processName);
+            if (process == null)
+            {
+                return null;
+            }
             return process.MainModule.FileName;
         }
 
