@@ -60,7 +60,7 @@ namespace Cysafen.Knight.Core.System
             // sc prints localized text, so the marker searched for depends on the culture: only
             // zh-CN looks for the Chinese word, and every other culture looks for "Success".
             string success = CultureInfo.CurrentCulture.Name.Equals("zh-CN") ? "成功" : "Success";
-            if (result.IndexOf(success) > 0)
+            if (result.IndexOf(success, StringComparison.OrdinalIgnoreCase) > 0)
             {
                 // The new service is started straight away, but the result reports only the create
                 // step, not whether the start worked.
@@ -81,7 +81,7 @@ namespace Cysafen.Knight.Core.System
             string success = CultureInfo.CurrentCulture.Name.Equals("zh-CN") ? "成功" : "Success";
             if (!IsSafeCommandArgument(serviceName)) return false;
             string result = Command.RunCommand(String.Format("sc delete {0}", serviceName));
-            if (result.IndexOf(success) > 0) return true;
+            if (result.IndexOf(success, StringComparison.OrdinalIgnoreCase) > 0) return true;
             return false;
         }
 
@@ -379,10 +379,11 @@ namespace Cysafen.Knight.Core.System
               
                 int startType = 0;
                 // The mode text is compared with the same labels GetServiceStartMode returns, so a
-                // value read there can be written back unchanged.
+                // value read there can be written back unchanged; other labels write nothing.
                 if (mode.Equals("自动"))  startType = 2;
                 if (mode.Equals("手动"))  startType = 3;
                 if (mode.Equals("禁用"))  startType = 4;  
+                if (startType == 0) { regKey.Close(); return false; }
                 regKey.SetValue("Start", startType);
                 regKey.Close();
                 success = true;
