@@ -21,9 +21,9 @@ namespace Cysafen.Knight.Core
             /// </summary>
             public int   OemId;
             public int   PageSize;
-            public int   MinimumApplicationAddress;
-            public int   MaximumApplicationAddress;
-            public int   ActiveProcessorMask;
+            public IntPtr  MinimumApplicationAddress;
+            public IntPtr  MaximumApplicationAddress;
+            public UIntPtr ActiveProcessorMask;
             public int   NumberOfProcessors;
             public int   ProcessorType;
             public int   AllocationGranularity;
@@ -39,12 +39,12 @@ namespace Cysafen.Knight.Core
         {
             public uint dwLength; //MEMORY_INFO structure's size
             public uint dwMemoryLoad; //memory used
-            public uint dwTotalPhys; //size of Physical Memory
-            public uint dwAvailPhys; //size of available physical memory
-            public uint dwTotalPageFile; //size of paging file
-            public uint dwAvailPageFile; //size of available page file
-            public uint dwTotalVirtual; //size of virtual memory
-            public uint dwAvailVirtual; //size of available virtual memory
+            public UIntPtr dwTotalPhys; //size of Physical Memory
+            public UIntPtr dwAvailPhys; //size of available physical memory
+            public UIntPtr dwTotalPageFile; //size of paging file
+            public UIntPtr dwAvailPageFile; //size of available page file
+            public UIntPtr dwTotalVirtual; //size of virtual memory
+            public UIntPtr dwAvailVirtual; //size of available virtual memory
         }
 
         [DllImport("kernel32")]

@@ -50,11 +50,11 @@ namespace Cysafen.Knight.Core
             info.CpuType = string.Format("{0} Level {1}", cpu.ProcessorType, cpu.ProcessorLevel);
 
             SystemInfo.MemoryInfo mem = SystemInfo.GetMemoryInfo();
-            info.MemoryTotal = (float)UnitConvert(mem.dwTotalPhys, DataUnit.MegaByte);
-            info.MemoryAvail = (float)UnitConvert(mem.dwAvailPhys, DataUnit.MegaByte);
+            info.MemoryTotal = (float)UnitConvert((long)mem.dwTotalPhys, DataUnit.MegaByte);
+            info.MemoryAvail = (float)UnitConvert((long)mem.dwAvailPhys, DataUnit.MegaByte);
             info.MemoryUsed = info.MemoryTotal - info.MemoryAvail;
-            info.VirtualMemoryTotal = (float)UnitConvert(mem.dwTotalPageFile, DataUnit.MegaByte);
-            info.VirtualMemoryAvail = (float)UnitConvert(mem.dwAvailPageFile, DataUnit.MegaByte);
+            info.VirtualMemoryTotal = (float)UnitConvert((long)mem.dwTotalPageFile, DataUnit.MegaByte);
+            info.VirtualMemoryAvail = (float)UnitConvert((long)mem.dwAvailPageFile, DataUnit.MegaByte);
 
             string diskType = string.Empty;
             foreach (DriveInfo drive in DriveInfo.GetDrives())
