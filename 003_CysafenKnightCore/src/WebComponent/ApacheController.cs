@@ -105,7 +105,7 @@ namespace Cysafen.Knight.Core.WebComponent
 
             ApacheManager.GetInstance(Path).ResetApacheCgibinPath();
 
-            Command.RunCommand(Path + @"bin\httpd.exe -k install");
+            Command.RunCommand(string.Format("\"{0}\" -k install", Path + @"bin\httpd.exe"));
 
             // Returns true whatever the command and the service start yield.
             SystemService.StartService(this.ServiceName);
