@@ -130,13 +130,14 @@ namespace Cysafen.Knight.Core.WebComponent
 
                 filePhp["name"] = @"PHP";
                 filePhp["path"] = phpPath;
+                isapiFiltersCollection.Add(filePhp);
             }
 
             ConfigurationSection security = config.GetSection("system.webServer/security/isapiCgiRestriction");
             ConfigurationElementCollection securityCollection = security.GetCollection();
             foreach (ConfigurationElement ce in securityCollection)
             {
-                if (ce.GetAttributeValue("description").ToString().ToUpper() == "PHP".ToLower())
+                if (ce.GetAttributeValue("description").ToString().ToLower() == "PHP".ToLower())
                 {
                     securityCollection.Remove(ce);
                     filePhp = securityCollection.CreateElement("add");
@@ -144,6 +145,7 @@ namespace Cysafen.Knight.Core.WebComponent
                     filePhp["allowed"] = @"true";
                     filePhp["path"] = phpPath;
                     filePhp["description"] = @"PHP";
+                    securityCollection.Add(filePhp);
                     break;
                 }
             }
@@ -159,17 +161,17 @@ namespace Cysafen.Knight.Core.WebComponent
             if (handlersCollection.ChildElements["PHP"] != null)
             {
                 handlersCollection.Remove(handlersCollection.ChildElements["PHP"]);
-                filePhp = handlersCollection.CreateElement("add");
-                filePhp["name"] = @"PHP";
-                filePhp["path"] = @"*.php";
-                filePhp["verb"] = @"*";
-                if (phpPath.EndsWith(".exe"))
-                    filePhp["modules"] = @"FastCgiModule";
-                else
-                    filePhp["modules"] = @"IsapiModule";
-
-                filePhp["scriptProcessor"] = phpPath;
             }
+            filePhp = handlersCollection.CreateElement("add");
+            filePhp["name"] = @"PHP";
+            filePhp["path"] = @"*.php";
+            filePhp["verb"] = @"*";
+            if (phpPath.EndsWith(".exe"))
+                filePhp["modules"] = @"FastCgiModule";
+            else
+                filePhp["modules"] = @"IsapiModule";
+
+            filePhp["scriptProcessor"] = phpPath;
 
             // Index 0 places the PHP handler first, so it is matched ahead of other handlers for
             // *.php.
