@@ -46,9 +46,9 @@ namespace Cysafen.Knight.Core.WebComponent
         /// <returns>操作是否成功</returns>
         public bool SvrDefDocEdt(string DefPage)
         {
-            // The string is split on single spaces, so two adjacent spaces produce an empty
-            // document name.
-            string[] defaultDoc = DefPage.Split(' ');
+            // The string is split on spaces, and empty entries from repeated or trailing spaces
+            // are dropped.
+            string[] defaultDoc = DefPage.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
             Microsoft.Web.Administration.ServerManager serverManager = new Microsoft.Web.Administration.ServerManager();
 
@@ -131,6 +131,11 @@ namespace Cysafen.Knight.Core.WebComponent
                 // and pool set afterwards are written by the commit further down.
                 pServerManager.CommitChanges();
 
+                // A committed manager is read-only, so a fresh one is opened for the later changes.
+                pServerManager = new Microsoft.Web.Administration.ServerManager();
+
+                pWebsite = pServerManager.Sites[site.Name];
+
                 pWebsite.LogFile.SetAttributeValue("directory", site.SiteLogDir);             
                 
                 for (int i = 1; i < domain.Length; i++)
@@ -163,11 +168,13 @@ namespace Cysafen.Knight.Core.WebComponent
                     else
                         appPoolName = domainStr + "_AppPool";
 
-                    pServerManager.ApplicationPools.Add(appPoolName);
+                    Microsoft.Web.Administration.ApplicationPool appPool = pServerManager.ApplicationPools[appPoolName];
 
-                    // The runtime version is set on ApplicationPoolDefaults, so it applies to
-                    // every pool that does not set its own.
-                    pServerManager.ApplicationPoolDefaults.SetAttributeValue("ManagedRuntimeVersion", siteVer);
+                    if (appPool == null)
+                        appPool = pServerManager.ApplicationPools.Add(appPoolName);
+
+                    // The runtime version is set on the site's own pool only.
+                    appPool.ManagedRuntimeVersion = siteVer;
 
                     pWebsite.ApplicationDefaults.SetAttributeValue("applicationPool", appPoolName);
                 }
@@ -288,8 +295,8 @@ namespace Cysafen.Knight.Core.WebComponent
                     else
                         appPoolName = domainStr + "_AppPool";
 
-                    // Pool names are compared case-insensitively. A matching pool only gets its
-                    // runtime version updated, and the site's pool assignment stays as it was.
+                    // Pool names are compared case-insensitively. A matching pool gets its
+                    // runtime version updated and is assigned to the site.
                     int countPool = pServerManager.ApplicationPools.Count;
 
                     bool isExist = false;
@@ -308,24 +315,23 @@ namespace Cysafen.Knight.Core.WebComponent
 
                     if (!isExist)
                     {
-                        pServerManager.ApplicationPools.Add(appPoolName);
+                        Microsoft.Web.Administration.ApplicationPool newPool = pServerManager.ApplicationPools.Add(appPoolName);
 
-                        // As in create, the version goes to the server-wide pool defaults, not to
-                        // the new pool alone.
-                        pServerManager.ApplicationPoolDefaults.SetAttributeValue("ManagedRuntimeVersion", siteVer);
-
-                        pWebsite.ApplicationDefaults.SetAttributeValue("applicationPool", appPoolName);
+                        // As in create, the version goes to the new pool alone.
+                        newPool.ManagedRuntimeVersion = siteVer;
                     }
+
+                    pWebsite.ApplicationDefaults.SetAttributeValue("applicationPool", appPoolName);
                 }
                 else
                 {
                     pWebsite.ApplicationDefaults.SetAttributeValue("applicationPool", "DefaultAppPool");
                 }
 
-                // This runs and commits separately, before the main commit below.
-                DefaultDoc(site.Name, defaultDoc);
-
                 pServerManager.CommitChanges();
+
+                // This runs and commits separately, after the main commit, so a new name is saved.
+                DefaultDoc(site.Name, defaultDoc);
 
                 return true;
             }
@@ -471,9 +477,11 @@ namespace Cysafen.Knight.Core.WebComponent
             // Every state other than Stopped, e.g. Starting or Unknown, is reported as running.
             site.SiteStatus = !((Microsoft.Web.Administration.ObjectState.Stopped).ToString().ToLower().Equals(pWebsite.State.ToString().ToLower()));
 
-            // NetVer comes from the server-wide pool defaults, not from the site's own pool, and
-            // is expanded to its full form.
-            site.NetVer = DillNetVision(pServerManager.ApplicationPoolDefaults.ManagedRuntimeVersion);
+            // NetVer comes from the site's own pool, or the server-wide pool defaults when the
+            // pool is missing, and is expanded to its full form.
+            Microsoft.Web.Administration.ApplicationPool sitePool = pServerManager.ApplicationPools[appPoolName];
+
+            site.NetVer = DillNetVision(sitePool != null ? sitePool.ManagedRuntimeVersion : pServerManager.ApplicationPoolDefaults.ManagedRuntimeVersion);
 
             return site;
         }

@@ -62,6 +62,17 @@ namespace Microsoft.Web.Administration
             set { SetAttributeValue("name", value); }
         }
 
+        /// <summary>The pool's own runtime version, else the one of applicationPoolDefaults.</summary>
+        public string ManagedRuntimeVersion
+        {
+            get
+            {
+                XmlElement defaults = Find((XmlElement)Xml.ParentNode, "applicationPoolDefaults");
+                return GetString("managedRuntimeVersion", defaults != null && defaults.HasAttribute("managedRuntimeVersion") ? defaults.GetAttribute("managedRuntimeVersion") : "v2.0");
+            }
+            set { SetAttributeValue("managedRuntimeVersion", value); }
+        }
+
         public long QueueLength
         {
             get { return GetLong("queueLength", 1000); }
