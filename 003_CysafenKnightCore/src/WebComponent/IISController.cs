@@ -15,15 +15,17 @@ namespace Cysafen.Knight.Core.WebComponent
         private IisSvr IIS = null;
         public IISController()
         {
-            // Version() returns only "6" or "7". Other OS versions give "", and int.Parse throws
-            // FormatException, so construction fails.
-            switch (int.Parse(Version()))
+            // Version() returns only "6" or "7". Other OS versions give "", which is not parsed
+            // and falls to the default case, using IIS7Controller.
+            int major;
+            switch (int.TryParse(Version(), out major) ? major : 0)
             {
                 case 5:
                 case 6:
                     IIS = new IIS6Controller();
                     break;
                 case 7:
+                default:
                     IIS = new IIS7Controller();
                     break;
             }
