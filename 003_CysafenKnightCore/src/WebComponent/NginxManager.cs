@@ -214,7 +214,7 @@ namespace Cysafen.Knight.Core.WebComponent
                 Match mc = Regex.Match(wp, _nginxDefPortPattern);
                 if (mc.Success)
                 {
-                    var nodV = GetConfigurationValueByNodeName(mc, "listen");
+                    var nodV = GetConfigurationValueByNodeName(mc, "listen").Split(' ')[0];
                     // This is a plain string replace inside the matched line. A port value of 80
                     // becomes "8080" when Port is 8080, but any other occurrence of the old digits
                     // in the same line is replaced too.
@@ -250,7 +250,7 @@ namespace Cysafen.Knight.Core.WebComponent
             {
                 // int.Parse throws on a non-numeric value. This method has no try/catch, so the
                 // exception reaches the caller.
-                return int.Parse(GetConfigurationValueByNodeName(mc, "listen"));
+                return int.Parse(GetConfigurationValueByNodeName(mc, "listen").Split(' ')[0]);
             }
 
             // Falls back to 80 when no listen directive matches the pattern.
@@ -276,9 +276,9 @@ namespace Cysafen.Knight.Core.WebComponent
                 if (mc.Success)
                 {
                     var nodV = GetConfigurationValueByNodeName(mc, "index");
-                    // DefPage is inserted as is. The method does not turn the documented '|'
-                    // separator into the space separator nginx expects.
-                    var nodS = mc.Value.Replace(nodV, DefPage.ToString());
+                    // The documented '|' separator is turned into the space separator nginx
+                    // expects.
+                    var nodS = mc.Value.Replace(nodV, DefPage.Replace('|', ' '));
                     wp = wp.Replace(mc.Value, nodS);
                 }
 
@@ -473,9 +473,9 @@ namespace Cysafen.Knight.Core.WebComponent
                 // Writes to the new file first and only then deletes the old one. A failure in
                 // between leaves both files, rather than losing the site.
                 fopt.WriteFile(wp, newFile);
-                // Comparison is case-sensitive. A rename that only changes case deletes oldFile,
-                // and on a case-insensitive file system that is the file just written.
-                if (!site.Name.Equals(oldName))
+                // Comparison ignores case, so a rename that only changes case keeps the file
+                // just written.
+                if (!site.Name.Equals(oldName, StringComparison.OrdinalIgnoreCase))
                 {
                     File.Delete(oldFile);
                 }
@@ -821,8 +821,8 @@ namespace Cysafen.Knight.Core.WebComponent
         /// </returns>
         private bool VirtualDirExist(string name, string tmp)
         {
-            // The pattern does not use name. Any alias line in the file counts as a match.
-            var pattern = @"\n\s*Alias .*";
+            // Only an alias line that ends in the given name counts as a match.
+            var pattern = @"\n\s*Alias .*[/\\]" + Regex.Escape(name) + ";";
             Match mc = Regex.Match(
                 tmp, pattern, RegexOptions.IgnoreCase | RegexOptions.Compiled);
             if (mc.Success)
@@ -847,7 +847,7 @@ namespace Cysafen.Knight.Core.WebComponent
         /// </returns>
         private string VirtualDirPath(string name, string tmp)
         {
-            var pattern = @"\n\s*Alias .*";
+            var pattern = @"\n\s*Alias .*[/\\]" + Regex.Escape(name) + ";";
             Match mc = Regex.Match(
                 tmp, pattern, RegexOptions.IgnoreCase | RegexOptions.Compiled);
             if (mc.Success)
@@ -947,11 +947,12 @@ namespace Cysafen.Knight.Core.WebComponent
             var result = new StringBuilder("\r\n");
             result.Append("       location ~ \\.php$ {");
             // Root and SCRIPT_FILENAME point to the "html" folder under the install directory,
-            // with backslashes as stored.
-            result.Append(string.Format("\r\n            root           {0}html;", _installDir));
+            // with forward slashes.
+            var installDir = this.ChangeSitePathToUsable(this.ChangeSitePathToUsable(_installDir), true);
+            result.Append(string.Format("\r\n            root           {0}html;", installDir));
             result.Append("\r\n            fastcgi_pass   127.0.0.1:9000;\r\n");
             result.Append("            fastcgi_index  index.php;\r\n");
-            result.Append(string.Format("            fastcgi_param  SCRIPT_FILENAME  {0}html$fastcgi_script_name;\r\n", _installDir));
+            result.Append(string.Format("            fastcgi_param  SCRIPT_FILENAME  {0}html$fastcgi_script_name;\r\n", installDir));
             result.Append("            include        fastcgi_params;\r\n");
             result.Append("        }\r\n");
             return result.ToString();
