@@ -348,12 +348,16 @@ namespace Cysafen.Knight.Core.WebComponent {
                     break;
                 }
             }
-            // The add writes its fields onto the Filters node itself. No child filter node is
-            // created and FilterLoadOrder is not extended.
+            // The add creates a child filter node with its fields and appends the name to
+            // FilterLoadOrder.
             if (isAdd) {
-                uEntry.Properties["FilterDescription"][0] = FilterName;
-                uEntry.Properties["FilterPath"][0] = FilterPath;
-                uEntry.Properties["FilterEnabled"][0] = true;
+                DirectoryServices.DirectoryEntry filterEntry = uEntry.Children.Add(FilterName, "IIsFilter");
+                filterEntry.Properties["FilterDescription"].Value = FilterName;
+                filterEntry.Properties["FilterPath"].Value = FilterPath;
+                filterEntry.Properties["FilterEnabled"].Value = true;
+                filterEntry.CommitChanges();
+                Dispose(filterEntry);
+                uEntry.Properties["FilterLoadOrder"][0] = Orders.Length > 0 ? Orders + "," + FilterName : FilterName;
                 uEntry.CommitChanges();
                 return true;
             }
