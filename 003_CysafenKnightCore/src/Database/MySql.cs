@@ -185,7 +185,7 @@ namespace Cysafen.Knight.Core.Database
                 if (File.Exists(_backDBPath))
                 {
                     //备份数据库
-                    string CmdText = string.Format("{0} -h {1} -u{2} -p{3} --database {4} >{5}", _backDBPath, connectionString.Server, connectionString.UserName, connectionString.Password, QuoteArgument(DbName), QuoteArgument(dumpFile));
+                    string CmdText = string.Format("{0} -h {1} -u{2} -p{3} --database {4} >{5}", _backDBPath, connectionString.Server, connectionString.UserName, QuoteArgument(connectionString.Password), QuoteArgument(DbName), QuoteArgument(dumpFile));
 
                     Command.RunCommand(CmdText);
 
@@ -246,7 +246,7 @@ namespace Cysafen.Knight.Core.Database
                 if (File.Exists(_backDBPath))
                 {
                     //恢复数据库
-                    string CmdText = string.Format("{0} -h {1} -u{2} -p{3} --database {4} <{5}", _backDBPath, connectionString.Server, connectionString.UserName, connectionString.Password, QuoteArgument(DbName), QuoteArgument(BakPath));
+                    string CmdText = string.Format("{0} -h {1} -u{2} -p{3} --database {4} <{5}", _backDBPath, connectionString.Server, connectionString.UserName, QuoteArgument(connectionString.Password), QuoteArgument(DbName), QuoteArgument(BakPath));
 
                     Command.RunCommand(CmdText);
 
@@ -274,7 +274,7 @@ namespace Cysafen.Knight.Core.Database
                 if (File.Exists(_backDBPath))
                 {
                     //执行脚本文件
-                    string CmdText = string.Format("{0} -h {1} -u{2} -p{3}  < {4}", _backDBPath, connectionString.Server, connectionString.UserName, connectionString.Password, QuoteArgument(SqlFile));
+                    string CmdText = string.Format("{0} -h {1} -u{2} -p{3}  < {4}", _backDBPath, connectionString.Server, connectionString.UserName, QuoteArgument(connectionString.Password), QuoteArgument(SqlFile));
 
                     Command.RunCommand(CmdText);
                     // 1 means the command was started; -1 means mysql.exe was missing or an
