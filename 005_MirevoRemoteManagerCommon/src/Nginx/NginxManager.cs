@@ -338,11 +338,13 @@ namespace Mirevo.RemoteManager.Common.Nginx
             try
             {
                 File.Delete(_installDir + _nginxVHostDir + webSiteName + ".conf");  //删除配置文件
-                // Instead of removing a single include, the main config is overwritten with
-                // conf\nginx.conf.bak. If that backup is missing the copy throws and the call
-                // returns false, even though the site file has already been deleted. checkWebsite
-                // then adds includes for the files that remain.
-                File.Copy(_installDir + @"\conf\nginx.conf.bak", _installDir + @"\conf\nginx.conf", true);//恢复原始配置文件
+                // Only this site's include entry is removed from the main config, so other
+                // settings stay. checkWebsite then adds includes for the files that remain.
+                string incPath = (_installDir + @"conf\vhosts\" + webSiteName + ".conf").Replace('\\', '/');
+                string mainTxt = readConfiguration(_installDir + _nginxConfigurationFile);
+                mainTxt = mainTxt.Replace("#" + webSiteName + Environment.NewLine + "    include  " + incPath + ";" + Environment.NewLine + "    ", "");
+                mainTxt = mainTxt.Replace("include  " + incPath + ";", "");
+                writeConfiguration(mainTxt, _installDir + _nginxConfigurationFile);
                 checkWebsite();
                 CanSucceed = true;
             }
@@ -423,18 +425,18 @@ namespace Mirevo.RemoteManager.Common.Nginx
             {
                 if (isRun)
                 {
-                    // Enabling assumes the file was disabled by the branch below: strip the "#"
-                    // after every newline, then drop the first character, which must be the
-                    // leading "#". On a file that is already enabled this removes its first real
-                    // character instead.
-                    fileText = fileText.Replace("\n#", "\n").Substring(1);
+                    // Enabling applies only to a file disabled by the branch below: strip the "#"
+                    // after every newline, then drop the first character, which is the
+                    // leading "#". A file that is already enabled is left as it is.
+                    if (fileText.StartsWith("#"))
+                        fileText = fileText.Replace("\n#", "\n").Substring(1);
                 }
                 else
                 {
                     // Disabling prefixes "#" to the whole text and after every "\n", so every line
-                    // is commented out. A second call adds a second "#" to each line, and one
-                    // enable call then removes only one of them.
-                    fileText = "#" + fileText.Replace("\n", "\n#");
+                    // is commented out. A file that is already disabled is left as it is.
+                    if (!fileText.StartsWith("#"))
+                        fileText = "#" + fileText.Replace("\n", "\n#");
                 }
                 writeConfiguration(fileText, filePath);
                 CanSucceed = true;
@@ -763,8 +765,7 @@ namespace Mirevo.RemoteManager.Common.Nginx
         }
 
         /// <summary>
-        /// Errors are not thrown; the result is a status message, and the callers here ignore it,
-        /// so a failed write still reports success.
+        /// A failed write is thrown to the caller; on success the result is a status message.
         /// </summary>
         private string writeConfiguration(string FileContent, string filePath)
         {
@@ -777,6 +778,7 @@ namespace Mirevo.RemoteManager.Common.Nginx
             catch
             {
                 CanSucceed = @"写入文件失败！";
+                throw;
             }
 
             return CanSucceed;
