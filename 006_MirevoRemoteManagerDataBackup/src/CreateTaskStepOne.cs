@@ -167,10 +167,9 @@ namespace Mirevo.RemoteManager.DataBackup
                         file = tpath + @"\";
                     else
                         file = tpath;
-                    // The folder is passed as {0}, so braces in the other parts would be read as
-                    // format items.
-                    backSql.AppendFormat(@"mysqldump --quick --host=" + MysqlHelper.DSN + @" --default-character-set=gbk --lock-tables --verbose  --force --user="
-                            + MysqlHelper.uid + " --password=" + MysqlHelper.psw + " " + strdbname + @" -r ""{0}" + mysqlfilename + @"""", file);
+                    // The folder is appended directly, so braces in any part are kept as written.
+                    backSql.Append(@"mysqldump --quick --host=" + MysqlHelper.DSN + @" --default-character-set=gbk --lock-tables --verbose  --force --user="
+                            + MysqlHelper.uid + " --password=" + MysqlHelper.psw + " " + strdbname + @" -r """ + file + mysqlfilename + @"""");
                     sqlstr = backSql.ToString();
                 }
 
