@@ -405,7 +405,7 @@ namespace Mirevo.RemoteManager.DataBackup
         /// </summary>    
         public static void restoreDB(string dbname, string bkfile, string restoresort)
         {
-            string sql = "restore database @dbname from disk=@bkfile with RECOVERY,replace begin declare @spid varchar(20) declare #spid cursor for select spid=cast(spid as varchar(20)) from master..sysprocesses where dbid=db_id(@dbname) open #spid fetch next from #spid into @spid while @@fetch_status=0 begin exec('kill '+@spid) fetch next from #spid into @spid end close #spid deallocate #spid end ";
+            string sql = "begin declare @spid varchar(20) declare #spid cursor for select spid=cast(spid as varchar(20)) from master..sysprocesses where dbid=db_id(@dbname) open #spid fetch next from #spid into @spid while @@fetch_status=0 begin exec('kill '+@spid) fetch next from #spid into @spid end close #spid deallocate #spid end restore database @dbname from disk=@bkfile with RECOVERY,replace ";
             try
             {
                 executeSql(sql, getDbConnection("master", isWinValidate), new SqlParameter[] { new SqlParameter("@dbname", dbname ?? ""), new SqlParameter("@bkfile", bkfile ?? "") });
@@ -415,7 +415,7 @@ namespace Mirevo.RemoteManager.DataBackup
 
         public static void restoreDB(string dbname, string bkfile, string restoresort, string _uid, string _psw, string _iswinva, string _dsn)
         {
-            string sql = "restore database @dbname from disk=@bkfile with RECOVERY,replace begin declare @spid varchar(20) declare #spid cursor for select spid=cast(spid as varchar(20)) from master..sysprocesses where dbid=db_id(@dbname) open #spid fetch next from #spid into @spid while @@fetch_status=0 begin exec('kill '+@spid) fetch next from #spid into @spid end close #spid deallocate #spid end ";
+            string sql = "begin declare @spid varchar(20) declare #spid cursor for select spid=cast(spid as varchar(20)) from master..sysprocesses where dbid=db_id(@dbname) open #spid fetch next from #spid into @spid while @@fetch_status=0 begin exec('kill '+@spid) fetch next from #spid into @spid end close #spid deallocate #spid end restore database @dbname from disk=@bkfile with RECOVERY,replace ";
             string strcon="Data Source=" + _dsn + ";Initial Catalog=master;";
             if (_iswinva == "true") strcon += "Integrated Security=True"; else strcon += "User ID=" + _uid + ";PWD=" + _psw;
             try
@@ -615,10 +615,10 @@ namespace Mirevo.RemoteManager.DataBackup
         public static DataTable getBackupDbList(string strsql, string stritems)
         {
             if (stritems.Trim() == "")
-                strsql = "select tb1.physical_device_name as filepath,tb2.database_name as dbname,tb2.backup_start_date as backuptime,tb2.backup_size as backupsize,tb2.type as backuptype from backupmediafamily tb1 left join backupset tb2 on tb1.media_set_id=tb2.media_set_id where tb2.database_name not in('msdb','master') and tb2.type='D'";
+                strsql = "select tb1.physical_device_name as filepath,tb2.database_name as dbname,tb2.backup_start_date as backuptime,tb2.backup_size as backupsize,tb2.type as backuptype from msdb.dbo.backupmediafamily tb1 left join msdb.dbo.backupset tb2 on tb1.media_set_id=tb2.media_set_id where tb2.database_name not in('msdb','master') and tb2.type='D'";
             else
             {
-                strsql = "select tb1.physical_device_name as filepath,tb2.database_name as dbname,tb2.backup_start_date as backuptime,tb2.backup_size as backupsize,tb2.type as backuptype from backupmediafamily tb1 left join backupset tb2 on tb1.media_set_id=tb2.media_set_id";
+                strsql = "select tb1.physical_device_name as filepath,tb2.database_name as dbname,tb2.backup_start_date as backuptime,tb2.backup_size as backupsize,tb2.type as backuptype from msdb.dbo.backupmediafamily tb1 left join msdb.dbo.backupset tb2 on tb1.media_set_id=tb2.media_set_id";
                 List<SqlParameter> dbparams = new List<SqlParameter>();
                 List<string> paramnames = new List<string>();
                 foreach (string item in stritems.Split(','))
