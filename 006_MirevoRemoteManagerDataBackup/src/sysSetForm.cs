@@ -96,13 +96,21 @@ namespace Mirevo.RemoteManager.DataBackup
                 {
                     SqlHelper.setAppSetting("dbsort", "mysql");
                 }
-                // Start blocks the dialog until the service reports Running. WaitForStatus has no
-                // timeout here.
-                ServiceController serviceController = new ServiceController("MySQL");
-                if (serviceController.Status != ServiceControllerStatus.Running)
+                // Start blocks the dialog until the service leaves the start-pending state. A
+                // service that cannot be started is reported and ends the save.
+                try
                 {
-                    serviceController.Start();
-                    serviceController.WaitForStatus(ServiceControllerStatus.Running);
+                    ServiceController serviceController = new ServiceController("MySQL");
+                    if (serviceController.Status != ServiceControllerStatus.Running)
+                    {
+                        serviceController.Start();
+                        waitWhileStarting(serviceController);
+                    }
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("MySQL服务启动失败！");
+                    return;
                 }
             }
             else if (comboBox1.Text == "mssql")
@@ -130,24 +138,32 @@ namespace Mirevo.RemoteManager.DataBackup
                 // is selected again.
                 SqlHelper.setAppSetting("winValidate", cbWS.Checked.ToString().ToLower());
                 // Any failure with the default instance, including its service not existing, falls
-                // back to the SQLEXPRESS named instance. A failure there is not caught in this
-                // method.
+                // back to the SQLEXPRESS named instance. A failure there is reported and ends the
+                // save.
                 try
                 {
                     ServiceController serviceController = new ServiceController("MSSQLSERVER");
                     if (serviceController.Status != ServiceControllerStatus.Running)
                     {
                         serviceController.Start();
-                        serviceController.WaitForStatus(ServiceControllerStatus.Running);
+                        waitWhileStarting(serviceController);
                     }
                 }
                 catch
                 {
-                    ServiceController serviceController = new ServiceController("MSSQL$SQLEXPRESS");
-                    if (serviceController.Status != ServiceControllerStatus.Running)
+                    try
                     {
-                        serviceController.Start();
-                        serviceController.WaitForStatus(ServiceControllerStatus.Running);
+                        ServiceController serviceController = new ServiceController("MSSQL$SQLEXPRESS");
+                        if (serviceController.Status != ServiceControllerStatus.Running)
+                        {
+                            serviceController.Start();
+                            waitWhileStarting(serviceController);
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        MessageBox.Show("MSSQL服务启动失败！");
+                        return;
                     }
                 }
             }
@@ -238,6 +254,19 @@ namespace Mirevo.RemoteManager.DataBackup
             // Reloads the database list on the owning panel so it uses the new connection
             // settings.
             mainform.getDbListObj();
+        }
+
+        /// <summary>
+        /// Waits while the service is still starting, so a service that stops instead ends the wait.
+        /// </summary>
+        private static void waitWhileStarting(ServiceController serviceController)
+        {
+            serviceController.Refresh();
+            while (serviceController.Status == ServiceControllerStatus.StartPending)
+            {
+                System.Threading.Thread.Sleep(250);
+                serviceController.Refresh();
+            }
         }
 
         private void sysSetForm_Load(object sender, EventArgs e)

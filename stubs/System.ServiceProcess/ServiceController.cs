@@ -55,6 +55,11 @@ namespace System.ServiceProcess
             get { using (RegistryKey key = Open(false)) return State(key); }
         }
 
+        /// <summary>Nothing to do: Status is read from the key on each call.</summary>
+        public void Refresh()
+        {
+        }
+
         static ServiceControllerStatus State(RegistryKey key)
         {
             return (ServiceControllerStatus)Convert.ToInt32(key.GetValue(StateValue, (int)ServiceControllerStatus.Stopped));
