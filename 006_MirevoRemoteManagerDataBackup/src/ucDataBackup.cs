@@ -527,10 +527,10 @@ namespace Mirevo.RemoteManager.DataBackup
         /// </summary>
         private void CallBackMothd(IAsyncResult ar)
         {
-            this.SetFormClose(this.f);
+            base.BeginInvoke(new setFormClose_delegate(this.SetFormClose), new object[] { this.f });
             myDelegateZip asyncState = (myDelegateZip) ar.AsyncState;
-            asyncState.EndInvoke(ar);
-            this.showMessageBox("备份成功！");
+            bool ok = asyncState.EndInvoke(ar);
+            this.showMessageBox(ok ? "备份成功！" : "备份失败！");
         }
 
         /// <summary>
