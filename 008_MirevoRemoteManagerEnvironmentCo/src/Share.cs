@@ -177,9 +177,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
             #region
             FileStream mysqlrd = new FileStream(mysqlini_path, FileMode.Open, FileAccess.ReadWrite);
             StreamReader mysqlfile_read = new StreamReader(mysqlrd);
-            // The temp file is opened in Append mode, so a .tmp file must not already exist. Any
-            // content left in one would end up at the head of the rewritten file.
-            FileStream mysqlwr = new FileStream(mysqlini_path + ".tmp", FileMode.Append, FileAccess.Write);
+            FileStream mysqlwr = new FileStream(mysqlini_path + ".tmp", FileMode.Create, FileAccess.Write);
             StreamWriter mysqlfile_write = new StreamWriter(mysqlwr);
             mysqlTemp = mysqlfile_read.ReadLine();
             while (mysqlTemp != null)
@@ -243,7 +241,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
             string ServerName;
             FileStream httpdrd = new FileStream(filename, FileMode.Open, FileAccess.ReadWrite);
             StreamReader httpdfile_read = new StreamReader(httpdrd);
-            FileStream httpdwr = new FileStream(filename + ".tmp", FileMode.Append, FileAccess.Write);
+            FileStream httpdwr = new FileStream(filename + ".tmp", FileMode.Create, FileAccess.Write);
             StreamWriter httpdfile_write = new StreamWriter(httpdwr);
             Temp = httpdfile_read.ReadLine();
             while (Temp != null)
@@ -408,7 +406,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
             #region
             FileStream httpdrd = new FileStream(httpd_path, FileMode.Open, FileAccess.ReadWrite);
             StreamReader httpdfile_read = new StreamReader(httpdrd);
-            FileStream httpdwr = new FileStream(httpd_path + ".tmp", FileMode.Append, FileAccess.Write);
+            FileStream httpdwr = new FileStream(httpd_path + ".tmp", FileMode.Create, FileAccess.Write);
             StreamWriter httpdfile_write = new StreamWriter(httpdwr);
             Temp = httpdfile_read.ReadLine();
             while (Temp != null)
@@ -631,7 +629,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
             #region
             FileStream httpdrd = new FileStream(httpd_path, FileMode.Open, FileAccess.ReadWrite);
             StreamReader httpdfile_read = new StreamReader(httpdrd);
-            FileStream httpdwr = new FileStream(httpd_path + ".tmp", FileMode.Append, FileAccess.Write);
+            FileStream httpdwr = new FileStream(httpd_path + ".tmp", FileMode.Create, FileAccess.Write);
             StreamWriter httpdfile_write = new StreamWriter(httpdwr);
             Temp = httpdfile_read.ReadLine();
             while (Temp != null)
@@ -964,6 +962,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
                                 // and Zend are recorded only when the ini holds a version for
                                 // them.
                                 WriteConfigXML("AMP", "Apache", Apache_path, Apachev, "install");
+                                WriteConfigXML(false, "AMP", "Apache", "port", port);
                                 WriteConfigXML("AMP", "PHP", PHP_path, PHPv, "install");
                                 if (!String.IsNullOrEmpty(MySQLv))
                                 {
@@ -1301,7 +1300,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
             string regs;
             FileStream fsrd = new FileStream(filename, FileMode.Open, FileAccess.ReadWrite);
             StreamReader file_read = new StreamReader(fsrd);
-            FileStream fswr = new FileStream(filename + ".tmp", FileMode.Append, FileAccess.Write);
+            FileStream fswr = new FileStream(filename + ".tmp", FileMode.Create, FileAccess.Write);
             StreamWriter file_write = new StreamWriter(fswr);
 
             Temp = file_read.ReadLine();
