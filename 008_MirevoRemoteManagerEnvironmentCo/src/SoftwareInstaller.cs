@@ -115,7 +115,7 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
             else backupFile = _installPath + "nginx\\conf\\nginx.conf";
             if (System.IO.File.Exists(backupFile))
             {
-                System.IO.File.Copy(backupFile, backupFile + ".bak");
+                System.IO.File.Copy(backupFile, backupFile + ".bak", true);
             }
 
             if (Installing != null)
@@ -267,17 +267,17 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
                 }
             }
 
-            if (Installing != null)
+            if (manager.IsSupportZend())
             {
-                if (manager.IsSupportZend())
-                {
-                    System.Windows.Forms.MessageBox.Show("请先安装配置php组件");
-                }
-                else
+                System.Windows.Forms.MessageBox.Show("请先安装配置php组件");
+            }
+            else
+            {
+                if (Installing != null)
                 {
                     Installing(this, new InstallEventArgs("正在配置Zend..."));
-                    manager.AddZendSupport(blNew ? string.Format(@"{0}\Zend", _installPath) : oldZendPath);
                 }
+                manager.AddZendSupport(blNew ? string.Format(@"{0}\Zend", _installPath) : oldZendPath);
             }
         }
 
