@@ -81,7 +81,9 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
             Cysafen.Knight.Core.WebComponent.MySqlManager.Instance.Uninstall();
             OnUninstalling(new ProgressEventArgs(80, "正在删除MySql文件夹"));
             //删除MySQL整个目录
-            string mysqlPath1 = mysqlPath.Substring(0, mysqlPath.IndexOf("MySql", StringComparison.OrdinalIgnoreCase) + 5);
+            int mysqlIndex = string.IsNullOrEmpty(mysqlPath) ? -1 : mysqlPath.IndexOf("MySql", StringComparison.OrdinalIgnoreCase);
+            int mysqlEnd = mysqlIndex < 0 ? -1 : mysqlPath.IndexOfAny(new[] { '\\', '/' }, mysqlIndex);
+            string mysqlPath1 = mysqlIndex < 0 ? string.Empty : (mysqlEnd < 0 ? mysqlPath : mysqlPath.Substring(0, mysqlEnd));
             if (Directory.Exists(mysqlPath1))
             {
                 DeleteDirectory(mysqlPath1);
