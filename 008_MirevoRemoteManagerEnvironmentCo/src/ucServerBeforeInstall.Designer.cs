@@ -1432,10 +1432,11 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
         private void btnInstallRouthSelect_Click(object sender, EventArgs e)
         {
             selectInstallPath(txtInstallRouth);
-            if (txtInstallRouth.Text.IndexOf("MP") < 0)
+            string mpName = lbWebServerName.Text.Substring(0, 1) + @"MP";
+            if (!string.Equals(System.IO.Path.GetFileName(txtInstallRouth.Text.TrimEnd(new char[] { '\\' })), mpName, StringComparison.OrdinalIgnoreCase))
             {
                 txtInstallRouth.Text = txtInstallRouth.Text.TrimEnd(new char[] { '\\' });
-                txtInstallRouth.Text = txtInstallRouth.Text + @"\" + lbWebServerName.Text.Substring(0, 1) + @"MP";
+                txtInstallRouth.Text = txtInstallRouth.Text + @"\" + mpName;
             }
         }
 
