@@ -55,7 +55,7 @@ namespace Mirevo.RemoteManager.ResourceCenter
             {
                 case 0:
                     //出现异常的情况
-                    if (webLoaded)
+                    if (webLoaded || this.installsoftwarewebB.ReadyState == WebBrowserReadyState.Complete)
                     {
                         this.installsoftwarewebB.Document.InvokeScript("SetState", new object[] { "连接服务器失败！", 0 });
                     }
@@ -151,7 +151,7 @@ namespace Mirevo.RemoteManager.ResourceCenter
             StreamReader sr = new StreamReader(iniFile, Encoding.Default);
             String line = sr.ReadToEnd();
             sr.Close();
-            Regex reg = new Regex(@"^[\S]+=[\S]+|[\S]+\r\n$", RegexOptions.Multiline);
+            Regex reg = new Regex(@"^[^=\r\n]+=[^|\r\n]+\|[^\r\n]+\r?$", RegexOptions.Multiline);
             MatchCollection mc = reg.Matches(line);
             foreach (Match match in mc)
             {
