@@ -182,12 +182,12 @@ namespace Mirevo.RemoteManager.SiteManager
             if (isIisSvr)
             {
                 if (groupBoxConnectNum.Enabled)
-                    SiteInfo.ConnectNumLimit = (long)numUDConnectNumLimit.Value;
+                    SiteInfo.ConnectNumLimit = groupBoxConnectNum.Checked ? (long)numUDConnectNumLimit.Value : UInt32.MaxValue;
                 if(groupBoxBandLimit.Enabled)
-                    SiteInfo.BandLimit = (long)numUDBandLimit.Value;
+                    SiteInfo.BandLimit = groupBoxBandLimit.Checked ? (long)numUDBandLimit.Value : UInt32.MaxValue;
                 if (groupBoxIISSet.Enabled)
                 {
-                    SiteInfo.IndependentApplicationPool = true; 
+                    SiteInfo.IndependentApplicationPool = groupBoxIISSet.Checked; 
                     SiteInfo.NETVersion = cmbAspEdition.Text;
                 }
             }
