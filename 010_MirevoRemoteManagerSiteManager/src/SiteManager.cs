@@ -80,7 +80,10 @@ namespace Mirevo.RemoteManager.SiteManager
 
         public void Close()
         {
-            (this._ucSiteManager as ucSiteManager).Close();
+            if (this._ucSiteManager != null)
+            {
+                (this._ucSiteManager as ucSiteManager).Close();
+            }
         }
     }
 }
