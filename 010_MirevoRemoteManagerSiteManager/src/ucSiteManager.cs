@@ -2261,9 +2261,9 @@ namespace Mirevo.RemoteManager.SiteManager
             webSiteInfo.WebSiteStatus = true;//为了绕过调检查，临时设为true，
             webSiteInfo.IndependentApplicationPool = GetControlValueToBool(checkBoxAppPool);
             webSiteInfo.NETVersion = GetControlValueToStr(cbSiteDotVer);
-            // When only the "纯脚本" item is checked the text is "纯脚本|", which is not equal to "纯脚本",
-            // so this mapping applies only when the text is exactly that value.
-            webSiteInfo.ScriptMap = (siteScriptMap == "纯脚本") ? string.Empty : siteScriptMap;
+            // When only the "纯脚本" item is checked the text is "纯脚本|", which is stored as an
+            // empty script map.
+            webSiteInfo.ScriptMap = (siteScriptMap == "纯脚本|") ? string.Empty : siteScriptMap;
             string pwd = string.Empty;
             // For a Label, GetControlValue returns Visible, so this is true when the no-FTP
             // warning is shown and the password is skipped.
@@ -2286,7 +2286,7 @@ namespace Mirevo.RemoteManager.SiteManager
                             WebSiteManager.RestartWebServer(websrvTp);
 
                             // SetAfterSaveInvoker also closes the progress form; every branch
-                            // calls it or DisplayMessageBox through Invoke so the modal form is
+                            // calls it, or WarnState(false) in the catches, so the modal form is
                             // not left open.
                             SetAfterSaveInvoker(serverType);
 
@@ -2309,13 +2309,14 @@ namespace Mirevo.RemoteManager.SiteManager
                     catch (Exception e)
                     {
                         SiteManager.WriteLog(string.Format("新建站点时，为{0}新建站点{1}失败！错误信息：{2}", serverType,webName,e.ToString()));
+                        Invoke(new SetWarnState(WarnState), false);
                         Invoke(new displayMessageBox(DisplayMessageBox), "新建站点操作失败！");
                     }
                 }
                 else
                 {
-                    // This branch and the outer catch do not call SetAfterSaveInvoker, so in those
-                    // cases only the message box appears.
+                    // The catches do not call SetAfterSaveInvoker; they close the progress form and
+                    // keep the panel in edit mode.
                     SetAfterSaveInvoker(serverType);
                     Invoke(new displayMessageBox(DisplayMessageBox), string.Format("没有检测到可用的{0}，无法为其新建站点!", serverType));
                 }
@@ -2323,6 +2324,7 @@ namespace Mirevo.RemoteManager.SiteManager
             catch (Exception ex)
             {
                 SiteManager.WriteLog(string.Format("新建站点时，获取{0}服务状态信息失败！错误信息：{1}", serverType, ex.ToString()));
+                Invoke(new SetWarnState(WarnState), false);
                 Invoke(new displayMessageBox(DisplayMessageBox), "获取web服务状态信息失败！");
             }
         }
@@ -2369,7 +2371,7 @@ namespace Mirevo.RemoteManager.SiteManager
                 oldWebSite.ConnectNumLimit = connectNumLimit;
                 oldWebSite.IndependentApplicationPool = GetControlValueToBool(checkBoxAppPool);
                 oldWebSite.NETVersion = GetControlValueToStr(cbSiteDotVer);
-                oldWebSite.ScriptMap = (siteScriptMap == "纯脚本") ? string.Empty : siteScriptMap;
+                oldWebSite.ScriptMap = (siteScriptMap == "纯脚本|") ? string.Empty : siteScriptMap;
                 string pwd = string.Empty;
                 if (!GetControlValueToBool(labFtpTip))
                 {
@@ -2404,12 +2406,14 @@ namespace Mirevo.RemoteManager.SiteManager
                 catch (Exception e)
                 {
                     SiteManager.WriteLog(string.Format("编辑站点时，为{0}编辑站点{1}失败！错误信息：{2}", serverType, webName, e.ToString()));
+                    Invoke(new SetWarnState(WarnState), false);
                     Invoke(new displayMessageBox(DisplayMessageBox), "站点编辑操作失败！");
                 }
             }
             catch(Exception ex)
             {
                 SiteManager.WriteLog(string.Format("编辑站点时，{0}获取站点{1}的原始信息失败！错误信息：{2}", serverType, webName, ex.ToString()));
+                Invoke(new SetWarnState(WarnState), false);
                 Invoke(new displayMessageBox(DisplayMessageBox), "获取原始站点信息失败！");
             }
         }
@@ -3534,6 +3538,7 @@ namespace Mirevo.RemoteManager.SiteManager
                         // 站点信息
 
                         WebSiteInfo ws = newSite;
+                        bool skipSite = false;
 
                         #region 检查当前服务器类型是否为Apache,检查站点名称是否为中文，中文检查
                         if (WebSvrType.ApacheWebSvr == importServerType)
@@ -3576,12 +3581,11 @@ namespace Mirevo.RemoteManager.SiteManager
                                 }
                                 else
                                 {
-                                    // No here only continues the inner loop over server sites, so
-                                    // the imported site is still created below even though the
-                                    // user declined to overwrite it.
+                                    // No skips this imported site, so it is not created below.
                                     if (DialogResult.No == dr)
                                     {
-                                        continue;
+                                        skipSite = true;
+                                        break;
                                     }
                                     else
                                     {
@@ -3595,6 +3599,10 @@ namespace Mirevo.RemoteManager.SiteManager
                                 // Only the first server site with a matching name is handled.
                                 break;
                             }
+                        }
+                        if (skipSite)
+                        {
+                            continue;
                         }
                         // 创建新站点
                         creat = WebSiteManager.CreateWebSite(ws, importServerType, string.Empty, 0, out ftpCreated);
@@ -3638,6 +3646,7 @@ namespace Mirevo.RemoteManager.SiteManager
                 SiteManager.WriteLog(string.Format("{0} {1}导入站点配置时出现错误：{2}",
                                                    DateTime.Now.ToString(), desc,
                                                    ex.ToString()));
+                Invoke(new SetWarnState(WarnState), false);
                 // 在线程中显示异常消息
                 Invoke(new displayMessageBox(DisplayMessageBox), string.Format("导入{0}站点配置失败！", desc));
             }
