@@ -59,10 +59,10 @@ namespace Mirevo.RemoteManager.WebUnChange
         private static extern int GetFileListSize(IntPtr filelist);
 
         /// <summary>
-        /// The returned ANSI string is marshalled into a managed string by the runtime.
+        /// The returned ANSI string belongs to the list, which FreeFileList frees, so it is copied and not freed here.
         /// </summary>
         [DllImport(("objctrl.dll"), EntryPoint = "GetFileInFileList", CharSet = CharSet.Ansi)]
-        private static extern string GetFileInFileList(IntPtr filelist, int index);
+        private static extern IntPtr GetFileInFileList(IntPtr filelist, int index);
 
         [DllImport(("objctrl.dll"), EntryPoint = "FreeFileList", CharSet = CharSet.Ansi)]
         private static extern int FreeFileList(IntPtr filelist);
@@ -104,7 +104,7 @@ namespace Mirevo.RemoteManager.WebUnChange
             int numVars = GetFileListSize(fileList);
             for (int i = 0; i < numVars; i++)
             {
-                string value = GetFileInFileList(fileList, i);
+                string value = Marshal.PtrToStringAnsi(GetFileInFileList(fileList, i));
                 values.Add(value);
             }
             // The native list is freed only after every entry has been read, because the strings

@@ -175,13 +175,13 @@ void *AddGetPAFileList(void) { return List('P'); }
 
 int GetFileListSize(void *list) { return list ? ((FileList *)list)->count : 0; }
 
-/* A fresh malloc'd copy on each call: the caller's marshaller frees it. */
+/* The list's own string: FreeFileList frees it with the list. */
 char *GetFileInFileList(void *list, int index)
 {
     FileList *l = list;
     if (!l || index < 0 || index >= l->count)
         return NULL;
-    return strdup(l->items[index]);
+    return l->items[index];
 }
 
 int FreeFileList(void *list)
