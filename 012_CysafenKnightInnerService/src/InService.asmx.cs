@@ -297,8 +297,8 @@ namespace Cysafen.Knight.InnerService
                 sb.Append("{");
                 sb.AppendFormat("'DriveFormat':'{0}',", drive[i].DriveFormat);
                 sb.AppendFormat("'Name':'{0}',", drive[i].Name.TrimEnd('\\'));
-                sb.AppendFormat("'TotalFreeSpace':{0},", (drive[i].TotalFreeSpace / 1073741824.0).ToString("n"));
-                sb.AppendFormat("'TotalSize':{0},", (drive[i].TotalSize / 1073741824.0).ToString("n"));
+                sb.AppendFormat("'TotalFreeSpace':{0},", (drive[i].TotalFreeSpace / 1073741824.0).ToString("F2"));
+                sb.AppendFormat("'TotalSize':{0},", (drive[i].TotalSize / 1073741824.0).ToString("F2"));
                 sb.AppendFormat("'VolumeLabel':'{0}'", drive[i].VolumeLabel == "" ? "系统磁盘" : drive[i].VolumeLabel);
                 sb.Append("}");
                 if (i < drive.Length - 1)
