@@ -57,8 +57,14 @@ namespace Cysafen.Knight.KnightWeb.DatabaseManager
         protected void btnCreate_Click(object sender, EventArgs e)
         {
             string dbname = txtDBName.Text;
-            int dbSize = Convert.ToInt32(txtDBSize.Text);
-            int dbLogSize = Convert.ToInt32(txtDBLogSize.Text);
+            int dbSize;
+            int dbLogSize;
+            if (!int.TryParse(txtDBSize.Text, out dbSize) || !int.TryParse(txtDBLogSize.Text, out dbLogSize))
+            {
+                lblCreateMsg.ForeColor = Color.Red;
+                lblCreateMsg.Text = "请输入有效的数字";
+                return;
+            }
             string path = txtPath.Text;
             if (InnerSvrCls.Instance.DataBaseCrt(DatabaseType.MsSQL, dbname, dbSize, path, dbLogSize))
             {
@@ -96,7 +102,7 @@ namespace Cysafen.Knight.KnightWeb.DatabaseManager
                 lblAdditionalMsg.Text = "请选择数据库日志文件";
                 return;
             }
-            string tempFilesDir = Server.MapPath("~/temp/");
+            string tempFilesDir = Server.MapPath("~/App_Data/temp/");
             string fileDir = tempFilesDir;
             if (!Directory.Exists(fileDir))
                 Directory.CreateDirectory(fileDir);
