@@ -55,14 +55,20 @@ namespace Cysafen.Knight.KnightWeb.DatabaseManager
         }
 
         /// <summary>
-        /// Sizes must parse as integers; an empty or non-numeric box throws FormatException from
-        /// Convert.ToInt32 before any database call.
+        /// Sizes must parse as integers; an empty or non-numeric box shows a message and returns
+        /// before any database call.
         /// </summary>
         protected void btnCreate_Click(object sender, EventArgs e)
         {
             string dbName = this.txtDBName.Text;
-            int dbSize = Convert.ToInt32(this.txtDBSize.Text);
-            int dbLogSize = Convert.ToInt32(this.txtDBLogSize.Text);
+            int dbSize;
+            int dbLogSize;
+            if (!int.TryParse(this.txtDBSize.Text, out dbSize) || !int.TryParse(this.txtDBLogSize.Text, out dbLogSize))
+            {
+                this.lblCreateMsg.ForeColor = System.Drawing.Color.Red;
+                this.lblCreateMsg.Text = "请输入有效的数字";
+                return;
+            }
             string dbPath = this.txtPath.Text;
             if (InnerSvrCls.Instance.DataBaseCrt(DatabaseType.MySQL, dbName, dbSize, dbPath, dbLogSize))
             {
