@@ -77,7 +77,8 @@ namespace Cysafen.Knight.KnightWeb.ServerBuild
         }
         private bool ResetPort()
         {
-            if ( InnerSvrCls.Instance.MySqlListenPortSetting(int.Parse(txtPort.Text.Trim())))
+            int port;
+            if (int.TryParse(txtPort.Text.Trim(), out port) && InnerSvrCls.Instance.MySqlListenPortSetting(port))
             {
                 return true;
                 
