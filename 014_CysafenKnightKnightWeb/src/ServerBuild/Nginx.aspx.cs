@@ -160,7 +160,13 @@ namespace Cysafen.Knight.KnightWeb.ServerBuild
         protected void btnSet_Click(object sender, EventArgs e)
         {
 
-            int port = Convert.ToInt32(this.txtPort.Text);
+            int port;
+            if (!int.TryParse(this.txtPort.Text, out port))
+            {
+                this.Literal1.Visible = true;
+                this.Literal1.Text = "修改失败";
+                return;
+            }
 
             if (InnerSvrCls.Instance.IsUsedPort(port))
             {
