@@ -120,9 +120,11 @@ namespace Cysafen.Knight.KnightWeb.ServerBuild
             }
             else
             {
-                // Parsing throws on a blank or non-numeric size. Because of the short-circuit,
+                // A blank or non-numeric size saves nothing. Because of the short-circuit,
                 // uploads are enabled only after the size has been saved.
-                if (InnerSvrCls.Instance.PhpUploadMaxSizeSetting(webtype, int.Parse(txtFileSize.Text.Trim()))
+                int size;
+                if (int.TryParse(txtFileSize.Text.Trim(), out size)
+                    && InnerSvrCls.Instance.PhpUploadMaxSizeSetting(webtype, size)
                     && InnerSvrCls.Instance.PhpFileUploadSetting(webtype, true)
                     )
                 {
