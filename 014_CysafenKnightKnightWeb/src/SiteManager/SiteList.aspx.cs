@@ -79,6 +79,10 @@ namespace Cysafen.Knight.KnightWeb.SiteManager
         private void SetWebInfo()
         {
             string msg1 = string.Empty;
+            if (Session["webtype"] == null)
+            {
+                return;
+            }
             switch ((WebSvrType)Session["webtype"])
             {
                 case WebSvrType.IIS:
@@ -132,6 +136,10 @@ namespace Cysafen.Knight.KnightWeb.SiteManager
         /// <returns>站点名称列表，返回arraylist类型</returns>
         private ArrayList GetSiteList()
         {
+            if (Session["webtype"] == null)
+            {
+                return sitesList;
+            }
             WebSvrType type = (WebSvrType)Session["webtype"];
             object[] obj = InnerSvrCls.Instance.Sites(type);
             if (obj != null && obj.Length > 0)
