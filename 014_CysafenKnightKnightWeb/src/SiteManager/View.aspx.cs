@@ -46,6 +46,8 @@ namespace Cysafen.Knight.KnightWeb.SiteManager
         public string opertype;
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["webtype"] == null)
+                Response.Redirect("SiteList.aspx");
             siteType = (WebSvrType)Session["webtype"];
             opertype = Request.QueryString["opertype"];
             if (!IsPostBack)
@@ -58,7 +60,7 @@ namespace Cysafen.Knight.KnightWeb.SiteManager
                     legtxt += ":站点信息查看";
                 }
                 else { legtxt += ":站点信息高级设置"; }
-                leg.InnerHtml = legtxt;
+                leg.InnerHtml = Server.HtmlEncode(legtxt);
             }
         }
         /// <summary>
@@ -146,7 +148,7 @@ namespace Cysafen.Knight.KnightWeb.SiteManager
             }
             if (domain != "")
             {
-                if (!str.Contains(domain))
+                if (lbDomain.Items.FindByText(domain) == null)
                 {
                     str += " ";
                     str += domain;
@@ -178,7 +180,7 @@ namespace Cysafen.Knight.KnightWeb.SiteManager
             }
             if (domain != "")
             {
-                if (!str.Contains(domain))
+                if (lbDefDoc.Items.FindByText(domain) == null)
                 {
                     str += " ";
                     str += domain;
@@ -205,15 +207,24 @@ namespace Cysafen.Knight.KnightWeb.SiteManager
         protected void btnSet_Click(object sender, EventArgs e)
         {
             string sitename = Request.QueryString["sitename"];
+            long bandLimit, connLimit;
+            int port;
+            if (!long.TryParse(txtMaxWidth.Text.Trim(), out bandLimit)
+                || !long.TryParse(txtMaxNum.Text.Trim(), out connLimit)
+                || !int.TryParse(this.txtPort.Text, out port))
+            {
+                this.litFaile.Visible = true;
+                return;
+            }
             WebSiteInfo info= InnerSvrCls.Instance.SiteInfo (siteType, sitename);
-            info.BandLimit = Convert.ToInt64(txtMaxWidth.Text.Trim());
-            info.ConnLimit = Convert.ToInt64(txtMaxNum.Text.Trim());
+            info.BandLimit = bandLimit;
+            info.ConnLimit = connLimit;
             info.DefDoc = GetDefDoc();
             info.Domain = GetDomain();
             info.IsSingleAppPool = this.cboIsSingleAppPool.Checked;
             info.Name = txtSiteName.Text.Trim();
             info.NetVer = drlASPver.SelectedValue;
-            info.Port = Convert.ToInt32(this.txtPort.Text);
+            info.Port = port;
             info.SiteDir = this.txtSitePath.Text;
             info.SiteLogDir = this.txtLogPath.Text;
             info.SiteStatus = true;
@@ -246,6 +257,8 @@ namespace Cysafen.Knight.KnightWeb.SiteManager
         {
             if (lbDefDoc.SelectedIndex != -1)
             {
+                if (txtdefdoc.Text == this.lbDefDoc.SelectedItem.Text)
+                    txtdefdoc.Text = "";
                 lbDefDoc.Items.Remove(this.lbDefDoc.SelectedItem);
             }
         }
@@ -264,6 +277,8 @@ namespace Cysafen.Knight.KnightWeb.SiteManager
         {
             if (lbDomain.SelectedIndex != -1)
             {
+                if (txtDomain.Text.Trim() == this.lbDomain.SelectedItem.Text)
+                    txtDomain.Text = "";
                 this.lbDomain.Items.Remove(this.lbDomain.SelectedItem);
             }
         }
