@@ -26,13 +26,13 @@ namespace Cysafen.Knight.KnightWeb
             // others.
             if (context.Handler is System.Web.SessionState.IRequiresSessionState || context.Handler is System.Web.SessionState.IReadOnlySessionState)
             {
-                string fileName = context.Request.Path.ToLower();
+                string fileName = context.Request.FilePath.ToLower();
                 fileName = fileName.StartsWith("/") == true ? fileName : "/" + fileName;
 
                 // Only the last path segment is compared, so login.aspx in any folder passes, as
-                // does any name containing login.ashx.
+                // does login.ashx.
                 fileName = fileName.Substring(fileName.LastIndexOf("/") + 1);
-                if (!fileName.Equals("login.aspx") && fileName.IndexOf("login.ashx") == -1)
+                if (!fileName.Equals("login.aspx") && !fileName.Equals("login.ashx"))
                 {
                     if (context.Session["UserName"] == null)
                     {
