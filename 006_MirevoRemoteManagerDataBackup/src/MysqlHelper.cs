@@ -115,7 +115,7 @@ namespace Mirevo.RemoteManager.DataBackup
         #region 命令行
         private static string connArgs(string _uid, string _psw, string _dsn, string _port)
         {
-            string args = "--host=" + _dsn + " --user=" + _uid + " --password=" + _psw;
+            string args = "--host=" + _dsn + " --user=" + _uid + " --password=\"" + _psw + "\"";
             if (_port != null && _port.Trim() != "") args += " --port=" + _port.Trim();
             return args;
         }
