@@ -258,15 +258,17 @@ namespace Cysafen.Knight.Core
                 switch (type)
                 {
                     case WebSvrType.IIS:
-                        // Version() yields "6" or "7". Any other OS major version yields "", and
-                        // int.Parse throws FormatException.
-                        switch (int.Parse(Version()))
+                        // Version() yields "6" or "7". Any other OS major version yields "", which
+                        // falls to the default case, using IIS7Manager.
+                        int major;
+                        switch (int.TryParse(Version(), out major) ? major : 0)
                         {
                             case 5:
                             case 6:
                                 Site = new IIS6Manager();
                                 break;
                             case 7:
+                            default:
                                 Site = new IIS7Manager();
                                 break;
                         }
