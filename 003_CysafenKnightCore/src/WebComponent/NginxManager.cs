@@ -511,15 +511,16 @@ namespace Cysafen.Knight.Core.WebComponent
                 if (isRun)
                 {
                     // Enabling removes the "#" after every newline and then drops the first
-                    // character. This assumes the file starts with the '#' added when the site was
-                    // disabled. Calling it on an enabled file removes a real first character.
-                    conf = conf.Replace("\n#", "\n").Substring(1);
+                    // character, the '#' added when the site was disabled. An enabled file is
+                    // left as it is.
+                    if (conf.StartsWith("#"))
+                        conf = conf.Replace("\n#", "\n").Substring(1);
                 }
                 else
                 {
-                    // Disabling prefixes every line with "#". Calling it twice adds a second "#"
-                    // to each line.
-                    conf = "#" + conf.Replace("\n", "\n#");
+                    // Disabling prefixes every line with "#". A disabled file is left as it is.
+                    if (!conf.StartsWith("#"))
+                        conf = "#" + conf.Replace("\n", "\n#");
                 }
 
                 fopt.WriteFile(conf);
