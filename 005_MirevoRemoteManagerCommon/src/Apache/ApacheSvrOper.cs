@@ -152,7 +152,7 @@ namespace Mirevo.RemoteManager.Common.Apache
                 StreamReader sr = new StreamReader(fs);
                 // The edited copy is built in a ".tmp" file beside httpd.conf. It replaces the
                 // original only after the whole file has been read and both streams are closed.
-                FileStream fs1 = new FileStream(httpd_path + ".tmp", FileMode.Append, FileAccess.Write);
+                FileStream fs1 = new FileStream(httpd_path + ".tmp", FileMode.Create, FileAccess.Write);
                 StreamWriter sw = new StreamWriter(fs1);
                 string temp_crString;
                 temp_crString = sr.ReadLine();
@@ -413,7 +413,7 @@ namespace Mirevo.RemoteManager.Common.Apache
                 //文件流
                 FileStream fs = new FileStream(httpd_path, FileMode.Open, FileAccess.ReadWrite);
                 StreamReader sr = new StreamReader(fs);
-                FileStream fs1 = new FileStream(httpd_path + ".tmp", FileMode.Append, FileAccess.Write);
+                FileStream fs1 = new FileStream(httpd_path + ".tmp", FileMode.Create, FileAccess.Write);
                 StreamWriter sw = new StreamWriter(fs1);
                 string temp_crString;
                 temp_crString = sr.ReadLine();
@@ -746,7 +746,7 @@ namespace Mirevo.RemoteManager.Common.Apache
             //文件流
             FileStream fs = new FileStream(httpd_path, FileMode.Open, FileAccess.ReadWrite);
             StreamReader sr = new StreamReader(fs);
-            FileStream fs1 = new FileStream(httpd_path + ".tmp", FileMode.Append, FileAccess.Write);
+            FileStream fs1 = new FileStream(httpd_path + ".tmp", FileMode.Create, FileAccess.Write);
             StreamWriter sw = new StreamWriter(fs1);
             string temp_crString;
             temp_crString = sr.ReadLine();
