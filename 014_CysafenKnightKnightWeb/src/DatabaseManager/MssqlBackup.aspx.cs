@@ -93,7 +93,7 @@ namespace Cysafen.Knight.KnightWeb.DatabaseManager
                 lblRestoreMsg.Text = "请选择数据库备份文件";
                 return;
             }
-            string savedir = Server.MapPath("~/temp/");
+            string savedir = Server.MapPath("~/App_Data/temp/");
             string path = savedir;
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
