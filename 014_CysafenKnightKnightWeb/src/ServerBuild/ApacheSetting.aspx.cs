@@ -174,7 +174,13 @@ namespace Cysafen.Knight.KnightWeb.ServerBuild
         /// <param name="e">事件参数</param>
         protected void btnSet_Click(object sender, EventArgs e)
         {
-            int port = System.Convert.ToInt32(txtPort.Text);
+            int port;
+            if (!int.TryParse(txtPort.Text, out port))
+            {
+                Literal1.Visible = true;
+                Literal1.Text = "修改失败";
+                return;
+            }
             if (InnerSvrCls.Instance.IsUsedPort(port))
             {
                 Literal1.Visible = true;
