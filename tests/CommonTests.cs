@@ -199,6 +199,9 @@ namespace Knight.Tests
             Assert.Equal(8082, read.Port);
             Assert.Equal("site2.local", read.Domain);
             Assert.True(read.WebSiteStatus);
+            Assert.True(mgr.StartWebSite("site2"));
+            Assert.Equal(8082, mgr.GetWebSiteByName("site2").Port);
+            Assert.True(mgr.StopWebSite("site2"));
             Assert.True(mgr.StopWebSite("site2"));
             Assert.False(mgr.GetWebSiteByName("site2").WebSiteStatus);
             Assert.True(mgr.StartWebSite("site2"));

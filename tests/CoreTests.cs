@@ -130,6 +130,29 @@ namespace Knight.Tests
         }
 
         [Fact]
+        public void AProgramRunIsNotLeftWaitingForInput()
+        {
+            Assert.True(global::System.Threading.Tasks.Task.Run(() => Cysafen.Knight.Core.System.Command.RunExecuteCommand("/bin/cat", "")).Wait(10000));
+        }
+
+        [Fact]
+        public void EachRegisterKeepsItsOwnHive()
+        {
+            var currentUser = new Cysafen.Knight.Core.System.Register(Cysafen.Knight.Core.System.RegisterType.CurrentUser);
+            new Cysafen.Knight.Core.System.Register(Cysafen.Knight.Core.System.RegisterType.LocalMachine);
+            try
+            {
+                currentUser.CreateRegKey(@"Software\KnightRegTest");
+                Assert.NotNull(Registry.CurrentUser.OpenSubKey(@"Software\KnightRegTest"));
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\KnightRegTest", false);
+                Registry.LocalMachine.DeleteSubKeyTree(@"Software\KnightRegTest", false);
+            }
+        }
+
+        [Fact]
         public void RemoteDesktopPortAndStateGoThroughTheRegistry()
         {
             Registry.LocalMachine.CreateSubKey(TerminalServer + @"\Wds\rdpwd\Tds\tcp").Close();
@@ -153,6 +176,31 @@ namespace Knight.Tests
             Assert.True(svc.DefDocumentEdt(WebSvrType.Nginx, "index.php default.html"));
             Assert.Equal("index.php default.html", svc.DefDocument(WebSvrType.Nginx));
             Assert.Contains("listen       8080;\r\n", File.ReadAllText(Path.Combine(root, "conf/nginx.conf")));
+            string conf = Path.Combine(root, "conf/nginx.conf");
+            File.WriteAllText(conf, File.ReadAllText(conf).Replace("listen       8080;", "listen       8080 default;"));
+            Assert.Equal(8080, svc.WebSvrPort(WebSvrType.Nginx));
+        }
+
+        [Fact]
+        public void IisSitesKeepTheirOwnRuntimeAndARenameIsSaved()
+        {
+            string config = Path.Combine(Temp, "applicationHost.config");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "applicationHost.config"), config, true);
+            Environment.SetEnvironmentVariable("IIS_APPLICATIONHOST_CONFIG", config);
+            try
+            {
+                Directory.CreateDirectory(Path.Combine(Temp, "iis"));
+                Func<string, string, WebSiteInfo> site = (name, ver) => new WebSiteInfo { Name = name, Domain = "www." + name, SiteDir = Path.Combine(Temp, "iis"), SiteLogDir = Temp + "/", DefDoc = "index.htm", Port = 8090, IsSingleAppPool = true, NetVer = ver };
+                Assert.True(svc.SiteCrt(WebSvrType.IIS, site("a.test", "v4.0.30319")));
+                Assert.True(svc.SiteCrt(WebSvrType.IIS, site("c.test", "v2.0.50727")));
+                Assert.Equal("v4.0", svc.SiteInfo(WebSvrType.IIS, "a.test").NetVer);
+                Assert.True(svc.SiteEdt(WebSvrType.IIS, "a.test", site("b.test", "v4.0.30319")));
+                Assert.True(svc.SiteExist(WebSvrType.IIS, "b.test"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("IIS_APPLICATIONHOST_CONFIG", null);
+            }
         }
 
         [Fact]
@@ -269,6 +317,9 @@ namespace Knight.Tests
             Assert.True(svc.OsSvrStop("knight-test"));
             Assert.False(listed().State);
             Assert.False(svc.OsSvrStart("Knight-missing"));
+            Registry.LocalMachine.OpenSubKey(Services + "knight-test", true).SetValue("Start", 3);
+            Assert.False(Cysafen.Knight.Core.System.SystemService.SetServiceStartMode("knight-test", "未知"));
+            Assert.Equal(3, Registry.LocalMachine.OpenSubKey(Services + "knight-test").GetValue("Start"));
         }
 
         [Fact]

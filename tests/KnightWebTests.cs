@@ -240,6 +240,7 @@ namespace Knight.Tests
             Assert.Equal("{success:true}", Login("admin", "admin"));
             try
             {
+                Assert.Contains("请输入有效的数字", PostBack("DatabaseManager/MysqlCreate.aspx", "txtDBName=" + db + "&txtDBSize=&txtDBLogSize=3&btnCreate=x"));
                 Assert.Contains("创建数据库成功", PostBack("DatabaseManager/MysqlCreate.aspx", "txtDBName=" + db + "&txtDBSize=10&txtDBLogSize=3&btnCreate=x"));
                 Assert.Contains(db, Text("DatabaseManager/MysqlIndex.aspx"));
                 Assert.Contains("执行成功", PostBack("DatabaseManager/MysqlExecute.aspx", "txtSQL=" + Uri.EscapeDataString("create table " + db + ".t (id int)") + "&btnCreate=x"));

@@ -120,12 +120,12 @@ namespace Knight.Tests
         [Fact]
         public void CatalogueShowsOneTabPerServerPageAndResetsGoneFiles()
         {
-            File.WriteAllText(Path.Combine(_dir, "download.ini"), "[Download]\r\n101=pkg.msi|60\r\n");
+            File.WriteAllText(Path.Combine(_dir, "download.ini"), "[Download]\r\n101=pkg.msi|60\r\n102=pkg setup.msi|60\r\n");
             var tabs = (TabControl)Open().Controls.Find("tabControl1", true)[0];
             WaitFor(() => tabs.TabPages.Count == 2 && (string)tabs.TabPages[1].Tag == "2");
             Assert.Equal("常用软件", tabs.TabPages[0].Text);
             Assert.Equal("组件", tabs.TabPages[1].Text);
-            WaitFor(() => Ini.Contains("101=pkg.msi|0"));
+            WaitFor(() => Ini.Contains("101=pkg.msi|0") && Ini.Contains("102=pkg setup.msi|0"));
         }
 
         [Fact]

@@ -210,6 +210,23 @@ namespace Knight.Tests
         }
 
         [Fact]
+        public void AdvanceFrmClearsTheLimitsOfAnIisSiteWhenTheirGroupsAreUnticked()
+        {
+            var site = new WebSiteInfo { WebSiteName = "iis.local", Documentroot = dir + @"\www", LogDir = dir + @"\logs", ConnectNumLimit = 100, BandLimit = 100, IndependentApplicationPool = true };
+            using (var frm = new AdvanceFrm(site, WebSvrType.IISWebSvr))
+            {
+                Field<TextBox>(frm, "tbDocumentRoot").Text = dir + @"\www";
+                Field<TextBox>(frm, "tbLogDir").Text = dir + @"\logs";
+                foreach (string box in new[] { "groupBoxConnectNum", "groupBoxBandLimit", "groupBoxIISSet" })
+                    Field<Mirevo.RemoteManager.Controls.CheckGroupBox>(frm, box).Checked = false;
+                Call(typeof(AdvanceFrm), frm, "btnSave_Click", frm, EventArgs.Empty);
+            }
+            Assert.Equal(UInt32.MaxValue, site.ConnectNumLimit);
+            Assert.Equal(UInt32.MaxValue, site.BandLimit);
+            Assert.False(site.IndependentApplicationPool);
+        }
+
+        [Fact]
         public void ServerTreeListsApacheSitesWithTheirState()
         {
             TreeNode apache;
