@@ -17,14 +17,14 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                 // because Combine is typed to return the base Delegate. If the field is null, the
                 // result is just the added handler. Adding the same handler twice makes it run
                 // twice per completion.
-                this.r = ((DatabaseStatusCompletedEventHandler)(System.Delegate.Combine(this.r, value)));
+                this.databaseStatusCompleted = ((DatabaseStatusCompletedEventHandler)(System.Delegate.Combine(this.databaseStatusCompleted, value)));
             }
             remove {
                 // Delegate.Remove drops the last matching entry only, so a handler added twice
                 // needs two removals. Removing a handler that was never added leaves the field
                 // unchanged. Removing the last remaining handler sets the field back to null, so
                 // any raise must check for null first.
-                this.r = ((DatabaseStatusCompletedEventHandler)(System.Delegate.Remove(this.r, value)));
+                this.databaseStatusCompleted = ((DatabaseStatusCompletedEventHandler)(System.Delegate.Remove(this.databaseStatusCompleted, value)));
             }
         }
         
@@ -34,10 +34,10 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                 // Each event keeps its own backing field, here s, so handlers on one operation
                 // never fire for another. Combine and Remove behave the same as for
                 // DatabaseStatusCompleted above.
-                this.s = ((MySqlConfigCompletedEventHandler)(System.Delegate.Combine(this.s, value)));
+                this.mySqlConfigCompleted = ((MySqlConfigCompletedEventHandler)(System.Delegate.Combine(this.mySqlConfigCompleted, value)));
             }
             remove {
-                this.s = ((MySqlConfigCompletedEventHandler)(System.Delegate.Remove(this.s, value)));
+                this.mySqlConfigCompleted = ((MySqlConfigCompletedEventHandler)(System.Delegate.Remove(this.mySqlConfigCompleted, value)));
             }
         }
         
@@ -46,20 +46,20 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // Handlers stored in t run in the order they were added when the
                 // MySQLConfigureExist call completes.
-                this.t = ((MySQLConfigureExistCompletedEventHandler)(System.Delegate.Combine(this.t, value)));
+                this.mySQLConfigureExistCompleted = ((MySQLConfigureExistCompletedEventHandler)(System.Delegate.Combine(this.mySQLConfigureExistCompleted, value)));
             }
             remove {
-                this.t = ((MySQLConfigureExistCompletedEventHandler)(System.Delegate.Remove(this.t, value)));
+                this.mySQLConfigureExistCompleted = ((MySQLConfigureExistCompletedEventHandler)(System.Delegate.Remove(this.mySQLConfigureExistCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event DatabasesCompletedEventHandler DatabasesCompleted {
             add {
-                this.u = ((DatabasesCompletedEventHandler)(System.Delegate.Combine(this.u, value)));
+                this.databasesCompleted = ((DatabasesCompletedEventHandler)(System.Delegate.Combine(this.databasesCompleted, value)));
             }
             remove {
-                this.u = ((DatabasesCompletedEventHandler)(System.Delegate.Remove(this.u, value)));
+                this.databasesCompleted = ((DatabasesCompletedEventHandler)(System.Delegate.Remove(this.databasesCompleted, value)));
             }
         }
         
@@ -68,10 +68,10 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // The read of v, the combine and the write back are three separate steps. Two
                 // threads adding handlers to v at the same moment can lose one of the additions.
-                this.v = ((GlobalMsgCompletedEventHandler)(System.Delegate.Combine(this.v, value)));
+                this.globalMsgCompleted = ((GlobalMsgCompletedEventHandler)(System.Delegate.Combine(this.globalMsgCompleted, value)));
             }
             remove {
-                this.v = ((GlobalMsgCompletedEventHandler)(System.Delegate.Remove(this.v, value)));
+                this.globalMsgCompleted = ((GlobalMsgCompletedEventHandler)(System.Delegate.Remove(this.globalMsgCompleted, value)));
             }
         }
         
@@ -81,30 +81,30 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                 // Handlers for the AdminLogin completion live in w. A page that subscribes on
                 // every request without unsubscribing adds one more invocation to each later
                 // completion.
-                this.w = ((AdminLoginCompletedEventHandler)(System.Delegate.Combine(this.w, value)));
+                this.adminLoginCompleted = ((AdminLoginCompletedEventHandler)(System.Delegate.Combine(this.adminLoginCompleted, value)));
             }
             remove {
-                this.w = ((AdminLoginCompletedEventHandler)(System.Delegate.Remove(this.w, value)));
+                this.adminLoginCompleted = ((AdminLoginCompletedEventHandler)(System.Delegate.Remove(this.adminLoginCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event AdminEditCompletedEventHandler AdminEditCompleted {
             add {
-                this.x = ((AdminEditCompletedEventHandler)(System.Delegate.Combine(this.x, value)));
+                this.adminEditCompleted = ((AdminEditCompletedEventHandler)(System.Delegate.Combine(this.adminEditCompleted, value)));
             }
             remove {
-                this.x = ((AdminEditCompletedEventHandler)(System.Delegate.Remove(this.x, value)));
+                this.adminEditCompleted = ((AdminEditCompletedEventHandler)(System.Delegate.Remove(this.adminEditCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event SysInfoCompletedEventHandler SysInfoCompleted {
             add {
-                this.y = ((SysInfoCompletedEventHandler)(System.Delegate.Combine(this.y, value)));
+                this.sysInfoCompleted = ((SysInfoCompletedEventHandler)(System.Delegate.Combine(this.sysInfoCompleted, value)));
             }
             remove {
-                this.y = ((SysInfoCompletedEventHandler)(System.Delegate.Remove(this.y, value)));
+                this.sysInfoCompleted = ((SysInfoCompletedEventHandler)(System.Delegate.Remove(this.sysInfoCompleted, value)));
             }
         }
         
@@ -114,10 +114,10 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                 // Handlers in z fire when the SystemReboot call completes. Removal by reference
                 // means an anonymous method can only be removed if the same delegate instance was
                 // kept.
-                this.z = ((SystemRebootCompletedEventHandler)(System.Delegate.Combine(this.z, value)));
+                this.systemRebootCompleted = ((SystemRebootCompletedEventHandler)(System.Delegate.Combine(this.systemRebootCompleted, value)));
             }
             remove {
-                this.z = ((SystemRebootCompletedEventHandler)(System.Delegate.Remove(this.z, value)));
+                this.systemRebootCompleted = ((SystemRebootCompletedEventHandler)(System.Delegate.Remove(this.systemRebootCompleted, value)));
             }
         }
         
@@ -126,40 +126,40 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // The RemoteDesktopPort query and its edit counterpart below use separate fields,
                 // aa and ab. A handler for one is never called for the other.
-                this.aa = ((RemoteDesktopPortCompletedEventHandler)(System.Delegate.Combine(this.aa, value)));
+                this.remoteDesktopPortCompleted = ((RemoteDesktopPortCompletedEventHandler)(System.Delegate.Combine(this.remoteDesktopPortCompleted, value)));
             }
             remove {
-                this.aa = ((RemoteDesktopPortCompletedEventHandler)(System.Delegate.Remove(this.aa, value)));
+                this.remoteDesktopPortCompleted = ((RemoteDesktopPortCompletedEventHandler)(System.Delegate.Remove(this.remoteDesktopPortCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event RemoteDesktopPortEdtCompletedEventHandler RemoteDesktopPortEdtCompleted {
             add {
-                this.ab = ((RemoteDesktopPortEdtCompletedEventHandler)(System.Delegate.Combine(this.ab, value)));
+                this.remoteDesktopPortEdtCompleted = ((RemoteDesktopPortEdtCompletedEventHandler)(System.Delegate.Combine(this.remoteDesktopPortEdtCompleted, value)));
             }
             remove {
-                this.ab = ((RemoteDesktopPortEdtCompletedEventHandler)(System.Delegate.Remove(this.ab, value)));
+                this.remoteDesktopPortEdtCompleted = ((RemoteDesktopPortEdtCompletedEventHandler)(System.Delegate.Remove(this.remoteDesktopPortEdtCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event RemoteDesktopStateCompletedEventHandler RemoteDesktopStateCompleted {
             add {
-                this.ac = ((RemoteDesktopStateCompletedEventHandler)(System.Delegate.Combine(this.ac, value)));
+                this.remoteDesktopStateCompleted = ((RemoteDesktopStateCompletedEventHandler)(System.Delegate.Combine(this.remoteDesktopStateCompleted, value)));
             }
             remove {
-                this.ac = ((RemoteDesktopStateCompletedEventHandler)(System.Delegate.Remove(this.ac, value)));
+                this.remoteDesktopStateCompleted = ((RemoteDesktopStateCompletedEventHandler)(System.Delegate.Remove(this.remoteDesktopStateCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event RemoteDesktopConfigCompletedEventHandler RemoteDesktopConfigCompleted {
             add {
-                this.ad = ((RemoteDesktopConfigCompletedEventHandler)(System.Delegate.Combine(this.ad, value)));
+                this.remoteDesktopConfigCompleted = ((RemoteDesktopConfigCompletedEventHandler)(System.Delegate.Combine(this.remoteDesktopConfigCompleted, value)));
             }
             remove {
-                this.ad = ((RemoteDesktopConfigCompletedEventHandler)(System.Delegate.Remove(this.ad, value)));
+                this.remoteDesktopConfigCompleted = ((RemoteDesktopConfigCompletedEventHandler)(System.Delegate.Remove(this.remoteDesktopConfigCompleted, value)));
             }
         }
         
@@ -168,30 +168,30 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // The firewall enable, config and port-rule events each have their own field, ae,
                 // af and ag. Subscribe to each one separately.
-                this.ae = ((FirewallEnableCompletedEventHandler)(System.Delegate.Combine(this.ae, value)));
+                this.firewallEnableCompleted = ((FirewallEnableCompletedEventHandler)(System.Delegate.Combine(this.firewallEnableCompleted, value)));
             }
             remove {
-                this.ae = ((FirewallEnableCompletedEventHandler)(System.Delegate.Remove(this.ae, value)));
+                this.firewallEnableCompleted = ((FirewallEnableCompletedEventHandler)(System.Delegate.Remove(this.firewallEnableCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event FirewallConfigCompletedEventHandler FirewallConfigCompleted {
             add {
-                this.af = ((FirewallConfigCompletedEventHandler)(System.Delegate.Combine(this.af, value)));
+                this.firewallConfigCompleted = ((FirewallConfigCompletedEventHandler)(System.Delegate.Combine(this.firewallConfigCompleted, value)));
             }
             remove {
-                this.af = ((FirewallConfigCompletedEventHandler)(System.Delegate.Remove(this.af, value)));
+                this.firewallConfigCompleted = ((FirewallConfigCompletedEventHandler)(System.Delegate.Remove(this.firewallConfigCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event FirewallPortRuleConfigCompletedEventHandler FirewallPortRuleConfigCompleted {
             add {
-                this.ag = ((FirewallPortRuleConfigCompletedEventHandler)(System.Delegate.Combine(this.ag, value)));
+                this.firewallPortRuleConfigCompleted = ((FirewallPortRuleConfigCompletedEventHandler)(System.Delegate.Combine(this.firewallPortRuleConfigCompleted, value)));
             }
             remove {
-                this.ag = ((FirewallPortRuleConfigCompletedEventHandler)(System.Delegate.Remove(this.ag, value)));
+                this.firewallPortRuleConfigCompleted = ((FirewallPortRuleConfigCompletedEventHandler)(System.Delegate.Remove(this.firewallPortRuleConfigCompleted, value)));
             }
         }
         
@@ -201,80 +201,80 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                 // The performance-history events from CPU usage through NetRecvRecord are stored
                 // in ah to an. Each event needs its own handler even if the same method serves
                 // them all.
-                this.ah = ((CpuUsageCompletedEventHandler)(System.Delegate.Combine(this.ah, value)));
+                this.cpuUsageCompleted = ((CpuUsageCompletedEventHandler)(System.Delegate.Combine(this.cpuUsageCompleted, value)));
             }
             remove {
-                this.ah = ((CpuUsageCompletedEventHandler)(System.Delegate.Remove(this.ah, value)));
+                this.cpuUsageCompleted = ((CpuUsageCompletedEventHandler)(System.Delegate.Remove(this.cpuUsageCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event DiskReadRecordCompletedEventHandler DiskReadRecordCompleted {
             add {
-                this.ai = ((DiskReadRecordCompletedEventHandler)(System.Delegate.Combine(this.ai, value)));
+                this.diskReadRecordCompleted = ((DiskReadRecordCompletedEventHandler)(System.Delegate.Combine(this.diskReadRecordCompleted, value)));
             }
             remove {
-                this.ai = ((DiskReadRecordCompletedEventHandler)(System.Delegate.Remove(this.ai, value)));
+                this.diskReadRecordCompleted = ((DiskReadRecordCompletedEventHandler)(System.Delegate.Remove(this.diskReadRecordCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event DiskWriteRecordCompletedEventHandler DiskWriteRecordCompleted {
             add {
-                this.aj = ((DiskWriteRecordCompletedEventHandler)(System.Delegate.Combine(this.aj, value)));
+                this.diskWriteRecordCompleted = ((DiskWriteRecordCompletedEventHandler)(System.Delegate.Combine(this.diskWriteRecordCompleted, value)));
             }
             remove {
-                this.aj = ((DiskWriteRecordCompletedEventHandler)(System.Delegate.Remove(this.aj, value)));
+                this.diskWriteRecordCompleted = ((DiskWriteRecordCompletedEventHandler)(System.Delegate.Remove(this.diskWriteRecordCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event PhyMemoryRecordCompletedEventHandler PhyMemoryRecordCompleted {
             add {
-                this.ak = ((PhyMemoryRecordCompletedEventHandler)(System.Delegate.Combine(this.ak, value)));
+                this.phyMemoryRecordCompleted = ((PhyMemoryRecordCompletedEventHandler)(System.Delegate.Combine(this.phyMemoryRecordCompleted, value)));
             }
             remove {
-                this.ak = ((PhyMemoryRecordCompletedEventHandler)(System.Delegate.Remove(this.ak, value)));
+                this.phyMemoryRecordCompleted = ((PhyMemoryRecordCompletedEventHandler)(System.Delegate.Remove(this.phyMemoryRecordCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event VirtualMemoryRecordCompletedEventHandler VirtualMemoryRecordCompleted {
             add {
-                this.al = ((VirtualMemoryRecordCompletedEventHandler)(System.Delegate.Combine(this.al, value)));
+                this.virtualMemoryRecordCompleted = ((VirtualMemoryRecordCompletedEventHandler)(System.Delegate.Combine(this.virtualMemoryRecordCompleted, value)));
             }
             remove {
-                this.al = ((VirtualMemoryRecordCompletedEventHandler)(System.Delegate.Remove(this.al, value)));
+                this.virtualMemoryRecordCompleted = ((VirtualMemoryRecordCompletedEventHandler)(System.Delegate.Remove(this.virtualMemoryRecordCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event NetSentRecordCompletedEventHandler NetSentRecordCompleted {
             add {
-                this.am = ((NetSentRecordCompletedEventHandler)(System.Delegate.Combine(this.am, value)));
+                this.netSentRecordCompleted = ((NetSentRecordCompletedEventHandler)(System.Delegate.Combine(this.netSentRecordCompleted, value)));
             }
             remove {
-                this.am = ((NetSentRecordCompletedEventHandler)(System.Delegate.Remove(this.am, value)));
+                this.netSentRecordCompleted = ((NetSentRecordCompletedEventHandler)(System.Delegate.Remove(this.netSentRecordCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event NetRecvRecordCompletedEventHandler NetRecvRecordCompleted {
             add {
-                this.an = ((NetRecvRecordCompletedEventHandler)(System.Delegate.Combine(this.an, value)));
+                this.netRecvRecordCompleted = ((NetRecvRecordCompletedEventHandler)(System.Delegate.Combine(this.netRecvRecordCompleted, value)));
             }
             remove {
-                this.an = ((NetRecvRecordCompletedEventHandler)(System.Delegate.Remove(this.an, value)));
+                this.netRecvRecordCompleted = ((NetRecvRecordCompletedEventHandler)(System.Delegate.Remove(this.netRecvRecordCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event ProcListCompletedEventHandler ProcListCompleted {
             add {
-                this.ao = ((ProcListCompletedEventHandler)(System.Delegate.Combine(this.ao, value)));
+                this.procListCompleted = ((ProcListCompletedEventHandler)(System.Delegate.Combine(this.procListCompleted, value)));
             }
             remove {
-                this.ao = ((ProcListCompletedEventHandler)(System.Delegate.Remove(this.ao, value)));
+                this.procListCompleted = ((ProcListCompletedEventHandler)(System.Delegate.Remove(this.procListCompleted, value)));
             }
         }
         
@@ -284,20 +284,20 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                 // Handlers in ap fire when the ProcKill call completes, whatever its outcome. Any
                 // result or error is carried in the event arguments rather than decided by this
                 // accessor.
-                this.ap = ((ProcKillCompletedEventHandler)(System.Delegate.Combine(this.ap, value)));
+                this.procKillCompleted = ((ProcKillCompletedEventHandler)(System.Delegate.Combine(this.procKillCompleted, value)));
             }
             remove {
-                this.ap = ((ProcKillCompletedEventHandler)(System.Delegate.Remove(this.ap, value)));
+                this.procKillCompleted = ((ProcKillCompletedEventHandler)(System.Delegate.Remove(this.procKillCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event OsSvrListCompletedEventHandler OsSvrListCompleted {
             add {
-                this.aq = ((OsSvrListCompletedEventHandler)(System.Delegate.Combine(this.aq, value)));
+                this.osSvrListCompleted = ((OsSvrListCompletedEventHandler)(System.Delegate.Combine(this.osSvrListCompleted, value)));
             }
             remove {
-                this.aq = ((OsSvrListCompletedEventHandler)(System.Delegate.Remove(this.aq, value)));
+                this.osSvrListCompleted = ((OsSvrListCompletedEventHandler)(System.Delegate.Remove(this.osSvrListCompleted, value)));
             }
         }
         
@@ -307,10 +307,10 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                 // The stop and start events for OS services are held in ar and at. Keep each
                 // accessor pair writing to the same field it reads, or removals will miss handlers
                 // added through the other field.
-                this.ar = ((OsSvrStopCompletedEventHandler)(System.Delegate.Combine(this.ar, value)));
+                this.osSvrStopCompleted = ((OsSvrStopCompletedEventHandler)(System.Delegate.Combine(this.osSvrStopCompleted, value)));
             }
             remove {
-                this.ar = ((OsSvrStopCompletedEventHandler)(System.Delegate.Remove(this.ar, value)));
+                this.osSvrStopCompleted = ((OsSvrStopCompletedEventHandler)(System.Delegate.Remove(this.osSvrStopCompleted, value)));
             }
         }
         
@@ -319,10 +319,10 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // Combine with a null value returns the stored delegate unchanged, so subscribing
                 // null has no effect.
-                this.at = ((OsSvrStartCompletedEventHandler)(System.Delegate.Combine(this.at, value)));
+                this.osSvrStartCompleted = ((OsSvrStartCompletedEventHandler)(System.Delegate.Combine(this.osSvrStartCompleted, value)));
             }
             remove {
-                this.at = ((OsSvrStartCompletedEventHandler)(System.Delegate.Remove(this.at, value)));
+                this.osSvrStartCompleted = ((OsSvrStartCompletedEventHandler)(System.Delegate.Remove(this.osSvrStartCompleted, value)));
             }
         }
     }

@@ -6,7 +6,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // The field is read once before the loop. After that, each pass takes its base
                 // from what CompareExchange returned, not from a fresh read.
-                OsSoftListCompletedEventHandler h = au;
+                OsSoftListCompletedEventHandler h = osSoftListCompleted;
                 OsSoftListCompletedEventHandler o;
                 // This retry loop lets several threads subscribe at once without a lock and
                 // without losing a handler. For example, au holds [A, B]. One thread adds C while
@@ -22,13 +22,13 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                     // whatever au held just before. If another thread changed au between the read
                     // and this call, the returned value differs from o. Nothing is written, and
                     // the loop retries using that newer value as the base.
-                    h = System.Threading.Interlocked.CompareExchange(ref au, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref osSoftListCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
                 // Removal follows the same compare-and-swap pattern as add, so a concurrent add
                 // and remove on the same event cannot overwrite each other.
-                OsSoftListCompletedEventHandler h = au;
+                OsSoftListCompletedEventHandler h = osSoftListCompleted;
                 OsSoftListCompletedEventHandler o;
                 do {
                     o = h;
@@ -38,7 +38,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                     OsSoftListCompletedEventHandler next = (OsSoftListCompletedEventHandler)(object)System.Delegate.Remove(o, value);
                     // As in add, a failed exchange returns the current list and the loop retries
                     // the removal against it.
-                    h = System.Threading.Interlocked.CompareExchange(ref au, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref osSoftListCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -49,23 +49,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                 // GetDiskUsedChartCompleted uses the same lock-free pattern as
                 // OsSoftListCompleted, backed by field av. Each event must keep its own field,
                 // because sharing one would mix handler types.
-                GetDiskUsedChartCompletedEventHandler h = av;
+                GetDiskUsedChartCompletedEventHandler h = getDiskUsedChartCompleted;
                 GetDiskUsedChartCompletedEventHandler o;
                 do {
                     o = h;
                     GetDiskUsedChartCompletedEventHandler next = (GetDiskUsedChartCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref av, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref getDiskUsedChartCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             // Remove on av drops only the last matching handler and leaves av null when the list
             // empties.
             remove {
-                GetDiskUsedChartCompletedEventHandler h = av;
+                GetDiskUsedChartCompletedEventHandler h = getDiskUsedChartCompleted;
                 GetDiskUsedChartCompletedEventHandler o;
                 do {
                     o = h;
                     GetDiskUsedChartCompletedEventHandler next = (GetDiskUsedChartCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref av, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref getDiskUsedChartCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -75,21 +75,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // IsUsedPortCompleted stores its handlers in aw, with the same compare-and-swap
                 // retry as the events above.
-                IsUsedPortCompletedEventHandler h = aw;
+                IsUsedPortCompletedEventHandler h = isUsedPortCompleted;
                 IsUsedPortCompletedEventHandler o;
                 do {
                     o = h;
                     IsUsedPortCompletedEventHandler next = (IsUsedPortCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref aw, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref isUsedPortCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                IsUsedPortCompletedEventHandler h = aw;
+                IsUsedPortCompletedEventHandler h = isUsedPortCompleted;
                 IsUsedPortCompletedEventHandler o;
                 do {
                     o = h;
                     IsUsedPortCompletedEventHandler next = (IsUsedPortCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref aw, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref isUsedPortCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -99,21 +99,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // WebSvrExistCompleted is backed by ax. A new event added here needs its own field
                 // and both accessors written this way to keep subscription lock-free.
-                WebSvrExistCompletedEventHandler h = ax;
+                WebSvrExistCompletedEventHandler h = webSvrExistCompleted;
                 WebSvrExistCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrExistCompletedEventHandler next = (WebSvrExistCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref ax, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrExistCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                WebSvrExistCompletedEventHandler h = ax;
+                WebSvrExistCompletedEventHandler h = webSvrExistCompleted;
                 WebSvrExistCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrExistCompletedEventHandler next = (WebSvrExistCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref ax, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrExistCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -123,21 +123,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // WebSvrCanUseCompleted is backed by ay. The loop repeats until ay is found
                 // unchanged between the read and the swap.
-                WebSvrCanUseCompletedEventHandler h = ay;
+                WebSvrCanUseCompletedEventHandler h = webSvrCanUseCompleted;
                 WebSvrCanUseCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrCanUseCompletedEventHandler next = (WebSvrCanUseCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref ay, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrCanUseCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                WebSvrCanUseCompletedEventHandler h = ay;
+                WebSvrCanUseCompletedEventHandler h = webSvrCanUseCompleted;
                 WebSvrCanUseCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrCanUseCompletedEventHandler next = (WebSvrCanUseCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref ay, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrCanUseCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -147,21 +147,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // WebSvrStatusCompleted is backed by az, with the same add and remove behaviour
                 // for null, duplicate and absent handlers.
-                WebSvrStatusCompletedEventHandler h = az;
+                WebSvrStatusCompletedEventHandler h = webSvrStatusCompleted;
                 WebSvrStatusCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrStatusCompletedEventHandler next = (WebSvrStatusCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref az, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrStatusCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                WebSvrStatusCompletedEventHandler h = az;
+                WebSvrStatusCompletedEventHandler h = webSvrStatusCompleted;
                 WebSvrStatusCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrStatusCompletedEventHandler next = (WebSvrStatusCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref az, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrStatusCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -171,21 +171,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // WebSvrStopCompleted is backed by ba. Stop, start and restart each keep separate
                 // lists, so a handler for one never runs for another.
-                WebSvrStopCompletedEventHandler h = ba;
+                WebSvrStopCompletedEventHandler h = webSvrStopCompleted;
                 WebSvrStopCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrStopCompletedEventHandler next = (WebSvrStopCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref ba, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrStopCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                WebSvrStopCompletedEventHandler h = ba;
+                WebSvrStopCompletedEventHandler h = webSvrStopCompleted;
                 WebSvrStopCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrStopCompletedEventHandler next = (WebSvrStopCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref ba, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrStopCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -194,21 +194,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event WebSvrStartCompletedEventHandler WebSvrStartCompleted {
             add {
                 // WebSvrStartCompleted is backed by bb.
-                WebSvrStartCompletedEventHandler h = bb;
+                WebSvrStartCompletedEventHandler h = webSvrStartCompleted;
                 WebSvrStartCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrStartCompletedEventHandler next = (WebSvrStartCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bb, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrStartCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                WebSvrStartCompletedEventHandler h = bb;
+                WebSvrStartCompletedEventHandler h = webSvrStartCompleted;
                 WebSvrStartCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrStartCompletedEventHandler next = (WebSvrStartCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bb, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrStartCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -217,21 +217,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event WebSvrRestartCompletedEventHandler WebSvrRestartCompleted {
             add {
                 // WebSvrRestartCompleted is backed by bc.
-                WebSvrRestartCompletedEventHandler h = bc;
+                WebSvrRestartCompletedEventHandler h = webSvrRestartCompleted;
                 WebSvrRestartCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrRestartCompletedEventHandler next = (WebSvrRestartCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bc, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrRestartCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                WebSvrRestartCompletedEventHandler h = bc;
+                WebSvrRestartCompletedEventHandler h = webSvrRestartCompleted;
                 WebSvrRestartCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrRestartCompletedEventHandler next = (WebSvrRestartCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bc, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrRestartCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -241,21 +241,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // WebSvrInstallCompleted is backed by bd. Install and uninstall keep separate
                 // lists.
-                WebSvrInstallCompletedEventHandler h = bd;
+                WebSvrInstallCompletedEventHandler h = webSvrInstallCompleted;
                 WebSvrInstallCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrInstallCompletedEventHandler next = (WebSvrInstallCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bd, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrInstallCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                WebSvrInstallCompletedEventHandler h = bd;
+                WebSvrInstallCompletedEventHandler h = webSvrInstallCompleted;
                 WebSvrInstallCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrInstallCompletedEventHandler next = (WebSvrInstallCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bd, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrInstallCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -264,21 +264,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event WebSvrUnInstallCompletedEventHandler WebSvrUnInstallCompleted {
             add {
                 // WebSvrUnInstallCompleted is backed by be.
-                WebSvrUnInstallCompletedEventHandler h = be;
+                WebSvrUnInstallCompletedEventHandler h = webSvrUnInstallCompleted;
                 WebSvrUnInstallCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrUnInstallCompletedEventHandler next = (WebSvrUnInstallCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref be, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrUnInstallCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                WebSvrUnInstallCompletedEventHandler h = be;
+                WebSvrUnInstallCompletedEventHandler h = webSvrUnInstallCompleted;
                 WebSvrUnInstallCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrUnInstallCompletedEventHandler next = (WebSvrUnInstallCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref be, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrUnInstallCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -287,21 +287,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event WebSvrVerCompletedEventHandler WebSvrVerCompleted {
             add {
                 // WebSvrVerCompleted is backed by bf.
-                WebSvrVerCompletedEventHandler h = bf;
+                WebSvrVerCompletedEventHandler h = webSvrVerCompleted;
                 WebSvrVerCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrVerCompletedEventHandler next = (WebSvrVerCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bf, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrVerCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                WebSvrVerCompletedEventHandler h = bf;
+                WebSvrVerCompletedEventHandler h = webSvrVerCompleted;
                 WebSvrVerCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrVerCompletedEventHandler next = (WebSvrVerCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bf, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrVerCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -311,21 +311,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // WebSvrPortCompleted is backed by bg. The edit variant below uses a separate
                 // field, bh.
-                WebSvrPortCompletedEventHandler h = bg;
+                WebSvrPortCompletedEventHandler h = webSvrPortCompleted;
                 WebSvrPortCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrPortCompletedEventHandler next = (WebSvrPortCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bg, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrPortCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                WebSvrPortCompletedEventHandler h = bg;
+                WebSvrPortCompletedEventHandler h = webSvrPortCompleted;
                 WebSvrPortCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrPortCompletedEventHandler next = (WebSvrPortCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bg, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrPortCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -334,21 +334,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event WebSvrPortEdtCompletedEventHandler WebSvrPortEdtCompleted {
             add {
                 // WebSvrPortEdtCompleted is backed by bh.
-                WebSvrPortEdtCompletedEventHandler h = bh;
+                WebSvrPortEdtCompletedEventHandler h = webSvrPortEdtCompleted;
                 WebSvrPortEdtCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrPortEdtCompletedEventHandler next = (WebSvrPortEdtCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bh, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrPortEdtCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                WebSvrPortEdtCompletedEventHandler h = bh;
+                WebSvrPortEdtCompletedEventHandler h = webSvrPortEdtCompleted;
                 WebSvrPortEdtCompletedEventHandler o;
                 do {
                     o = h;
                     WebSvrPortEdtCompletedEventHandler next = (WebSvrPortEdtCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bh, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref webSvrPortEdtCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -357,21 +357,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event DefDocumentCompletedEventHandler DefDocumentCompleted {
             add {
                 // DefDocumentCompleted is backed by bi. The edit variant uses bj.
-                DefDocumentCompletedEventHandler h = bi;
+                DefDocumentCompletedEventHandler h = defDocumentCompleted;
                 DefDocumentCompletedEventHandler o;
                 do {
                     o = h;
                     DefDocumentCompletedEventHandler next = (DefDocumentCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bi, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref defDocumentCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                DefDocumentCompletedEventHandler h = bi;
+                DefDocumentCompletedEventHandler h = defDocumentCompleted;
                 DefDocumentCompletedEventHandler o;
                 do {
                     o = h;
                     DefDocumentCompletedEventHandler next = (DefDocumentCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bi, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref defDocumentCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -380,21 +380,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event DefDocumentEdtCompletedEventHandler DefDocumentEdtCompleted {
             add {
                 // DefDocumentEdtCompleted is backed by bj.
-                DefDocumentEdtCompletedEventHandler h = bj;
+                DefDocumentEdtCompletedEventHandler h = defDocumentEdtCompleted;
                 DefDocumentEdtCompletedEventHandler o;
                 do {
                     o = h;
                     DefDocumentEdtCompletedEventHandler next = (DefDocumentEdtCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bj, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref defDocumentEdtCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                DefDocumentEdtCompletedEventHandler h = bj;
+                DefDocumentEdtCompletedEventHandler h = defDocumentEdtCompleted;
                 DefDocumentEdtCompletedEventHandler o;
                 do {
                     o = h;
                     DefDocumentEdtCompletedEventHandler next = (DefDocumentEdtCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bj, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref defDocumentEdtCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -403,21 +403,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event DotNetVerCompletedEventHandler DotNetVerCompleted {
             add {
                 // DotNetVerCompleted is backed by bk. The default-version event uses bl.
-                DotNetVerCompletedEventHandler h = bk;
+                DotNetVerCompletedEventHandler h = dotNetVerCompleted;
                 DotNetVerCompletedEventHandler o;
                 do {
                     o = h;
                     DotNetVerCompletedEventHandler next = (DotNetVerCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bk, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref dotNetVerCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                DotNetVerCompletedEventHandler h = bk;
+                DotNetVerCompletedEventHandler h = dotNetVerCompleted;
                 DotNetVerCompletedEventHandler o;
                 do {
                     o = h;
                     DotNetVerCompletedEventHandler next = (DotNetVerCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bk, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref dotNetVerCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -426,21 +426,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event DotNetDefVerCompletedEventHandler DotNetDefVerCompleted {
             add {
                 // DotNetDefVerCompleted is backed by bl.
-                DotNetDefVerCompletedEventHandler h = bl;
+                DotNetDefVerCompletedEventHandler h = dotNetDefVerCompleted;
                 DotNetDefVerCompletedEventHandler o;
                 do {
                     o = h;
                     DotNetDefVerCompletedEventHandler next = (DotNetDefVerCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bl, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref dotNetDefVerCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                DotNetDefVerCompletedEventHandler h = bl;
+                DotNetDefVerCompletedEventHandler h = dotNetDefVerCompleted;
                 DotNetDefVerCompletedEventHandler o;
                 do {
                     o = h;
                     DotNetDefVerCompletedEventHandler next = (DotNetDefVerCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bl, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref dotNetDefVerCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -449,21 +449,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event SoftsInstallCompletedEventHandler SoftsInstallCompleted {
             add {
                 // SoftsInstallCompleted is backed by bm.
-                SoftsInstallCompletedEventHandler h = bm;
+                SoftsInstallCompletedEventHandler h = softsInstallCompleted;
                 SoftsInstallCompletedEventHandler o;
                 do {
                     o = h;
                     SoftsInstallCompletedEventHandler next = (SoftsInstallCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bm, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref softsInstallCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                SoftsInstallCompletedEventHandler h = bm;
+                SoftsInstallCompletedEventHandler h = softsInstallCompleted;
                 SoftsInstallCompletedEventHandler o;
                 do {
                     o = h;
                     SoftsInstallCompletedEventHandler next = (SoftsInstallCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bm, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref softsInstallCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -472,21 +472,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event SoftsUnInstallCompletedEventHandler SoftsUnInstallCompleted {
             add {
                 // SoftsUnInstallCompleted is backed by bn.
-                SoftsUnInstallCompletedEventHandler h = bn;
+                SoftsUnInstallCompletedEventHandler h = softsUnInstallCompleted;
                 SoftsUnInstallCompletedEventHandler o;
                 do {
                     o = h;
                     SoftsUnInstallCompletedEventHandler next = (SoftsUnInstallCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bn, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref softsUnInstallCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                SoftsUnInstallCompletedEventHandler h = bn;
+                SoftsUnInstallCompletedEventHandler h = softsUnInstallCompleted;
                 SoftsUnInstallCompletedEventHandler o;
                 do {
                     o = h;
                     SoftsUnInstallCompletedEventHandler next = (SoftsUnInstallCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bn, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref softsUnInstallCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -495,21 +495,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event FtpExistCompletedEventHandler FtpExistCompleted {
             add {
                 // FtpExistCompleted is backed by bo.
-                FtpExistCompletedEventHandler h = bo;
+                FtpExistCompletedEventHandler h = ftpExistCompleted;
                 FtpExistCompletedEventHandler o;
                 do {
                     o = h;
                     FtpExistCompletedEventHandler next = (FtpExistCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bo, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref ftpExistCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                FtpExistCompletedEventHandler h = bo;
+                FtpExistCompletedEventHandler h = ftpExistCompleted;
                 FtpExistCompletedEventHandler o;
                 do {
                     o = h;
                     FtpExistCompletedEventHandler next = (FtpExistCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bo, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref ftpExistCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -518,21 +518,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event FtpPathCompletedEventHandler FtpPathCompleted {
             add {
                 // FtpPathCompleted is backed by bp.
-                FtpPathCompletedEventHandler h = bp;
+                FtpPathCompletedEventHandler h = ftpPathCompleted;
                 FtpPathCompletedEventHandler o;
                 do {
                     o = h;
                     FtpPathCompletedEventHandler next = (FtpPathCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bp, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref ftpPathCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                FtpPathCompletedEventHandler h = bp;
+                FtpPathCompletedEventHandler h = ftpPathCompleted;
                 FtpPathCompletedEventHandler o;
                 do {
                     o = h;
                     FtpPathCompletedEventHandler next = (FtpPathCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bp, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref ftpPathCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -542,21 +542,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // FtpVerCompleted is backed by bq. FtpVersionCompleted is a separate event with
                 // its own field, br, so handlers added to one are not raised by the other.
-                FtpVerCompletedEventHandler h = bq;
+                FtpVerCompletedEventHandler h = ftpVerCompleted;
                 FtpVerCompletedEventHandler o;
                 do {
                     o = h;
                     FtpVerCompletedEventHandler next = (FtpVerCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bq, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref ftpVerCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                FtpVerCompletedEventHandler h = bq;
+                FtpVerCompletedEventHandler h = ftpVerCompleted;
                 FtpVerCompletedEventHandler o;
                 do {
                     o = h;
                     FtpVerCompletedEventHandler next = (FtpVerCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bq, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref ftpVerCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -565,21 +565,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event FtpVersionCompletedEventHandler FtpVersionCompleted {
             add {
                 // FtpVersionCompleted is backed by br.
-                FtpVersionCompletedEventHandler h = br;
+                FtpVersionCompletedEventHandler h = ftpVersionCompleted;
                 FtpVersionCompletedEventHandler o;
                 do {
                     o = h;
                     FtpVersionCompletedEventHandler next = (FtpVersionCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref br, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref ftpVersionCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                FtpVersionCompletedEventHandler h = br;
+                FtpVersionCompletedEventHandler h = ftpVersionCompleted;
                 FtpVersionCompletedEventHandler o;
                 do {
                     o = h;
                     FtpVersionCompletedEventHandler next = (FtpVersionCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref br, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref ftpVersionCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -588,21 +588,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event ZendExistCompletedEventHandler ZendExistCompleted {
             add {
                 // ZendExistCompleted is backed by bs.
-                ZendExistCompletedEventHandler h = bs;
+                ZendExistCompletedEventHandler h = zendExistCompleted;
                 ZendExistCompletedEventHandler o;
                 do {
                     o = h;
                     ZendExistCompletedEventHandler next = (ZendExistCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bs, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref zendExistCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                ZendExistCompletedEventHandler h = bs;
+                ZendExistCompletedEventHandler h = zendExistCompleted;
                 ZendExistCompletedEventHandler o;
                 do {
                     o = h;
                     ZendExistCompletedEventHandler next = (ZendExistCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bs, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref zendExistCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -611,21 +611,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event ZendPathCompletedEventHandler ZendPathCompleted {
             add {
                 // ZendPathCompleted is backed by bt.
-                ZendPathCompletedEventHandler h = bt;
+                ZendPathCompletedEventHandler h = zendPathCompleted;
                 ZendPathCompletedEventHandler o;
                 do {
                     o = h;
                     ZendPathCompletedEventHandler next = (ZendPathCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bt, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref zendPathCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                ZendPathCompletedEventHandler h = bt;
+                ZendPathCompletedEventHandler h = zendPathCompleted;
                 ZendPathCompletedEventHandler o;
                 do {
                     o = h;
                     ZendPathCompletedEventHandler next = (ZendPathCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bt, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref zendPathCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -634,21 +634,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event ZendVerCompletedEventHandler ZendVerCompleted {
             add {
                 // ZendVerCompleted is backed by bu. ZendVersionCompleted is separate and uses bv.
-                ZendVerCompletedEventHandler h = bu;
+                ZendVerCompletedEventHandler h = zendVerCompleted;
                 ZendVerCompletedEventHandler o;
                 do {
                     o = h;
                     ZendVerCompletedEventHandler next = (ZendVerCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bu, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref zendVerCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                ZendVerCompletedEventHandler h = bu;
+                ZendVerCompletedEventHandler h = zendVerCompleted;
                 ZendVerCompletedEventHandler o;
                 do {
                     o = h;
                     ZendVerCompletedEventHandler next = (ZendVerCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bu, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref zendVerCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -657,21 +657,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         public event ZendVersionCompletedEventHandler ZendVersionCompleted {
             add {
                 // ZendVersionCompleted is backed by bv.
-                ZendVersionCompletedEventHandler h = bv;
+                ZendVersionCompletedEventHandler h = zendVersionCompleted;
                 ZendVersionCompletedEventHandler o;
                 do {
                     o = h;
                     ZendVersionCompletedEventHandler next = (ZendVersionCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bv, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref zendVersionCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                ZendVersionCompletedEventHandler h = bv;
+                ZendVersionCompletedEventHandler h = zendVersionCompleted;
                 ZendVersionCompletedEventHandler o;
                 do {
                     o = h;
                     ZendVersionCompletedEventHandler next = (ZendVersionCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bv, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref zendVersionCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }
@@ -681,21 +681,21 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
             add {
                 // SitesCompleted is backed by bw. Like every event here, an unsubscribe that
                 // removes the last handler leaves bw null.
-                SitesCompletedEventHandler h = bw;
+                SitesCompletedEventHandler h = sitesCompleted;
                 SitesCompletedEventHandler o;
                 do {
                     o = h;
                     SitesCompletedEventHandler next = (SitesCompletedEventHandler)(object)System.Delegate.Combine(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bw, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref sitesCompleted, next, o);
                 } while ((object)h != (object)o);
             }
             remove {
-                SitesCompletedEventHandler h = bw;
+                SitesCompletedEventHandler h = sitesCompleted;
                 SitesCompletedEventHandler o;
                 do {
                     o = h;
                     SitesCompletedEventHandler next = (SitesCompletedEventHandler)(object)System.Delegate.Remove(o, value);
-                    h = System.Threading.Interlocked.CompareExchange(ref bw, next, o);
+                    h = System.Threading.Interlocked.CompareExchange(ref sitesCompleted, next, o);
                 } while ((object)h != (object)o);
             }
         }

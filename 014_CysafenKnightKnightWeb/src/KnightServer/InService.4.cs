@@ -14,12 +14,12 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// field, their handlers would be mixed and each would receive the other's completions.
         /// </summary>
         public event SiteInfoCompletedEventHandler SiteInfoCompleted {
-            // Adding a handler never blocks. If another thread changes bx first, the loop retries
+            // Adding a handler never blocks. If another thread changes siteInfoCompleted first, the loop retries
             // against the newer value, so neither subscription is dropped.
             add {
-                // This is a single snapshot of bx taken before the first attempt. Later attempts
-                // reuse the value CompareExchange returns, so bx is not read again directly.
-                SiteInfoCompletedEventHandler current = bx;
+                // This is a single snapshot of siteInfoCompleted taken before the first attempt. Later attempts
+                // reuse the value CompareExchange returns, so siteInfoCompleted is not read again directly.
+                SiteInfoCompletedEventHandler current = siteInfoCompleted;
                 SiteInfoCompletedEventHandler previous;
                 do {
                     // Each attempt builds on the latest value seen. Without this assignment the
@@ -32,17 +32,17 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                     // itself, so the first subscriber needs no special case. A null value returns
                     // previous unchanged. The swap then succeeds without changing anything.
                     SiteInfoCompletedEventHandler updated = (SiteInfoCompletedEventHandler)Delegate.Combine(previous, value);
-                    // CompareExchange stores updated only if bx still holds previous, and it
-                    // always returns what bx held before the call. If another thread subscribed or
+                    // CompareExchange stores updated only if siteInfoCompleted still holds previous, and it
+                    // always returns what siteInfoCompleted held before the call. If another thread subscribed or
                     // unsubscribed after the read, the returned value differs, nothing is written,
                     // and the loop tries again with that newer value.
-                    current = System.Threading.Interlocked.CompareExchange(ref bx, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref siteInfoCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             // Unsubscribing follows the same retry loop as add. A concurrent add is therefore
             // never undone by a remove that read an older list.
             remove {
-                SiteInfoCompletedEventHandler current = bx;
+                SiteInfoCompletedEventHandler current = siteInfoCompleted;
                 SiteInfoCompletedEventHandler previous;
                 do {
                     previous = current;
@@ -54,7 +54,7 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
                     SiteInfoCompletedEventHandler updated = (SiteInfoCompletedEventHandler)Delegate.Remove(previous, value);
                     // The same compare-and-swap as in add. A remove that races with an add retries
                     // on the combined list, so the added handler survives.
-                    current = System.Threading.Interlocked.CompareExchange(ref bx, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref siteInfoCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -65,23 +65,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event SiteCrtCompletedEventHandler SiteCrtCompleted {
             add {
-                SiteCrtCompletedEventHandler current = bz;
+                SiteCrtCompletedEventHandler current = siteCrtCompleted;
                 SiteCrtCompletedEventHandler previous;
                 do {
                     previous = current;
                     SiteCrtCompletedEventHandler updated = (SiteCrtCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while bz still holds previous. Otherwise the loop
                     // retries with the value it got back.
-                    current = System.Threading.Interlocked.CompareExchange(ref bz, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref siteCrtCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                SiteCrtCompletedEventHandler current = bz;
+                SiteCrtCompletedEventHandler current = siteCrtCompleted;
                 SiteCrtCompletedEventHandler previous;
                 do {
                     previous = current;
                     SiteCrtCompletedEventHandler updated = (SiteCrtCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref bz, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref siteCrtCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -91,23 +91,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event SiteEdtCompletedEventHandler SiteEdtCompleted {
             add {
-                SiteEdtCompletedEventHandler current = ca;
+                SiteEdtCompletedEventHandler current = siteEdtCompleted;
                 SiteEdtCompletedEventHandler previous;
                 do {
                     previous = current;
                     SiteEdtCompletedEventHandler updated = (SiteEdtCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while ca still holds previous. Otherwise the loop
                     // retries with the value it got back.
-                    current = System.Threading.Interlocked.CompareExchange(ref ca, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref siteEdtCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                SiteEdtCompletedEventHandler current = ca;
+                SiteEdtCompletedEventHandler current = siteEdtCompleted;
                 SiteEdtCompletedEventHandler previous;
                 do {
                     previous = current;
                     SiteEdtCompletedEventHandler updated = (SiteEdtCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref ca, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref siteEdtCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -117,23 +117,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event SiteDelCompletedEventHandler SiteDelCompleted {
             add {
-                SiteDelCompletedEventHandler current = cb;
+                SiteDelCompletedEventHandler current = siteDelCompleted;
                 SiteDelCompletedEventHandler previous;
                 do {
                     previous = current;
                     SiteDelCompletedEventHandler updated = (SiteDelCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cb still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cb, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref siteDelCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                SiteDelCompletedEventHandler current = cb;
+                SiteDelCompletedEventHandler current = siteDelCompleted;
                 SiteDelCompletedEventHandler previous;
                 do {
                     previous = current;
                     SiteDelCompletedEventHandler updated = (SiteDelCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cb, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref siteDelCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -143,23 +143,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event SiteExistCompletedEventHandler SiteExistCompleted {
             add {
-                SiteExistCompletedEventHandler current = cc;
+                SiteExistCompletedEventHandler current = siteExistCompleted;
                 SiteExistCompletedEventHandler previous;
                 do {
                     previous = current;
                     SiteExistCompletedEventHandler updated = (SiteExistCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cc still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cc, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref siteExistCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                SiteExistCompletedEventHandler current = cc;
+                SiteExistCompletedEventHandler current = siteExistCompleted;
                 SiteExistCompletedEventHandler previous;
                 do {
                     previous = current;
                     SiteExistCompletedEventHandler updated = (SiteExistCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cc, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref siteExistCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -169,23 +169,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event SiteStatusCompletedEventHandler SiteStatusCompleted {
             add {
-                SiteStatusCompletedEventHandler current = cd;
+                SiteStatusCompletedEventHandler current = siteStatusCompleted;
                 SiteStatusCompletedEventHandler previous;
                 do {
                     previous = current;
                     SiteStatusCompletedEventHandler updated = (SiteStatusCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cd still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cd, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref siteStatusCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                SiteStatusCompletedEventHandler current = cd;
+                SiteStatusCompletedEventHandler current = siteStatusCompleted;
                 SiteStatusCompletedEventHandler previous;
                 do {
                     previous = current;
                     SiteStatusCompletedEventHandler updated = (SiteStatusCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cd, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref siteStatusCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -195,23 +195,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event PhpExistCompletedEventHandler PhpExistCompleted {
             add {
-                PhpExistCompletedEventHandler current = ce;
+                PhpExistCompletedEventHandler current = phpExistCompleted;
                 PhpExistCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpExistCompletedEventHandler updated = (PhpExistCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while ce still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref ce, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpExistCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                PhpExistCompletedEventHandler current = ce;
+                PhpExistCompletedEventHandler current = phpExistCompleted;
                 PhpExistCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpExistCompletedEventHandler updated = (PhpExistCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref ce, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpExistCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -221,23 +221,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event PhpVersionCompletedEventHandler PhpVersionCompleted {
             add {
-                PhpVersionCompletedEventHandler current = cf;
+                PhpVersionCompletedEventHandler current = phpVersionCompleted;
                 PhpVersionCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpVersionCompletedEventHandler updated = (PhpVersionCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cf still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cf, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpVersionCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                PhpVersionCompletedEventHandler current = cf;
+                PhpVersionCompletedEventHandler current = phpVersionCompleted;
                 PhpVersionCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpVersionCompletedEventHandler updated = (PhpVersionCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cf, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpVersionCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -247,23 +247,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event PhpRootPathCompletedEventHandler PhpRootPathCompleted {
             add {
-                PhpRootPathCompletedEventHandler current = cg;
+                PhpRootPathCompletedEventHandler current = phpRootPathCompleted;
                 PhpRootPathCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpRootPathCompletedEventHandler updated = (PhpRootPathCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cg still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cg, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpRootPathCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                PhpRootPathCompletedEventHandler current = cg;
+                PhpRootPathCompletedEventHandler current = phpRootPathCompleted;
                 PhpRootPathCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpRootPathCompletedEventHandler updated = (PhpRootPathCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cg, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpRootPathCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -275,23 +275,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event PhpUploadMaxSizeSettingCompletedEventHandler PhpUploadMaxSizeSettingCompleted {
             add {
-                PhpUploadMaxSizeSettingCompletedEventHandler current = ch;
+                PhpUploadMaxSizeSettingCompletedEventHandler current = phpUploadMaxSizeSettingCompleted;
                 PhpUploadMaxSizeSettingCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpUploadMaxSizeSettingCompletedEventHandler updated = (PhpUploadMaxSizeSettingCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while ch still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref ch, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpUploadMaxSizeSettingCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                PhpUploadMaxSizeSettingCompletedEventHandler current = ch;
+                PhpUploadMaxSizeSettingCompletedEventHandler current = phpUploadMaxSizeSettingCompleted;
                 PhpUploadMaxSizeSettingCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpUploadMaxSizeSettingCompletedEventHandler updated = (PhpUploadMaxSizeSettingCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref ch, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpUploadMaxSizeSettingCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -301,23 +301,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event PhpUploadMaxSizeCompletedEventHandler PhpUploadMaxSizeCompleted {
             add {
-                PhpUploadMaxSizeCompletedEventHandler current = ci;
+                PhpUploadMaxSizeCompletedEventHandler current = phpUploadMaxSizeCompleted;
                 PhpUploadMaxSizeCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpUploadMaxSizeCompletedEventHandler updated = (PhpUploadMaxSizeCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while ci still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref ci, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpUploadMaxSizeCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                PhpUploadMaxSizeCompletedEventHandler current = ci;
+                PhpUploadMaxSizeCompletedEventHandler current = phpUploadMaxSizeCompleted;
                 PhpUploadMaxSizeCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpUploadMaxSizeCompletedEventHandler updated = (PhpUploadMaxSizeCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref ci, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpUploadMaxSizeCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -327,23 +327,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event PhpExtendCompletedEventHandler PhpExtendCompleted {
             add {
-                PhpExtendCompletedEventHandler current = cj;
+                PhpExtendCompletedEventHandler current = phpExtendCompleted;
                 PhpExtendCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpExtendCompletedEventHandler updated = (PhpExtendCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cj still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cj, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpExtendCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                PhpExtendCompletedEventHandler current = cj;
+                PhpExtendCompletedEventHandler current = phpExtendCompleted;
                 PhpExtendCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpExtendCompletedEventHandler updated = (PhpExtendCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cj, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpExtendCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -353,23 +353,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event PhpFileCanUploadCompletedEventHandler PhpFileCanUploadCompleted {
             add {
-                PhpFileCanUploadCompletedEventHandler current = ck;
+                PhpFileCanUploadCompletedEventHandler current = phpFileCanUploadCompleted;
                 PhpFileCanUploadCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpFileCanUploadCompletedEventHandler updated = (PhpFileCanUploadCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while ck still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref ck, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpFileCanUploadCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                PhpFileCanUploadCompletedEventHandler current = ck;
+                PhpFileCanUploadCompletedEventHandler current = phpFileCanUploadCompleted;
                 PhpFileCanUploadCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpFileCanUploadCompletedEventHandler updated = (PhpFileCanUploadCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref ck, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpFileCanUploadCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -379,23 +379,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event PhpFileUploadSettingCompletedEventHandler PhpFileUploadSettingCompleted {
             add {
-                PhpFileUploadSettingCompletedEventHandler current = cl;
+                PhpFileUploadSettingCompletedEventHandler current = phpFileUploadSettingCompleted;
                 PhpFileUploadSettingCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpFileUploadSettingCompletedEventHandler updated = (PhpFileUploadSettingCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cl still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cl, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpFileUploadSettingCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                PhpFileUploadSettingCompletedEventHandler current = cl;
+                PhpFileUploadSettingCompletedEventHandler current = phpFileUploadSettingCompleted;
                 PhpFileUploadSettingCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpFileUploadSettingCompletedEventHandler updated = (PhpFileUploadSettingCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cl, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpFileUploadSettingCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -405,23 +405,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event PhpSupportCompletedEventHandler PhpSupportCompleted {
             add {
-                PhpSupportCompletedEventHandler current = cm;
+                PhpSupportCompletedEventHandler current = phpSupportCompleted;
                 PhpSupportCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpSupportCompletedEventHandler updated = (PhpSupportCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cm still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cm, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpSupportCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                PhpSupportCompletedEventHandler current = cm;
+                PhpSupportCompletedEventHandler current = phpSupportCompleted;
                 PhpSupportCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpSupportCompletedEventHandler updated = (PhpSupportCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cm, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpSupportCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -431,23 +431,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event PhpDisabledCompletedEventHandler PhpDisabledCompleted {
             add {
-                PhpDisabledCompletedEventHandler current = cn;
+                PhpDisabledCompletedEventHandler current = phpDisabledCompleted;
                 PhpDisabledCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpDisabledCompletedEventHandler updated = (PhpDisabledCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cn still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cn, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpDisabledCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                PhpDisabledCompletedEventHandler current = cn;
+                PhpDisabledCompletedEventHandler current = phpDisabledCompleted;
                 PhpDisabledCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpDisabledCompletedEventHandler updated = (PhpDisabledCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cn, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpDisabledCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -457,23 +457,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event RewriteExistCompletedEventHandler RewriteExistCompleted {
             add {
-                RewriteExistCompletedEventHandler current = co;
+                RewriteExistCompletedEventHandler current = rewriteExistCompleted;
                 RewriteExistCompletedEventHandler previous;
                 do {
                     previous = current;
                     RewriteExistCompletedEventHandler updated = (RewriteExistCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while co still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref co, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref rewriteExistCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                RewriteExistCompletedEventHandler current = co;
+                RewriteExistCompletedEventHandler current = rewriteExistCompleted;
                 RewriteExistCompletedEventHandler previous;
                 do {
                     previous = current;
                     RewriteExistCompletedEventHandler updated = (RewriteExistCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref co, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref rewriteExistCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -483,23 +483,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event RewriteSupportCompletedEventHandler RewriteSupportCompleted {
             add {
-                RewriteSupportCompletedEventHandler current = cp;
+                RewriteSupportCompletedEventHandler current = rewriteSupportCompleted;
                 RewriteSupportCompletedEventHandler previous;
                 do {
                     previous = current;
                     RewriteSupportCompletedEventHandler updated = (RewriteSupportCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cp still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cp, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref rewriteSupportCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                RewriteSupportCompletedEventHandler current = cp;
+                RewriteSupportCompletedEventHandler current = rewriteSupportCompleted;
                 RewriteSupportCompletedEventHandler previous;
                 do {
                     previous = current;
                     RewriteSupportCompletedEventHandler updated = (RewriteSupportCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cp, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref rewriteSupportCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -509,23 +509,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event RewriteDisabledCompletedEventHandler RewriteDisabledCompleted {
             add {
-                RewriteDisabledCompletedEventHandler current = cq;
+                RewriteDisabledCompletedEventHandler current = rewriteDisabledCompleted;
                 RewriteDisabledCompletedEventHandler previous;
                 do {
                     previous = current;
                     RewriteDisabledCompletedEventHandler updated = (RewriteDisabledCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cq still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cq, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref rewriteDisabledCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                RewriteDisabledCompletedEventHandler current = cq;
+                RewriteDisabledCompletedEventHandler current = rewriteDisabledCompleted;
                 RewriteDisabledCompletedEventHandler previous;
                 do {
                     previous = current;
                     RewriteDisabledCompletedEventHandler updated = (RewriteDisabledCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cq, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref rewriteDisabledCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -535,23 +535,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event PhpMyAdminExistCompletedEventHandler PhpMyAdminExistCompleted {
             add {
-                PhpMyAdminExistCompletedEventHandler current = cr;
+                PhpMyAdminExistCompletedEventHandler current = phpMyAdminExistCompleted;
                 PhpMyAdminExistCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpMyAdminExistCompletedEventHandler updated = (PhpMyAdminExistCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cr still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cr, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpMyAdminExistCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                PhpMyAdminExistCompletedEventHandler current = cr;
+                PhpMyAdminExistCompletedEventHandler current = phpMyAdminExistCompleted;
                 PhpMyAdminExistCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpMyAdminExistCompletedEventHandler updated = (PhpMyAdminExistCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cr, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpMyAdminExistCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -561,23 +561,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event PhpMyAdminPathCompletedEventHandler PhpMyAdminPathCompleted {
             add {
-                PhpMyAdminPathCompletedEventHandler current = cs;
+                PhpMyAdminPathCompletedEventHandler current = phpMyAdminPathCompleted;
                 PhpMyAdminPathCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpMyAdminPathCompletedEventHandler updated = (PhpMyAdminPathCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cs still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cs, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpMyAdminPathCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                PhpMyAdminPathCompletedEventHandler current = cs;
+                PhpMyAdminPathCompletedEventHandler current = phpMyAdminPathCompleted;
                 PhpMyAdminPathCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpMyAdminPathCompletedEventHandler updated = (PhpMyAdminPathCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cs, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpMyAdminPathCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -587,23 +587,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event InstallPhpMyAdminCompletedEventHandler InstallPhpMyAdminCompleted {
             add {
-                InstallPhpMyAdminCompletedEventHandler current = ct;
+                InstallPhpMyAdminCompletedEventHandler current = installPhpMyAdminCompleted;
                 InstallPhpMyAdminCompletedEventHandler previous;
                 do {
                     previous = current;
                     InstallPhpMyAdminCompletedEventHandler updated = (InstallPhpMyAdminCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while ct still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref ct, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref installPhpMyAdminCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                InstallPhpMyAdminCompletedEventHandler current = ct;
+                InstallPhpMyAdminCompletedEventHandler current = installPhpMyAdminCompleted;
                 InstallPhpMyAdminCompletedEventHandler previous;
                 do {
                     previous = current;
                     InstallPhpMyAdminCompletedEventHandler updated = (InstallPhpMyAdminCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref ct, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref installPhpMyAdminCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -614,23 +614,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event PhpMyAdminVerCompletedEventHandler PhpMyAdminVerCompleted {
             add {
-                PhpMyAdminVerCompletedEventHandler current = cu;
+                PhpMyAdminVerCompletedEventHandler current = phpMyAdminVerCompleted;
                 PhpMyAdminVerCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpMyAdminVerCompletedEventHandler updated = (PhpMyAdminVerCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cu still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cu, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpMyAdminVerCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                PhpMyAdminVerCompletedEventHandler current = cu;
+                PhpMyAdminVerCompletedEventHandler current = phpMyAdminVerCompleted;
                 PhpMyAdminVerCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpMyAdminVerCompletedEventHandler updated = (PhpMyAdminVerCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cu, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpMyAdminVerCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -640,23 +640,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event PhpMyAdminVersionCompletedEventHandler PhpMyAdminVersionCompleted {
             add {
-                PhpMyAdminVersionCompletedEventHandler current = cv;
+                PhpMyAdminVersionCompletedEventHandler current = phpMyAdminVersionCompleted;
                 PhpMyAdminVersionCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpMyAdminVersionCompletedEventHandler updated = (PhpMyAdminVersionCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cv still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cv, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpMyAdminVersionCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                PhpMyAdminVersionCompletedEventHandler current = cv;
+                PhpMyAdminVersionCompletedEventHandler current = phpMyAdminVersionCompleted;
                 PhpMyAdminVersionCompletedEventHandler previous;
                 do {
                     previous = current;
                     PhpMyAdminVersionCompletedEventHandler updated = (PhpMyAdminVersionCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cv, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref phpMyAdminVersionCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -666,23 +666,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event MySQLExistCompletedEventHandler MySQLExistCompleted {
             add {
-                MySQLExistCompletedEventHandler current = cw;
+                MySQLExistCompletedEventHandler current = mySQLExistCompleted;
                 MySQLExistCompletedEventHandler previous;
                 do {
                     previous = current;
                     MySQLExistCompletedEventHandler updated = (MySQLExistCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cw still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cw, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref mySQLExistCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                MySQLExistCompletedEventHandler current = cw;
+                MySQLExistCompletedEventHandler current = mySQLExistCompleted;
                 MySQLExistCompletedEventHandler previous;
                 do {
                     previous = current;
                     MySQLExistCompletedEventHandler updated = (MySQLExistCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cw, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref mySQLExistCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -692,23 +692,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event MySQLStateCompletedEventHandler MySQLStateCompleted {
             add {
-                MySQLStateCompletedEventHandler current = cx;
+                MySQLStateCompletedEventHandler current = mySQLStateCompleted;
                 MySQLStateCompletedEventHandler previous;
                 do {
                     previous = current;
                     MySQLStateCompletedEventHandler updated = (MySQLStateCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cx still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cx, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref mySQLStateCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                MySQLStateCompletedEventHandler current = cx;
+                MySQLStateCompletedEventHandler current = mySQLStateCompleted;
                 MySQLStateCompletedEventHandler previous;
                 do {
                     previous = current;
                     MySQLStateCompletedEventHandler updated = (MySQLStateCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cx, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref mySQLStateCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -718,23 +718,23 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event MySqlPathCompletedEventHandler MySqlPathCompleted {
             add {
-                MySqlPathCompletedEventHandler current = cy;
+                MySqlPathCompletedEventHandler current = mySqlPathCompleted;
                 MySqlPathCompletedEventHandler previous;
                 do {
                     previous = current;
                     MySqlPathCompletedEventHandler updated = (MySqlPathCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cy still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cy, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref mySqlPathCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                MySqlPathCompletedEventHandler current = cy;
+                MySqlPathCompletedEventHandler current = mySqlPathCompleted;
                 MySqlPathCompletedEventHandler previous;
                 do {
                     previous = current;
                     MySqlPathCompletedEventHandler updated = (MySqlPathCompletedEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref cy, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref mySqlPathCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
@@ -745,25 +745,25 @@ namespace Cysafen.Knight.KnightWeb.KnightServer {
         /// </summary>
         public event MySqlVerCompletedEventHandler MySqlVerCompleted {
             add {
-                MySqlVerCompletedEventHandler current = cz;
+                MySqlVerCompletedEventHandler current = mySqlVerCompleted;
                 MySqlVerCompletedEventHandler previous;
                 do {
                     previous = current;
                     MySqlVerCompletedEventHandler updated = (MySqlVerCompletedEventHandler)Delegate.Combine(previous, value);
                     // The swap succeeds only while cz still holds previous. Otherwise the loop
                     // retries.
-                    current = System.Threading.Interlocked.CompareExchange(ref cz, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref mySqlVerCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
             remove {
-                MySqlVerCompletedEventHandler current = cz;
+                MySqlVerCompletedEventHandler current = mySqlVerCompleted;
                 MySqlVerCompletedEventHandler previous;
                 do {
                     previous = current;
                     MySqlVerCompletedEventHandler updated = (MySqlVerCompletedEventHandler)Delegate.Remove(previous, value);
                     // For a remove, a failed swap means another thread changed cz in between. The
                     // loop removes value again from the newer list.
-                    current = System.Threading.Interlocked.CompareExchange(ref cz, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref mySqlVerCompleted, updated, previous);
                 } while ((object)current != (object)previous);
             }
         }
