@@ -1,4 +1,4 @@
-// The operations, data types and completion types of the proxy, from the service's WSDL (Mono wsdl); InService.cs, .2, .3 and .4 hold the rest.
+// The operations, data types and completion types of the proxy, from the service's WSDL (Mono wsdl); InService.cs holds the async callbacks, and InService.SystemEvents.cs, InService.WebServerEvents.cs and InService.SiteEvents.cs the completion events.
 namespace Cysafen.Knight.KnightWeb.KnightServer {
     using System;
     using System.ComponentModel;
