@@ -187,7 +187,7 @@ namespace Cysafen.Knight.KnightWeb.ServerBuild
                 Literal1.Text = "端口被占用，请切换端口。";
             }
             else if (InnerSvrCls.Instance.DefDocumentEdt(WebSvrType.Apache, hiddenDefDoc.Value)
-                && InnerSvrCls.Instance.WebSvrPortEdt(WebSvrType.Apache, System.Convert.ToInt32(txtPort.Text)))
+                && InnerSvrCls.Instance.WebSvrPortEdt(WebSvrType.Apache, port))
             {
 
                 SetControl();

@@ -177,7 +177,7 @@ namespace Cysafen.Knight.KnightWeb.ServerBuild
 
             // The default documents are written first; if that fails, the port change is not
             // attempted because && short-circuits.
-            if (InnerSvrCls.Instance.DefDocumentEdt(WebSvrType.Nginx, this.hiddenDefDoc.Value) && InnerSvrCls.Instance.WebSvrPortEdt(WebSvrType.Nginx, Convert.ToInt32(this.txtPort.Text)))
+            if (InnerSvrCls.Instance.DefDocumentEdt(WebSvrType.Nginx, this.hiddenDefDoc.Value) && InnerSvrCls.Instance.WebSvrPortEdt(WebSvrType.Nginx, port))
             {
                 this.SetControl();
                 this.DisPlay();
