@@ -211,17 +211,13 @@ namespace Cysafen.Knight.Entity
     public class WebSiteInfo
     {
         /// <summary>
-        /// Only the port, both directories, the status, the default documents and both limits
-        /// survive serialization. Name, domain and netVer are NonSerialized and arrive as null, not
-        /// string.Empty. Defaults such as port 80 apply only to objects built with new, because
-        /// deserialization runs no initializers.
+        /// Every field survives serialization. Defaults such as port 80 apply only to objects
+        /// built with new, because deserialization runs no initializers.
         /// </summary>
-        [NonSerialized]
         private string name = string.Empty;
         private int port = 80;
         private string siteDir = string.Empty;
         private string siteLogDir = string.Empty;
-        [NonSerialized]
         private string domain = string.Empty;
         private bool siteStatus = true;
         /// <summary>
@@ -235,7 +231,6 @@ namespace Cysafen.Knight.Entity
         private long bandLimit = 0;
         private long connLimit = 0;
         private bool isSingleAppPool = false;
-        [NonSerialized]
         private string netVer = string.Empty;
         
         /// <summary>
@@ -335,23 +330,16 @@ namespace Cysafen.Knight.Entity
     public class ProcessInfo
     {
         /// <summary>
-        /// Every field is NonSerialized, and this class is passed by value, so a serialized copy
-        /// keeps none of its values. PID and MemoryUsed come back as 0, the strings as null, and
-        /// StartTime as DateTime.MinValue.
+        /// This class is passed by value, so a serialized copy keeps all of its values.
         /// </summary>
-        [NonSerialized]
         private int pID = 0;
-        [NonSerialized]
         private string processName = string.Empty;
-        [NonSerialized]
         private string description = string.Empty;
-        [NonSerialized]
         private int memoryUsed = 0;
         /// <summary>
         /// DateTime.Now makes the default the local time at construction. An unset StartTime
         /// therefore reads as the moment this object was created.
         /// </summary>
-        [NonSerialized]
         private DateTime startTime = DateTime.Now;
 
         /// <summary>
