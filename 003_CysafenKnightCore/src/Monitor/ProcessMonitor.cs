@@ -63,6 +63,8 @@ namespace Cysafen.Knight.Core.Monitor
                 newPidList.Add(pid);
 
                 ProcessInfo info = new ProcessInfo();
+                info.PID = (int)pid;
+                info.ProcessName = name;
                 PerformanceCounter counter;
 
                 // "% Processor Time" needs two samples, so a counter is reused while its pid is
