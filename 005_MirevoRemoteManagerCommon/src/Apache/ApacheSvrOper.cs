@@ -112,8 +112,9 @@ namespace Mirevo.RemoteManager.Common.Apache
             string PathSp = Apache_path.EndsWith("\\") ? Apache_path : Apache_path + "\\";
             string HttpFile = PathSp + "conf\\httpd.conf";
             string httpContent = FileOperator.GetInstance(HttpFile).ReadAll();
-            // Only the first ServerName line is used, whether or not it is commented out.
-            string RegGetServerName = "\\n[ ]*#?[ ]*ServerName([\\w ]*)\\r";
+            // Only the first ServerName line is used, whether or not it is commented out. A host
+            // name may hold dots, hyphens and a ":port" suffix.
+            string RegGetServerName = "\\n[ ]*#?[ ]*ServerName([\\w .:-]*)\\r";
             Regex regGetServerName = new Regex(RegGetServerName, RegexOptions.IgnoreCase | RegexOptions.Compiled);
             MatchCollection match = regGetServerName.Matches(httpContent);
             if (match.Count > 0)
@@ -333,6 +334,8 @@ namespace Mirevo.RemoteManager.Common.Apache
                     if (a[0].ToLower() == portname.ToLower())
                     {
                         string port = a[1].ToString().Trim();
+                        // "Listen 127.0.0.1:8080" names an address too; the port follows the last ':'.
+                        port = port.Substring(port.LastIndexOf(':') + 1);
                         sr.Close();
                         fs.Close();
                         return int.Parse(port);
