@@ -178,21 +178,32 @@ namespace Cysafen.Knight.Core.Database
                         {
                             if (SystemService.StopService(MSSQLSVR))
                             {
-                                // The files can only be moved while the instance is stopped. If a
-                                // move fails, the exception skips the restart, so the service
-                                // stays stopped.
-                                File.Move(arrPath[0].ToString(), string.Format("{0}{1}.mdf", DbPath, DbName));
-                                File.Move(arrPath[1].ToString(), string.Format("{0}{1}.ldf", DbPath, DbName));
-                                SystemService.StartService(MSSQLSVR);
+                                // The files can only be moved while the instance is stopped. The
+                                // service is started again even when a move fails.
+                                try
+                                {
+                                    File.Move(arrPath[0].ToString(), string.Format("{0}{1}.mdf", DbPath, DbName));
+                                    File.Move(arrPath[1].ToString(), string.Format("{0}{1}.ldf", DbPath, DbName));
+                                }
+                                finally
+                                {
+                                    SystemService.StartService(MSSQLSVR);
+                                }
                             }
                         }
                         else if (SystemService.ExistService(MSSQLSVREXP))
                         {
                             if (SystemService.StopService(MSSQLSVREXP))
                             {
-                                File.Move(arrPath[0].ToString(), string.Format("{0}{1}.mdf", DbPath, DbName));
-                                File.Move(arrPath[1].ToString(), string.Format("{0}{1}.ldf", DbPath, DbName));
-                                SystemService.StartService(MSSQLSVREXP);
+                                try
+                                {
+                                    File.Move(arrPath[0].ToString(), string.Format("{0}{1}.mdf", DbPath, DbName));
+                                    File.Move(arrPath[1].ToString(), string.Format("{0}{1}.ldf", DbPath, DbName));
+                                }
+                                finally
+                                {
+                                    SystemService.StartService(MSSQLSVREXP);
+                                }
                             }
                         }
                     }
@@ -331,8 +342,7 @@ namespace Cysafen.Knight.Core.Database
         /// <returns>失败小于0，成功返回1，使用连接的数据库不包含此语句：只对连接数据库有效</returns>
         public override int ExecSqlStr(string SqlFile)
         {
-            // The file stream and reader are never disposed here, so the file stays open until
-            // they are collected.
+            // The reader, and with it the file, is closed in the finally block below.
             FileStream fs = new FileStream(SqlFile, FileMode.Open);
             StreamReader sw = new StreamReader(fs);
             StringBuilder sb = new StringBuilder();
@@ -362,9 +372,9 @@ namespace Cysafen.Knight.Core.Database
                         a++;
                     }
                 }
-                // Text after the last GO runs only when the file had no GO at all; otherwise any
-                // trailing lines without a GO are dropped.
-                if (a == 0)
+                // Text after the last GO runs as a last batch; a file with no GO at all runs as
+                // one batch.
+                if (a == 0 || sb.ToString().Trim().Length > 0)
                 {
                     sqlCmd.CommandText = sb.ToString();
                     DoExecuteNonQuery(sqlCmd);
@@ -378,6 +388,7 @@ namespace Cysafen.Knight.Core.Database
             finally
             {
                 if (Connection != null) Connection.Dispose();
+                sw.Close();
             }
         }
         /// <summary>
