@@ -52,6 +52,10 @@ namespace Cysafen.Knight.Core.System
             string command = string.Format("sc create {0} binpath= \"\\\"{1}\\\"\" displayname= {2} start= auto",Quote(serviceName),(exePath ?? string.Empty).Replace("\"", string.Empty),Quote(displayName));
 
             string reStr=Command.RunCommand(command);
+            // sc reports a failure with its error code, e.g. "[SC] CreateService FAILED 1073:" or
+            // "[SC] OpenSCManager FAILED 5:" (the word is localised); success has no code.
+            if (global::System.Text.RegularExpressions.Regex.IsMatch(reStr, @"\[SC\] \w+ \S+ \d+:"))
+                return false;
 
             //启动服务
             command = string.Format("sc start {0}",Quote(serviceName));
