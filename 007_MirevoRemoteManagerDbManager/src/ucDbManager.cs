@@ -207,7 +207,8 @@ namespace Mirevo.RemoteManager.DbManager
 
                     if (DataBaseUtits.ChkMSSvrIsRun())
                     {
-                        msKey = DataBaseUtits.GetMSSQLSVREXPInstanceName();
+                        // The running instance is used, Express first, as in loading and MsSQL_Click.
+                        msKey = DataBaseUtits.ChkMSSvrExpIsRun() ? DataBaseUtits.GetMSSQLSVREXPInstanceName() : DataBaseUtits.GetMSSQLSVRInstanceName();
                         if (!DbObj.ContainsKey(msKey))
                         {
                             connStr = Configuration.GetConfiguration(msKey);
@@ -1949,7 +1950,8 @@ namespace Mirevo.RemoteManager.DbManager
 
         /// <summary>
         /// Uses the same instance choice as loading: Express first, then the default instance. A
-        /// missing stored connection string is replaced by an integrated-security one and saved.
+        /// stopped or missing service ends here after its message. A missing stored connection
+        /// string is replaced by an integrated-security one and saved.
         /// </summary>
         private void MsSQL_Click(object sender, EventArgs e)
         {
@@ -1967,12 +1969,14 @@ namespace Mirevo.RemoteManager.DbManager
                 else
                 {
                     this.ShowMsg("系统检测到您安装的MSSQL服务已停止,请您手动启动该服务!");
+                    return;
                 }
             }
             else
             {
                 MessageBox.Show("MSSQL服务不存在!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 MsSQL.Enabled = false;
+                return;
             }
 
             if (!DbObj.ContainsKey(msKey))
@@ -2187,7 +2191,7 @@ namespace Mirevo.RemoteManager.DbManager
                 string connStr = Configuration.GetConfiguration(tbCurrentConn.Text);
 
                 //替换配置文件中指定的密码
-                string pattern = "Password=[^;]+";
+                string pattern = "Password=[^;]*";
                 Match m = new Regex(pattern).Match(connStr);
                 connStr = connStr.Replace(m.Value, string.Format("Password={0}", pwd));
 
