@@ -267,7 +267,8 @@ namespace Mirevo.RemoteManager.EnvironmentConfig
                 }
             }
 
-            if (manager.IsSupportZend())
+            // Zend goes into the php.ini of an installed PHP; without one PHP comes first.
+            if (!File.Exists(phpIni))
             {
                 System.Windows.Forms.MessageBox.Show("请先安装配置php组件");
             }
