@@ -2,14 +2,13 @@ using System.Xml;
 
 namespace Cysafen.Knight.Core {
     /// <summary>
-    /// The document and its path are static, so every instance shares the most recently loaded
-    /// file.
+    /// Each instance keeps its own document and the path it is saved to.
     /// </summary>
     public class ConfigurationBase {
 
-        protected static XmlDocument XmlDoc = null;
+        protected XmlDocument XmlDoc = null;
 
-        protected static string XmlPath = string.Empty;
+        protected string XmlPath = string.Empty;
 
         public ConfigurationBase() { }
 
@@ -59,7 +58,7 @@ namespace Cysafen.Knight.Core {
             return XmlDoc.SelectNodes(string.Format("//{0}[@{1}]", nodeName, Attribute));
         }
 
-        protected static XmlDocument Document {
+        protected XmlDocument Document {
             set { XmlDoc = value; }
         }
 

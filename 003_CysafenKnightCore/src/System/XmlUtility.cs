@@ -5,7 +5,7 @@ using System.Xml;
 namespace Cysafen.Knight.Core.System {
 
     /// <summary>
-    /// GetInstance replaces the shared document and the path UptNode saves to.
+    /// GetInstance gives an instance with the loaded document and the path UptNode saves to.
     /// </summary>
     public class XmlUtility : ConfigurationBase {
 
@@ -21,10 +21,11 @@ namespace Cysafen.Knight.Core.System {
 
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(xmlPath);
-            Document = xmlDoc;
-            XmlPath = xmlPath;
+            XmlUtility utility = new XmlUtility();
+            utility.Document = xmlDoc;
+            utility.XmlPath = xmlPath;
 
-            return new XmlUtility();
+            return utility;
         }
 
         public string xPathAttributeValue(string xPath, string Attribute) {
