@@ -911,8 +911,9 @@ namespace Mirevo.RemoteManager.Common.IIS.v6
 
 
         /// <summary>
-        /// Writes the comma-joined documents to one site when siteID is positive, or to the server
-        /// root otherwise, and turns default documents on. An empty array stores an empty list.
+        /// Writes the comma-joined documents to one site's root virtual directory (where SetWebSite
+        /// keeps them) when siteID is positive, or to the server root otherwise, and turns default
+        /// documents on. An empty array stores an empty list.
         /// </summary>
         public bool SetDefaultDoc(int siteID, string[] docs)
         {
@@ -922,7 +923,7 @@ namespace Mirevo.RemoteManager.Common.IIS.v6
                 string _docs = string.Join(",", docs);
                 if (siteID > 0)
                 {
-                    DirectoryEntry _siteDE = GetDirectoryEntry(string.Format("IIS://LOCALHOST/W3SVC/{0}", siteID));
+                    DirectoryEntry _siteDE = GetDirectoryEntry(string.Format("IIS://LOCALHOST/W3SVC/{0}/Root", siteID));
                     _siteDE.Properties["EnableDefaultDoc"][0] = true;
                     _siteDE.Properties["DefaultDoc"][0] = _docs;
                     _siteDE.CommitChanges();
@@ -955,7 +956,7 @@ namespace Mirevo.RemoteManager.Common.IIS.v6
             string _defaultdocs;
             if (siteID > 0)
             {
-                _defaultdocs = Convert.ToString(GetDirectoryEntry(string.Format("IIS://LOCALHOST/W3SVC/{0}", siteID)).Properties["DefaultDoc"].Value);
+                _defaultdocs = Convert.ToString(GetDirectoryEntry(string.Format("IIS://LOCALHOST/W3SVC/{0}/Root", siteID)).Properties["DefaultDoc"].Value);
                 return _defaultdocs.Split(',');
             }
             else
