@@ -243,30 +243,29 @@ namespace Mirevo.RemoteManager.Common.Nginx
 
             try    //检查是否存在日志文件
             {
-                // The check and creation here use Documentroot, now with forward slashes and a
-                // trailing slash, plus "\", not LogDir. File.CreateText returns an open writer
-                // that is never closed.
-                if (File.Exists(site.Documentroot + "\\" + site.WebSiteName + ".log"))
+                // The log file is checked and created in LogDir, the folder the config's access_log
+                // names, and each new file is closed at once.
+                if (File.Exists(site.LogDir + "\\" + site.WebSiteName + ".log"))
                 {
                     //修改文件名
                     if (MessageBox.Show("在当前目录中存在有同名文件！\n把重名文件重命名为" + site.WebSiteName + ".log.bak并保存当前日志文件 （是）\n覆盖当前文件（否）", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        File.Move(site.Documentroot + "\\" + site.WebSiteName + ".log", site.Documentroot + "\\" + site.WebSiteName + ".log.bak");
-                        File.CreateText(site.Documentroot + "\\" + site.WebSiteName + ".log");
+                        File.Move(site.LogDir + "\\" + site.WebSiteName + ".log", site.LogDir + "\\" + site.WebSiteName + ".log.bak");
+                        File.CreateText(site.LogDir + "\\" + site.WebSiteName + ".log").Close();
                     }
                     else
                     {
-                        File.CreateText(site.Documentroot + "\\" + site.WebSiteName + ".log");
+                        File.CreateText(site.LogDir + "\\" + site.WebSiteName + ".log").Close();
                     }
                 }
                 else
                 {
-                    if (Directory.Exists(site.Documentroot))
-                        File.CreateText(site.Documentroot + "\\" + site.WebSiteName + ".log");
+                    if (Directory.Exists(site.LogDir))
+                        File.CreateText(site.LogDir + "\\" + site.WebSiteName + ".log").Close();
                     else
                     {
-                        Directory.CreateDirectory(site.Documentroot);
-                        File.CreateText(site.Documentroot + "\\" + site.WebSiteName + ".log");
+                        Directory.CreateDirectory(site.LogDir);
+                        File.CreateText(site.LogDir + "\\" + site.WebSiteName + ".log").Close();
                     }
                 }
             }
