@@ -92,7 +92,10 @@ namespace Mirevo.RemoteManager.ResourceCenter
                 }
                 catch (WebException e)
                 {
+                    // No response: the error goes to the server, the file is closed and the download ends.
                     WebServer.Instance.SendErrorlog(e.Message, e.Source, e.StackTrace);
+                    if (fs != null) fs.Close();
+                    return;
                 }
                 long totalSpace = alreadyDownloadSpace + response.ContentLength;
                 Stream sm = response.GetResponseStream();
