@@ -426,7 +426,8 @@ namespace Cysafen.Knight.Core.WebComponent
                 if (tmatch.Success)
                 {
                     str = GetConfigurationValueByNodeName(tmatch, "ErrorLog");
-                    siteInfo.SiteLogDir = ChangeSitePathToUsable(str, false);
+                    // ErrorLog names the log file; the site's log folder is the part before its name.
+                    siteInfo.SiteLogDir = ChangeSitePathToUsable(str.Substring(0, str.LastIndexOfAny(new[] { '/', '\\' }) + 1), false);
                 }
                 //查找网站端口
                 tmatch = Regex.Match(siteStr, _apacheSitePort, RegexOptions.IgnoreCase | RegexOptions.Compiled);

@@ -583,7 +583,10 @@ namespace Cysafen.Knight.Core.WebComponent
                 site.Domain = GetConfigurationValueByNodeName(_nginxSiteDomain, "server_name", section);
                 site.DefDoc = GetConfigurationValueByNodeName(_nginxDefPagePattern, "index", section);
                 site.SiteDir = GetConfigurationValueByNodeName(_nginxSiteRoot, "root", section);
-                site.SiteLogDir = GetConfigurationValueByNodeName(_nginxSiteLog, "access_log", section);
+                // access_log names the log file; the site's log folder is the part before its name,
+                // without the separator that WebSiteEdt adds again.
+                var log = GetConfigurationValueByNodeName(_nginxSiteLog, "access_log", section);
+                site.SiteLogDir = log.Substring(0, Math.Max(0, log.LastIndexOfAny(new[] { '/', '\\' })));
                 // A file that starts with "#" is the disabled state WebSiteStatus writes.
                 site.SiteStatus = !section.StartsWith("#");
             }
