@@ -194,6 +194,8 @@ namespace Knight.Tests
             var site = new WebSiteInfo { WebSiteName = "site2", Port = 8082, Domain = "site2.local", Documentroot = dir + @"\www2", LogDir = dir + @"\logs" };
             Assert.True(mgr.CreateWebSite(site));
             Assert.Contains("include  " + (root + @"conf\vhosts\site2.conf").Replace('\\', '/'), File.ReadAllText(nginxConf));
+            Assert.True(File.Exists(dir + "/logs/site2.log"));
+            Assert.False(File.Exists(dir + "/www2/site2.log"));
             Assert.Equal(new[] { "site2" }, mgr.GetAllSiteName());
             WebSiteInfo read = mgr.GetWebSiteByName("site2");
             Assert.Equal(8082, read.Port);
@@ -232,6 +234,9 @@ namespace Knight.Tests
             Assert.True(WebSiteManager.GetWebServerStatus(WebSvrType.ApacheWebSvr));
             Assert.False(WebSiteManager.IsExistWebServer(WebSvrType.NginxWebSvr));
             Assert.Null(WebSiteManager.GetSiteList(WebSvrType.NginxWebSvr));
+
+            Write(@"apache\conf\httpd.conf", "#Listen 80", "Listen 127.0.0.1:8080");
+            Assert.Equal(8080, WebServerController.GetApacheController().GetServerPort());
         }
 
         [Fact]

@@ -219,6 +219,8 @@ namespace Knight.Tests
             Assert.Contains("a.test", svc.Sites(WebSvrType.Apache).ToArray());
             Assert.True(svc.SiteExist(WebSvrType.Apache, "a.test"));
             Assert.Equal(8082, svc.SiteInfo(WebSvrType.Apache, "a.test").Port);
+            Assert.True(svc.SiteEdt(WebSvrType.Apache, "a.test", svc.SiteInfo(WebSvrType.Apache, "a.test")));
+            Assert.Contains("ErrorLog \"" + Temp.Replace('/', '\\') + "\\a.test-error.log\"", File.ReadAllText(Path.Combine(root, "conf/extra/httpd-vhosts.conf")));
             Assert.True(svc.SiteDel(WebSvrType.Apache, "a.test"));
             Assert.False(svc.SiteExist(WebSvrType.Apache, "a.test"));
             Assert.DoesNotContain("a.test", Cysafen.Knight.Core.System.Account.GetAccountList());

@@ -227,10 +227,14 @@ namespace Knight.Tests
             Assert.NotNull(Refresh().Nodes["mysql"]);
         }
 
-        [Fact]
-        public void PasswordChangeRewritesTheSavedConnection()
+        [Theory]
+        [InlineData("old")]
+        [InlineData("")]
+        public void PasswordChangeRewritesTheSavedConnection(string old)
         {
             Connect("old");
+            // A connection kept with an empty password (DbConfigFrm asks for one; App.config may hold it).
+            Configuration.SetValutToConfig(Key, Configuration.GetConfiguration(Key).Replace("Password=old;", "Password=" + old + ";"));
             Get<TextBox>(uc, "tbCurrentConn").Text = Key;
             List<string> said = Answering(() => Click(uc, "edtMdyPwd_Click"), DialogResult.OK, f =>
             {
@@ -239,6 +243,13 @@ namespace Knight.Tests
             });
             Assert.Equal(new[] { "密码修改成功！" }, said);
             Assert.Contains("Password=knighttest;", Configuration.GetConfiguration(Key));
+        }
+
+        [Fact]
+        public void MsSqlItemWithoutTheServiceConnectsNothing()
+        {
+            Assert.Equal(new[] { "MSSQL服务不存在!" }, Answering(() => Click(uc, "MsSQL_Click")));
+            Assert.Empty(Get<Dictionary<string, Database>>(uc, "DbObj"));
         }
     }
 }

@@ -294,6 +294,29 @@ namespace Knight.Tests
         }
 
         [Fact]
+        public void ZendGoesIntoThePhpIniOfAnInstalledPhpOnly()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "h008z" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root + "/php");
+            File.WriteAllText(root + "/php/php.ini", "[PHP]\r\n[Zend]\r\nzend_extension_manager.optimizer_ts = \"C:\\old\\lib\\Optimizer-3.3.0\"\r\n");
+            var installer = new SoftwareInstaller(root);
+            try
+            {
+                ClosingMessageBoxes(null, () =>
+                {
+                    installer.InstallZend("", false, root + "/Zend", root + "/php");
+                    installer.InstallZend("", false, root + "/Zend", root + "/nophp");
+                });
+                Assert.Contains(root + "/Zend\\lib\\Optimizer-3.3.0", File.ReadAllText(root + "/php/php.ini"));
+                Assert.False(File.Exists(root + "/nophp/php.ini"));
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+            }
+        }
+
+        [Fact]
         public void OneClickInstallAddsTheDownloadedPhpToTheFoundApache()
         {
             string root = ServerTree();

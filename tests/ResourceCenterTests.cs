@@ -209,13 +209,22 @@ namespace Knight.Tests
         }
 
         [Fact]
-        public void FailedDownloadIsReportedToTheServer()
+        public void FailedDownloadIsReportedToTheServerAndClosesItsFile()
         {
+            string part = Path.Combine(_dir, "save", "gone.msi");
+            Directory.CreateDirectory(Path.Combine(_dir, "save"));
+            File.WriteAllBytes(part, new byte[10]);
+            File.WriteAllText(Path.Combine(_dir, "download.ini"), "[Download]\r\n999=gone.msi|10\r\n");
             ShowPage(Open());
             ((ucResourceCenter)_form.Controls[0]).StartDownload("999");
             string log = Path.Combine(_dir, "data", "errorlog.txt");
             WaitFor(() => File.Exists(log));
             Assert.Contains("404", File.ReadAllText(log));
+            WaitFor(() =>
+            {
+                try { File.Open(part, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close(); return true; }
+                catch (IOException) { return false; }
+            });
         }
 
         [Fact]
